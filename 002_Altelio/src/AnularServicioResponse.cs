@@ -1,0 +1,6 @@
+namespace Altelio
+{
+	public class AnularServicioResponse : AltelioResponse
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Altelio
+{
+	/// <summary>
+	/// Descripción breve de BusquedaDeServicioResponse.
+	/// </summary>
+	public class BusquedaDeServicioResponse : AltelioResponse
+	{
+	}
+}

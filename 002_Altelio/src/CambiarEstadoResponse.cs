@@ -1,0 +1,9 @@
+namespace Altelio
+{
+	/// <summary>
+	/// Descripción breve de CambiarEstadoResponse.
+	/// </summary>
+	public class CambiarEstadoResponse : AltelioResponse
+	{
+	}
+}

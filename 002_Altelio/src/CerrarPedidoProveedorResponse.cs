@@ -1,0 +1,9 @@
+namespace Altelio
+{
+	/// <summary>
+	/// Descripción breve de CerrarPedidoProveedorResponse.
+	/// </summary>
+	public class CerrarPedidoProveedorResponse : AltelioResponse
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Altelio
+{
+	/// <summary>
+	/// Descripción breve de ConfirmarServiciosOfrecidosResponse.
+	/// </summary>
+	public class ConfirmarServiciosOfrecidosResponse : AltelioResponse
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Altelio
+{
+	/// <summary>
+	/// Descripción breve de ConfirmarSiniestroResponse.
+	/// </summary>
+	public class ConfirmarSiniestroResponse : RespuestaSiniestroResponse
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Altelio
+{
+	/// <summary>
+	/// Descripción breve de ConfirmarVisitaResponse.
+	/// </summary>
+	public class ConfirmarVisitaResponse : AltelioResponse
+	{
+	}
+}

@@ -1,0 +1,18 @@
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Altelio.DialogFragments.GestionRed;
+using SwiftKitAndroid.Classes.Generic;
+using static AltelioAndroid.Consts;
+
+namespace Altelio.DialogFragments.GestionRed
+{
+    /// <summary>
+    /// Reports the result of a comment sent from the network-management dialog, with its origin.
+    /// </summary>
+    public interface IGestionRedDialogListener
+    {
+        void OnComentarioEnviado(int origin, int result);
+    }
+}

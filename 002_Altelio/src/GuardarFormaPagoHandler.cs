@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+
+namespace Altelio
+{
+	/// <summary>
+	/// Reads Resultado and Descripcion, but only within GuardarFormaPagoResponse.
+	/// </summary>
+	public class GuardarFormaPagoHandler : DefaultHandler
+	{
+		GuardarFormaPagoResponse response;
+		bool buffering = false;
+		string value;
+
+		public override AltelioResponse getResponse ()
+		{
+			return response;
+		}
+
+		public override void startDocument ()
+		{
+			response = new GuardarFormaPagoResponse ();
+		}
+
+		public override void startElement (string uri, string localName, string name, List<HandlerAttribute> attributes)
+		{
+			if (localName.Equals ("GuardarFormaPagoResponse")) {
+				buffering = true;
+			}
+		}
+
+		public override void elementValue (string value)
+		{
+			this.value = value;
+		}
+
+		public override void endElement (string uri, string localName, string name)
+		{
+			if (buffering) {			
+				if (localName.Equals ("Resultado")) {
+					// int.Parse throws on an empty or non-integer Resultado.
+					response.Resultado = int.Parse (value);
+				} else if (localName.Equals ("Descripcion")) {
+					response.Descripcion = value;
+				} else if (localName.Equals ("GuardarFormaPagoResponse")) {
+					buffering = false;
+				}
+			}
+		}
+	}
+}

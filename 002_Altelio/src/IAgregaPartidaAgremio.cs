@@ -1,0 +1,10 @@
+namespace Altelio
+{
+    /// <summary>
+    /// Adds a new line item to a trade.
+    /// </summary>
+    public interface IAgregaPartidaAgremio
+    {
+        void AgregaPartidaAGremio(Partida nuevaPartida);
+    }
+}

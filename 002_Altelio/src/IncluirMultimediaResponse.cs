@@ -1,0 +1,9 @@
+namespace Altelio
+{
+	/// <summary>
+	/// Adds nothing to AltelioResponse.
+	/// </summary>
+	public class IncluirMultimediaResponse : AltelioResponse
+	{
+	}
+}

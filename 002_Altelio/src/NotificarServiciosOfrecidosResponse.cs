@@ -1,0 +1,8 @@
+namespace Altelio{
+	/// <summary>
+	/// Carries only the Resultado and Descripcion it inherits.
+	/// </summary>
+	public class NotificarServiciosOfrecidosResponse : AltelioResponse{		
+		
+	}
+}
