@@ -16,7 +16,6 @@ using Android.Support.V4.Content;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Crittercism.Android;
 
 using CntfApp;
 using Newtonsoft.Json;

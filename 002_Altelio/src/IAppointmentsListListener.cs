@@ -8,13 +8,9 @@ using Android.Widget;
 using Newtonsoft.Json;
 using Altelio.DialogFragments.GestionRed;
 using Altelio.Fragments.TerminarServicio;
-using Altelio.Tables.CitaciOptima;
-using SwiftKitAndroid.Classes.Eventos;
 
 namespace Altelio
 {
-    using static AltelioAndroid.Transactions;
-    using static AltelioAndroid.Consts;
     using Altelio.DialogFragments;
 
     /// <summary>

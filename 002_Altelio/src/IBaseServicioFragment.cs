@@ -3,8 +3,6 @@ namespace Altelio
     using System;
     using Android.Support.V4.App;
     using Altelio.DialogFragments;
-    using Altelio.Tables;
-    using SwiftKitAndroid.Classes.Generic;
 
     /// <summary>
     /// Navigation events a service fragment raises so its host can switch screens.

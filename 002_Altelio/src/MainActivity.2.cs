@@ -4,8 +4,6 @@ namespace Altelio
     using Android.Telephony;
     using Altelio.DialogFragments.ClickToCall;
     using Altelio.DialogFragments.GestionRed;
-    using PushWrapper = SwiftKitAndroid.Classes.Push.PushWrapper;
-    using ErrorWrapper = SwiftKitAndroid.Classes.Generic.ErrorWrapper;
 
     /// <summary>
     /// Options for the finish-service flow. Default is the fallback value.

@@ -11,19 +11,9 @@ namespace Altelio.DialogFragments
     using Microsoft.AppCenter.Analytics;
     using Microsoft.AppCenter.Crashes;
     using Newtonsoft.Json;
-    using Parse;
-    using Altelio.Abstracts;
     using Altelio.Adapters;
-    using Altelio.Classes.Brand.Reclamacion;
     using Altelio.DialogFragments;
-    using Altelio.Fragments.EstadosServicio;
-    using Altelio.Helpers;
-    using Altelio.Tables;
-    using Altelio.Tables.Brain;
-    using Altelio.Tables.CitaciOptima;
-    using SwiftKitAndroid.Classes.Generic;
     using Object = Java.Lang.Object;
-    using static AltelioAndroid.TransactionsConfirmacionSiniestro;
 
     /// <summary>
     /// Event signature for appointment dialog events.

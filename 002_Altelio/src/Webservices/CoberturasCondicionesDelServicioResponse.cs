@@ -1,7 +1,6 @@
 using Android.Util;
 
 using Altelio.Modelo;
-using Altelio.Modelo.BD;
 
 
 namespace Altelio.Webservices {

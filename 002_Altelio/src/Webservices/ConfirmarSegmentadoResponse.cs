@@ -1,5 +1,4 @@
 using Altelio.Modelo;
-using Altelio.Modelo.BD;
 using Android.Util;
 
 

@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Util;
 using Altelio.Modelo;
-using Altelio.Modelo.BD;
 
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Android.Content;
 using Altelio.Modelo;
-using Altelio.Modelo.BD;
 using Android.Util;
 
 

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using Android.Graphics;
 using Android.Views;
 using TorvaRix;
-using TorvaRix.Helpers;
-using TorvaRix.Handlers;
 using Newtonsoft.Json;
 
 namespace Altelio.Webservices

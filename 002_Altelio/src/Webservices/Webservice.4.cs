@@ -796,19 +796,5 @@ namespace Altelio.Webservices
                 return new ListarPerceptoresGremioResponse();
             }
         }
-
-        /// <summary>
-        /// Takes object rather than string so that non-string fields can be escaped with the same
-        /// call. Values that are not strings are rendered with their own ToString before escaping.
-        /// </summary>
-        private static string EscaparXml(object valor)
-        {
-            // A null value stays null, and concatenating null into the envelope adds nothing, so
-            // the element is sent empty, e.g. "<sch:Marca></sch:Marca>". Any other value goes
-            // through ToString and then has <, >, &, " and ' replaced by entities. For example
-            // "A&B <x>" becomes "A&amp;B &lt;x&gt;". Without this, free text such as comments or
-            // remarks could break the envelope's XML.
-            return valor == null ? null : System.Security.SecurityElement.Escape(valor.ToString());
-        }
     }
 }

@@ -5,9 +5,6 @@ using System.Security;
 using System.Threading.Tasks;
 using Android.Bluetooth;
 using Android.Content.Res;
-using Altelio.Controlers;
-using Altelio.Utilities;
-using Altelio.webservices.Vehiculos;
 using SQLite;
 
 namespace Altelio.Webservices
@@ -671,17 +668,6 @@ namespace Altelio.Webservices
            
         }
         #endregion
-
-        /// <summary>
-        /// Every value that reaches the envelope as element text passes through here so that &amp;,
-        /// &lt;, &gt;, quotes and apostrophes are turned into entities and cannot break the XML. A
-        /// null value gives null, and concatenating null gives an empty string, so a null field is
-        /// sent as an empty element rather than throwing.
-        /// </summary>
-        private static string EscapeXml(object value)
-        {
-            return SecurityElement.Escape(value?.ToString());
-        }
 
     }
 }

@@ -3,10 +3,8 @@ using System.Net;
 using System.Xml.Serialization;
 using System.Security;
 using System.Threading.Tasks;
-using Altelio.Services;
 using Android.Net;
 using Altelio.Modelo;
-using Altelio.Entities;
 using Java.Util;
 
 namespace Altelio.Webservices
@@ -14,17 +12,6 @@ namespace Altelio.Webservices
     public partial class Webservice
     {
         #region PARTE DE REVISIÓN
-
-        /// <summary>
-        /// Returns null for null input. Concatenating null into the envelope adds nothing, so the
-        /// element is sent empty rather than with the text "null". Non-null values are turned to
-        /// text with ToString and have &lt;, &gt;, &amp;, " and ' replaced by entities. Without
-        /// this, free text such as "A&amp;B" or "&lt;5" would break the envelope.
-        /// </summary>
-        private static string EscaparXml(object valor)
-        {
-            return valor == null ? null : SecurityElement.Escape(valor.ToString());
-        }
 
         /**
         * Método del servicio guardarParteRevision

@@ -17,17 +17,20 @@ namespace Altelio.Webservices
 	/// concatenation, posts it, and parses the reply with a SAX-style handler. Every public method
 	/// returns an empty response object instead of throwing, on both transport and parse failures.
 	/// </summary>
-	public class Webservice
+	public partial class Webservice
 	{
         //PRO
-        private static readonly string server = "https://movilidad.example:8061/BusinessProcesses/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint";
+        private static readonly string server = Servidor("https://movilidad.example:8061/BusinessProcesses/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint");
         /// <summary>
         /// The list, notify and update operations each go to their own endpoint. A method must post
         /// to the endpoint whose serviceagent matches its SOAPAction path.
         /// </summary>
-        private static readonly string server2List = "https://movilidad.example:8062/BusinessProcesses/MovilidadListWSDL.serviceagent/MovilidadListMgrEndpoint";
-        private static readonly string server2Notify = "https://movilidad.example:8063/BusinessProcesses/MovilidadNotifyWSDL.serviceagent/MovilidadNotifyMgrEndpoint";
-        private static readonly string server2Update = "https://movilidad.example:8064/BusinessProcesses/MovilidadUpdateWSDL.serviceagent/MovilidadUpdateMgrEndpoint";
+        private static readonly string server2List = Servidor("https://movilidad.example:8062/BusinessProcesses/MovilidadListWSDL.serviceagent/MovilidadListMgrEndpoint");
+        private static readonly string server2Notify = Servidor("https://movilidad.example:8063/BusinessProcesses/MovilidadNotifyWSDL.serviceagent/MovilidadNotifyMgrEndpoint");
+        private static readonly string server2Update = Servidor("https://movilidad.example:8064/BusinessProcesses/MovilidadUpdateWSDL.serviceagent/MovilidadUpdateMgrEndpoint");
+
+        // ALTELIO_SERVER (e.g. http://127.0.0.1), when set, replaces scheme and host; ports and paths stay.
+        private static string Servidor(string url) => url.Replace("https://movilidad.example", Environment.GetEnvironmentVariable("ALTELIO_SERVER") ?? "https://movilidad.example");
 
         private static readonly string palabra = "altelio";
 
@@ -446,15 +449,6 @@ namespace Altelio.Webservices
             }
 
             return ret;
-        }
-
-        /// <summary>
-        /// Null becomes an empty element. Otherwise &amp; &lt; &gt; " ' are replaced with entities,
-        /// so user text cannot break the envelope structure.
-        /// </summary>
-        private static string EscapeXml(object value)
-        {
-            return value == null ? "" : SecurityElement.Escape(value.ToString());
         }
 
         /// <summary>

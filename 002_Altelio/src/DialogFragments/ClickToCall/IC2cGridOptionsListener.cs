@@ -3,12 +3,10 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Altelio.Adapters.ClickToCall;
 using Altelio.Fragments.ClickToCall;
 
 namespace Altelio.DialogFragments.ClickToCall
 {
-    using static AltelioAndroid.Consts;
 
     /// <summary>
     /// Callbacks for the click-to-call options grid. pos is the grid position that was tapped.

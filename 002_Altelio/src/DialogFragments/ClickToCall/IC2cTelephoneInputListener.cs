@@ -4,11 +4,8 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
-using Altelio.Tables;
-using SwiftKitAndroid.Classes.Generic;
 using Android.Text.Style;
 using Newtonsoft.Json.Linq;
-using static AltelioAndroid.Consts;
 
 namespace Altelio.DialogFragments.ClickToCall
 {

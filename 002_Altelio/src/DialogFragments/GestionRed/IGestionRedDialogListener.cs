@@ -3,8 +3,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Altelio.DialogFragments.GestionRed;
-using SwiftKitAndroid.Classes.Generic;
-using static AltelioAndroid.Consts;
 
 namespace Altelio.DialogFragments.GestionRed
 {

@@ -1,7 +1,7 @@
 namespace Com.Zebra.Sdk.Settings {
 	using System;
 	using System.Runtime.CompilerServices;
-	using Android.Runtime;
+	using global::Android.Runtime;
 	using Com.Zebra.Sdk.Comm;
 	using Com.Zebra.Sdk.Printer;
 	

@@ -94,8 +94,6 @@ namespace Com.Talvoto.Integrations
 			Com.Talvoto.Integrations.PluginException __this = global::Java.Lang.Object.GetObject<Com.Talvoto.Integrations.PluginException> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			string p0 = JNIEnv.GetString (native_p0, JniHandleOwnership.DoNotTransfer);
 			string p1 = JNIEnv.GetString (native_p1, JniHandleOwnership.DoNotTransfer);
-			// The call resolves to a SetExceptionName overload taking two strings, outside the
-			// bound members listed here.
 			__this.SetExceptionName (p0, p1);
 		}
 

@@ -11,7 +11,7 @@ namespace Com.Zebra.Sdk.Printer.Internal
         /// Wraps an existing Java instance of the abstract type; transfer says whether this wrapper
         /// takes over the passed reference.
         /// </summary>
-        public FirmwareUpdaterLinkOsAInvoker (System.IntPtr handle, Android.Runtime.JniHandleOwnership transfer) : base (handle, transfer)
+        public FirmwareUpdaterLinkOsAInvoker (System.IntPtr handle, global::Android.Runtime.JniHandleOwnership transfer) : base (handle, transfer)
         {
         }
 

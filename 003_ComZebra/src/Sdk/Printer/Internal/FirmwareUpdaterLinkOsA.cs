@@ -550,6 +550,7 @@ namespace Com.Zebra.Sdk.Printer.Internal {
 		}
 #pragma warning restore 0169
 
+		static IntPtr id_waitForPrinterToComeOnlineViaSgdAndGetFwVer_Lcom_zebra_sdk_comm_Connection_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.zebra.sdk.printer.internal']/class[@name='FirmwareUpdaterLinkOsA']/method[@name='waitForPrinterToComeOnlineViaSgdAndGetFwVer' and count(parameter)=1 and parameter[1][@type='com.zebra.sdk.comm.Connection']]"
 		[global::Android.Runtime.Register ("waitForPrinterToComeOnlineViaSgdAndGetFwVer", "(Lcom/zebra/sdk/comm/Connection;)Ljava/lang/String;", "GetWaitForPrinterToComeOnlineViaSgdAndGetFwVer_Lcom_zebra_sdk_comm_Connection_Handler")]
 		protected virtual unsafe string WaitForPrinterToComeOnlineViaSgdAndGetFwVer (global::Com.Zebra.Sdk.Comm.IConnection p0)

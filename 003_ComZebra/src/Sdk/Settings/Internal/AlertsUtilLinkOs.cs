@@ -3,7 +3,7 @@ namespace Com.Zebra.Sdk.Settings.Internal {
 	using System.Collections;
 	using System.Collections.Generic;
 	using System.Runtime.CompilerServices;
-	using Android.Runtime;
+	using global::Android.Runtime;
 	using Com.Zebra.Sdk.Comm;
 	using Com.Zebra.Sdk.Printer;
 	

@@ -1,0 +1,9 @@
+namespace Altelio
+{
+	/// <summary>
+	/// Whether a claim is compensable.
+	/// </summary>
+	public class Indemnizable
+	{
+	}
+}

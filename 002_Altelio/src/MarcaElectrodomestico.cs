@@ -1,0 +1,12 @@
+namespace Altelio
+{
+	/// <summary>
+	/// An appliance brand.
+	/// </summary>
+	public class MarcaElectrodomestico
+	{
+		public string Codigo;
+		public string Literal;
+		public string ComprobarAntiguedad;
+	}
+}

@@ -1,0 +1,5 @@
+// Stand-in for Android.Content.PM.Permission of Mono.Android: a permission check's result.
+namespace Android.Content.PM
+{
+    public enum Permission { Denied = -1, Granted = 0 }
+}

@@ -1,0 +1,5 @@
+// Stand-in for Android.Content.Res.Resources of Mono.Android: the app's resources.
+namespace Android.Content.Res
+{
+    public class Resources : Java.Lang.Object { }
+}

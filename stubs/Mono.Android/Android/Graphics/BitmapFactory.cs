@@ -1,0 +1,14 @@
+// Stand-in for Android.Graphics.BitmapFactory of Mono.Android: decodes picture files with SkiaSharp.
+using SkiaSharp;
+
+namespace Android.Graphics
+{
+	public class BitmapFactory : Java.Lang.Object
+	{
+		public static Bitmap DecodeFile (string pathName)
+		{
+			var pixels = SKBitmap.Decode (pathName);
+			return pixels == null ? null : new Bitmap (pixels.Copy (SKColorType.Rgba8888), Bitmap.Config.Argb8888);
+		}
+	}
+}

@@ -1,0 +1,5 @@
+// Stand-in for Android.Text.TextUtils of Mono.Android: text helpers.
+namespace Android.Text
+{
+    public class TextUtils : Java.Lang.Object { }
+}
