@@ -9,7 +9,6 @@ using System;
 using System.Linq;
 using Altelio.Webservices;
 using System.Threading.Tasks;
-using Altelio.DataAccess;
 using Android.Graphics;
 using System.Runtime.InteropServices;
 using Java.Lang;

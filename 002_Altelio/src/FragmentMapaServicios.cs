@@ -23,7 +23,6 @@ using Android.Locations;
 using TorvaRix;
 using Java.Lang;
 using Altelio.Webservices;
-using Altelio.Elements;
 using Spinner = Android.Widget.Spinner;
 using Altelio.DialogFragments;
 using Microsoft.AppCenter.Crashes;

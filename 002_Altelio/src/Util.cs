@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using Android.App;
+using Android.Content;
 using Android.Util;
 
 namespace Altelio
@@ -9,6 +11,14 @@ namespace Altelio
 	/// </summary>
 	public static class Util
 	{
+		/// <summary>
+		/// The screens' message box: the title, the message and an OK button.
+		/// </summary>
+		public static void showDialog(Context ctx, string title, string message)
+		{
+			new AlertDialog.Builder(ctx).SetTitle(title).SetMessage(message).SetPositiveButton("OK", (s, e) => { }).Show();
+		}
+
 		/// <summary>
 		/// Logs the memory in use, tagged with the screen's name.
 		/// </summary>

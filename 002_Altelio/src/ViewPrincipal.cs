@@ -9,7 +9,6 @@ using Android.Util;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
-using Parse;
 using System;
 using System.Collections.Generic;
 using System.Text;

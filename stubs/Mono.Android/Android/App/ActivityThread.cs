@@ -1,0 +1,109 @@
+// Stand-in for the part of Android that runs an app's activities and broadcasts (ActivityThread and the
+// activity manager): a stack of activities driven on the UI loop, the receivers registered at run time with
+// the sticky broadcasts, and the intents meant for other apps (browser, dialer, store), kept for the host.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Android.Content;
+using Android.OS;
+
+namespace Android.App
+{
+    public static class ActivityThread
+    {
+        public static string PackageName = "com.altelio";
+        static string dataDir;
+        static readonly List<(Context context, BroadcastReceiver receiver, IntentFilter filter)> receivers = new List<(Context, BroadcastReceiver, IntentFilter)>();
+        static readonly Dictionary<string, Intent> sticky = new Dictionary<string, Intent>();
+
+        /// <summary>The app's private folder (preferences live under it): $ALTELIO_DATA, else a temp folder.</summary>
+        public static string DataDir
+        {
+            get => Directory.CreateDirectory(dataDir ??= Environment.GetEnvironmentVariable("ALTELIO_DATA") ?? Path.Combine(Path.GetTempPath(), "altelio-data")).FullName;
+            set => dataDir = value;
+        }
+
+        /// <summary>Running activities, the foreground one last.</summary>
+        public static readonly List<Activity> Activities = new List<Activity>();
+
+        /// <summary>Intents no activity of this app handles, in the order they were sent.</summary>
+        public static readonly List<Intent> External = new List<Intent>();
+
+        public static Activity Top => Activities.LastOrDefault();
+
+        /// <summary>Starts an activity of this app (created and resumed on the UI loop); other intents go to External.</summary>
+        internal static void StartActivity(Context from, Intent intent, int requestCode)
+        {
+            if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType)) { External.Add(intent); return; }
+            Looper.MainLooper.Post(() =>
+            {
+                var prev = Top;
+                var a = (Activity)Activator.CreateInstance(intent.ComponentType);
+                a.Intent = intent;
+                a.Caller = requestCode >= 0 ? from as Activity : null;
+                a.RequestCode = requestCode;
+                prev?.PerformPause();
+                Activities.Add(a);
+                a.PerformCreate(null);
+                a.PerformStart();
+                a.PerformResume();
+                if (prev != null && !prev.IsFinishing) prev.PerformStop();
+            });
+        }
+
+        /// <summary>Launches the app's activity of this type as the launcher does.</summary>
+        public static void Launch(Type activity) =>
+            StartActivity(Application.Context, new Intent(Application.Context, activity).AddCategory(Intent.CategoryLauncher), -1);
+
+        internal static void Finish(Activity a) => Looper.MainLooper.Post(() =>
+        {
+            if (!Activities.Contains(a)) return;
+            bool top = a == Top;
+            a.PerformPause();
+            Activities.Remove(a);
+            if (top && Top != null)
+            {
+                if (a.Caller == Top) Top.DeliverResult(a.RequestCode, a.ResultCode, a.ResultData);
+                Top.PerformStart();
+                Top.PerformResume();
+            }
+            a.PerformStop();
+            a.PerformDestroy();
+        });
+
+        /// <summary>The Back key: the top dialog takes it, else the foreground activity.</summary>
+        public static void Back()
+        {
+            var d = Dialog.Showing.LastOrDefault();
+            if (d != null) d.OnBackPressed();
+            else Top?.DispatchBack();
+        }
+
+        internal static Intent RegisterReceiver(Context context, BroadcastReceiver receiver, IntentFilter filter)
+        {
+            receivers.Add((context, receiver, filter));
+            Intent last = null;
+            foreach (var action in filter.Actions)
+                if (sticky.TryGetValue(action, out last))
+                {
+                    var i = last;
+                    Looper.MainLooper.Post(() => receiver.OnReceive(context, i));
+                }
+            return last;
+        }
+
+        internal static void UnregisterReceiver(BroadcastReceiver receiver)
+        {
+            if (receivers.RemoveAll(r => r.receiver == receiver) == 0) throw new ArgumentException("Receiver not registered: " + receiver);
+        }
+
+        /// <summary>Delivers a broadcast, on the UI loop, to the receivers registered for its action.</summary>
+        public static void SendBroadcast(Intent intent, bool isSticky)
+        {
+            if (isSticky) sticky[intent.Action] = intent;
+            foreach (var r in receivers.Where(r => r.filter.Actions.Contains(intent.Action)).ToList())
+                Looper.MainLooper.Post(() => r.receiver.OnReceive(r.context, intent));
+        }
+    }
+}

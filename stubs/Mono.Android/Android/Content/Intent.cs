@@ -1,0 +1,61 @@
+// Stand-in for Android.Content.Intent of Mono.Android: what to start (an activity type, or an action and data
+// that another app handles) with its extras.
+using System;
+using System.Collections.Generic;
+using Android.OS;
+
+namespace Android.Content
+{
+    public class Intent : Java.Lang.Object
+    {
+        public const string ActionView = "android.intent.action.VIEW", ActionDial = "android.intent.action.DIAL",
+            ActionCall = "android.intent.action.CALL", ActionMain = "android.intent.action.MAIN",
+            CategoryLauncher = "android.intent.category.LAUNCHER";
+
+        public Intent() { }
+
+        public Intent(string action) { Action = action; }
+
+        public Intent(string action, Net.Uri uri) { Action = action; Data = uri; }
+
+        public Intent(Context packageContext, Type type) { ComponentType = type; }
+
+        public string Action { get; set; }
+        public Net.Uri Data { get; set; }
+        public string Type { get; set; }
+        public string Package { get; set; }
+        /// <summary>The activity (or receiver) class this intent names, if any.</summary>
+        public Type ComponentType { get; set; }
+        public ActivityFlags Flags { get; set; }
+        public List<string> Categories { get; } = new List<string>();
+        public Bundle Extras { get; private set; }
+
+        Bundle Put() => Extras ??= new Bundle();
+
+        public Intent PutExtra(string name, string value) { Put().PutString(name, value); return this; }
+        public Intent PutExtra(string name, bool value) { Put().PutBoolean(name, value); return this; }
+        public Intent PutExtra(string name, int value) { Put().PutInt(name, value); return this; }
+        public Intent PutExtra(string name, long value) { Put().PutLong(name, value); return this; }
+        public Intent PutExtras(Bundle extras) { Put().PutAll(extras); return this; }
+
+        public string GetStringExtra(string name) => Extras?.GetString(name);
+        public bool GetBooleanExtra(string name, bool defaultValue) => Extras == null ? defaultValue : Extras.GetBoolean(name, defaultValue);
+        public int GetIntExtra(string name, int defaultValue) => Extras == null ? defaultValue : Extras.GetInt(name, defaultValue);
+        public long GetLongExtra(string name, long defaultValue) => Extras == null ? defaultValue : Extras.GetLong(name, defaultValue);
+
+        public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
+        public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
+        public Intent AddCategory(string category) { Categories.Add(category); return this; }
+        public Intent SetAction(string action) { Action = action; return this; }
+        public Intent SetData(Net.Uri data) { Data = data; return this; }
+        public Intent SetType(string type) { Type = type; return this; }
+        public Intent SetPackage(string package) { Package = package; return this; }
+
+        public override string ToString() =>
+            "Intent { " + (Action != null ? "act=" + Action + " " : "") + (Data != null ? "dat=" + Data + " " : "") +
+            (Package != null ? "pkg=" + Package + " " : "") + (ComponentType != null ? "cmp=" + ComponentType.Name + " " : "") + "}";
+    }
+
+    [Flags]
+    public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x4000000, SingleTop = 0x20000000, ClearTask = 0x8000, NoHistory = 0x40000000 }
+}

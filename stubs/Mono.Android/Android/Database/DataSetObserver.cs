@@ -1,0 +1,9 @@
+// Stand-in for Android.Database.DataSetObserver of Mono.Android: told when an adapter's data changes.
+namespace Android.Database
+{
+    public abstract class DataSetObserver : Java.Lang.Object
+    {
+        public virtual void OnChanged() { }
+        public virtual void OnInvalidated() { }
+    }
+}

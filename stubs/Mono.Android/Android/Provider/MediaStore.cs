@@ -1,0 +1,5 @@
+// Stand-in for Android.Provider.MediaStore of Mono.Android: the media provider's contract.
+namespace Android.Provider
+{
+    public sealed class MediaStore : Java.Lang.Object { }
+}
