@@ -65,6 +65,25 @@ namespace Altelio
         protected Context context;
         protected bool HaveNavigationBar;
 
+        // The names the subclasses give to context, progressBar and adj.
+        protected Context adl { get => context; set => context = value; }
+        protected Context actividad { get => context; set => context = value; }
+        protected Context activity { get => context; set => context = value; }
+        protected ProgressBar adk { get => progressBar; set => progressBar = value; }
+        protected ProgressBar pb { get => progressBar; set => progressBar = value; }
+        protected ProgressBar pbar { get => progressBar; set => progressBar = value; }
+        protected ProgressBar pbLoading { get => progressBar; set => progressBar = value; }
+        protected ProgressBar llLoading { get => progressBar; set => progressBar = value; }
+        protected ProgressBar progressLayout { get => progressBar; set => progressBar = value; }
+        protected ProgressBar loading { get => progressBar; set => progressBar = value; }
+        protected ProgressBar loadingView { get => progressBar; set => progressBar = value; }
+        protected ProgressBar spCargando { get => progressBar; set => progressBar = value; }
+        protected ProgressBar progress { get => progressBar; set => progressBar = value; }
+        protected Servicio servicio { get => adj; set => adj = value; }
+        protected Servicio servicio_seleccionado { get => adj; set => adj = value; }
+        protected Servicio selected_Servicio { get => adj; set => adj = value; }
+        protected Servicio detalleServicio { get => adj; set => adj = value; }
+
         /// <summary>
         /// The service is read from the current user once, here. Later changes to selected_Servicio
         /// do not change adj, although some click handlers read User.getCurrent().selected_Servicio

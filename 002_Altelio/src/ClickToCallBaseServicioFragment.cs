@@ -53,12 +53,12 @@ namespace Altelio
 		{
 			base.OnViewCreated(view, savedInstanceState);
 
-			int origin = (int)ClickToCallFragment.Origin.OTHER;
+			int origin = (int)ClickToCallFragment.OriginType.OTHER;
 			// Only the exact tag "Detalle servicio" marks the panel as opened from the detail
 			// screen; every other tag reports OTHER.
 			if (TagName.Equals("Detalle servicio"))
 			{
-				origin = (int)ClickToCallFragment.Origin.DETALLE_SERVICIO;
+				origin = (int)ClickToCallFragment.OriginType.DETALLE_SERVICIO;
 			}
 
 			AddC2CFragment(origin);

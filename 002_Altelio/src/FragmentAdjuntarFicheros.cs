@@ -1129,7 +1129,7 @@ namespace Altelio
                 }
                 // isDNI bypasses the offline prompt, so the declaration upload is always attempted
                 // over the network.
-                if (ConnectivityChangeReceiver.status_connection == ConnectivityChangeReceiver.ConnectionReceiverStatus.Internet || isDNI)
+                if (ConnectivityChangeReceiver.status_connection == ConexionType.WIFI || isDNI)
                 {
                     var b = await Webservices.Webservice.UploadImage(base64String, User.getCurrent().login.Guid, adj.NumeroServicio, fotoNameFormat, "0", "0", cuando, tipo, ext, adj.IdPerceptor);
                     Activity.RunOnUiThread(() =>

@@ -51,7 +51,7 @@ namespace Altelio {
 
         int check;
 
-        public FragmentCambioEstado() : base("Cambio de estado", showAlways: true) {
+        public FragmentCambioEstado() : base("Cambio de estado", hasServicioInfoText: true) {
             TagName = "Cambio de estado";
         }
 

@@ -14,7 +14,6 @@ using Altelio.Adapters;
 using Altelio.DialogFragments;
 using Altelio.Modelo;
 using Altelio.Webservices;
-using SignaturePad;
 using AlertDialog = Android.App.AlertDialog;
 using ISpanned = Android.Text.ISpanned;
 using Task = System.Threading.Tasks.Task;
@@ -158,7 +157,7 @@ namespace Altelio
 
                         // Passing this fragment as the listener means OnUrgente or OnNoUrgente
                         // receives the phone number typed in the dialog.
-                        TelephoneInputDialogSiniestro diag = new TelephoneInputDialogSiniestro(mContext: base.Context, callbackMessage: DesAyuda, opcionInsert: 1, this);
+                        TelephoneInputDialogSiniestro diag = new TelephoneInputDialogSiniestro(base.Context, DesAyuda, 1, this);
 
                         diag.Show(trans, diag.Tag);
                     });
@@ -849,7 +848,7 @@ namespace Altelio
                 // read.
                 User.getCurrent().SiniestroEnConfirmacion = siniestro;
                 User.getCurrent().DatosConfirmacionSiniestro = datosConfirmarSiniestro;
-                NavigationCallback.IrAEstado("Confirmar siniestro..", addToBackStack: true);
+                NavigationCallback.IrAEstado("Confirmar siniestro..", back: true);
             }
             else
             {

@@ -17,7 +17,6 @@ using System.Collections.Generic;
 using System.IO;
 using Altelio.Adapters;
 using Altelio.Webservices;
-using static TorvaRix;
 using System.Threading.Tasks;
 
 namespace Altelio

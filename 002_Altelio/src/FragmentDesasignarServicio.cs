@@ -153,7 +153,7 @@ namespace Altelio
                     // The back stack is cleared, so the user cannot go back to a service that was
                     // given back.
                     NavigationCallback.ClearBackStack();
-                    NavigationCallback.IrAEstado(Pantallas.Inicio);
+                    NavigationCallback.IrAEstado(Pantallas.Inicio, false);
                     NavigationCallback.IrAEstado(Pantallas.Lista_Servicios, true);
                 }); 
                 builder.Show();

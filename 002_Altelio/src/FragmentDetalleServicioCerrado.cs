@@ -32,6 +32,7 @@ namespace Altelio
         private Button btComentario;
         private Button btListarCitas;
         private LinearLayout llVideoPeritacion;
+        private Servicio servDetalle;
 
         //Locacion radio
         private const int DENTRO_DEL_RADIO = 1;
@@ -58,12 +59,12 @@ namespace Altelio
         /// </summary>
         private int distanciaServicioProfesional = -1;
         private string DescripcionAlbaran;
-        public FragmentDetalleServicioCerrado() : base("Detalle servicio cerrado", adds: true)
+        public FragmentDetalleServicioCerrado() : base("Detalle servicio cerrado", hasServicioInfoText: true)
         {
             TagName = "Detalle servicio cerrado";
         }
 
-        public FragmentDetalleServicioCerrado(bool fromTerminarServicio) : base("Detalle servicio cerrado", adds: true)
+        public FragmentDetalleServicioCerrado(bool fromTerminarServicio) : base("Detalle servicio cerrado", hasServicioInfoText: true)
         {
             this.fromTerminarServicio = fromTerminarServicio;
             TagName = "Detalle servicio cerrado";
@@ -320,7 +321,7 @@ namespace Altelio
                 if (!bloquedo)
                 {
                     bloquedo = true;
-                    NavigationCallback.IrAEstado("Factura del servicio", fromMenu: true);
+                    NavigationCallback.IrAEstado("Factura del servicio", true);
                     bloquedo = false;
                 }
             };
@@ -338,7 +339,7 @@ namespace Altelio
                 if (!bloquedo)
                 {
                     bloquedo = true;
-                    NavigationCallback.IrAEstado("Citas de Servicio", fromMenu: true);
+                    NavigationCallback.IrAEstado("Citas de Servicio", true);
                     bloquedo = false;
                 }
             };
@@ -411,7 +412,7 @@ namespace Altelio
                 // the next screen reads, so they must be set before the navigation call.
                 FragmentGuardarAlbaran.DescripcionTrabajos = this.GetDescription();
                 FragmentGuardarAlbaran.NecesitaFirmaCliente = necesitaFirmaCliente;
-                NavigationCallback.IrAEstado("Guardar albarán", fromMenu: true);
+                NavigationCallback.IrAEstado("Guardar albarán", true);
                 bloquedo = false;
             }
         }
@@ -424,7 +425,7 @@ namespace Altelio
                 try
                 {
                     bloquedo = true;
-                    NavigationCallback.IrAEstado("Parte Revision", fromMenu: true);
+                    NavigationCallback.IrAEstado("Parte Revision", true);
                     bloquedo = false;
                 }
                 catch (Exception ex)
@@ -452,7 +453,7 @@ namespace Altelio
                     {
                         FragmentImprimirParteRevision.DescripcionTrabajos = this.GetDescription();
                         FragmentImprimirParteRevision.NecesitaFirmaCliente = necesitaFirmaCliente;
-                        NavigationCallback.IrAEstado("Imprimir Parte de Revisión", fromMenu: true);
+                        NavigationCallback.IrAEstado("Imprimir Parte de Revisión", true);
                     }
                     else
                     {

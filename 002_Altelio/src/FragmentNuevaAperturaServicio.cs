@@ -9,7 +9,6 @@ using Android.Views;
 using Android.Widget;
 using Altelio.Adapters;
 using Altelio.DialogFragments;
-using Altelio.ErrorReport;
 using Altelio.Webservices;
 using TorvaRix;
 

@@ -9,7 +9,6 @@ using Android.Widget;
 using Newtonsoft.Json;
 using Altelio.Adapters;
 using Altelio.Adapters.ParteRevision;
-using Altelio.Resources.Model;
 using Altelio.Webservices;
 using static Android.Widget.ExpandableListView;
 

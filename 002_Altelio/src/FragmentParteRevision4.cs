@@ -17,11 +17,8 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 
-using CntfApp;
 using Newtonsoft.Json;
 using Altelio.Webservices;
-using SRC2.RecyclerView.Model;
-using SRC2.RecyclerView.ViewHolder;
 
 using Environment = Android.OS.Environment;
 
@@ -736,7 +733,7 @@ namespace Altelio
                 var conn = ConnectivityChangeReceiver.status_connection;
                 // When offline, the technician can retry the upload anyway with Accept, or queue
                 // the photo with the same parameters for later synchronisation.
-                if (conn == ConnectivityChangeReceiver.StatusConection.Online)
+                if (conn == ConexionType.WIFI)
                 {
 
                     var res = await Altelio.Webservices.Webservice.UploadImage(base64String, User.getCurrent().login.Guid, detalleServicio.NumeroServicio, fotoNameFormat, "0", "0", cuando, tipo, ext, "");

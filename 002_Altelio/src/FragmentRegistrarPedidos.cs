@@ -10,7 +10,6 @@ using Altelio.Webservices;
 using System.Threading.Tasks;
 using Android.Graphics;
 using Altelio.DialogFragments;
-using Altelio.BreezeClasses;
 using Altelio.Adapters;
 using Object = Java.Lang.Object;
 

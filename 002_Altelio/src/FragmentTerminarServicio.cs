@@ -465,7 +465,7 @@ namespace Altelio
                         VerDocumentoDialogFragment fragDialog = new VerDocumentoDialogFragment(adl);
                         fragDialog.Show(transaction, fragDialog.Tag);
 
-                        fragDialog.Dismissed += async (object s, DialogEventArgs e) =>
+                        fragDialog.Dismissed += async (object s, VerDocumentoDialogEventArgs e) =>
                         {
                             if (e.resultado)
                             {

@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Java.Lang;
-using Altelio.Adapters.Recambios;
 using Altelio.Utils;
 using TorvaRix;
 

@@ -319,10 +319,13 @@ namespace Altelio
         protected override void OnPause()
         {
             base.OnPause();
-            // Unregistering a receiver that was never registered throws. The flag guards against
+            // Unregistering a receiver that is not registered throws. The flag guards against
             // that, since a resume that ended in the expired-session branch never registers.
             if(ConectivityReceiverRegistered)
+            {
                 this.UnregisterReceiver(myReceiver);
+                ConectivityReceiverRegistered = false;
+            }
 
             Activa = false;
         }
@@ -897,7 +900,7 @@ namespace Altelio
                             llamarAImprimirPresupuesto = true;
                         }
                         estado = "Guardar presupuesto";
-                        Fragments.FragmentGuardarPresupuesto fragpresup = new Fragments.FragmentGuardarPresupuesto(llamarAImprimirPresupuesto);
+                        FragmentGuardarPresupuesto fragpresup = new FragmentGuardarPresupuesto(llamarAImprimirPresupuesto);
                         vPrincipal.setFragment("Guardar presupuesto", fragpresup, back);
                         vPrincipal.MostrarAtras(false);
                         break;
@@ -912,7 +915,7 @@ namespace Altelio
                             llamarAImprimirPresupuestoCristalero = true;
                         }
                         estado = "Guardar presupuesto";
-                        Fragments.FragmentGuardarPresupuesto fragpresup = new Fragments.FragmentGuardarPresupuesto(llamarAImprimirPresupuestoCristalero);
+                        FragmentGuardarPresupuesto fragpresup = new FragmentGuardarPresupuesto(llamarAImprimirPresupuestoCristalero);
                         vPrincipal.setFragment("Guardar presupuesto", fragpresup, back);
                         vPrincipal.MostrarAtras(true);
                         break;
@@ -940,7 +943,7 @@ namespace Altelio
                         // estado and tag keep signature routing separate from the signed budget.
                         bool llamarAImprimirPresupuesto = false;
                         estado = "Guardar presupuesto sin firma";
-                        Fragments.FragmentGuardarPresupuesto fragpresup = new Fragments.FragmentGuardarPresupuesto(llamarAImprimirPresupuesto, true);
+                        FragmentGuardarPresupuesto fragpresup = new FragmentGuardarPresupuesto(llamarAImprimirPresupuesto, true);
                         vPrincipal.setFragment("Guardar presupuesto sin firma", fragpresup, back);
                         vPrincipal.MostrarAtras(true);
                        break;
@@ -1463,7 +1466,7 @@ namespace Altelio
             }
             else if (estado.Equals("Guardar presupuesto"))
             {
-                Fragments.FragmentGuardarPresupuesto frg = (Fragments.FragmentGuardarPresupuesto)vPrincipal.GetBackFragment("Guardar presupuesto");
+                FragmentGuardarPresupuesto frg = (FragmentGuardarPresupuesto)vPrincipal.GetBackFragment("Guardar presupuesto");
                 if (frg != null)
                 {
                     frg.AgregarFirma(esCliente, firma);
@@ -1471,7 +1474,7 @@ namespace Altelio
             }
             else if (estado.Equals("Guardar presupuesto sin firma"))
             {
-                Fragments.FragmentGuardarPresupuesto frg = (Fragments.FragmentGuardarPresupuesto)vPrincipal.GetBackFragment("Guardar presupuesto sin firma");
+                FragmentGuardarPresupuesto frg = (FragmentGuardarPresupuesto)vPrincipal.GetBackFragment("Guardar presupuesto sin firma");
                 if (frg != null)
                 {
                     frg.AgregarFirma(esCliente, firma);
@@ -1479,7 +1482,7 @@ namespace Altelio
             }
             else if (estado.Equals("Guardar presupuesto cristalero"))
             {
-                Fragments.FragmentGuardarPresupuesto frg = (Fragments.FragmentGuardarPresupuesto)vPrincipal.GetBackFragment("Guardar presupuesto cristalero");
+                FragmentGuardarPresupuesto frg = (FragmentGuardarPresupuesto)vPrincipal.GetBackFragment("Guardar presupuesto cristalero");
                 if (frg != null)
                 {
                     frg.AgregarFirma(esCliente, firma);

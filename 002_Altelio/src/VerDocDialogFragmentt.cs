@@ -119,7 +119,7 @@ namespace Altelio
                         Dismiss();
                         // Dismissed has no null check, so a subscriber must be attached before
                         // this runs or it throws.
-                        Dismissed(this, new DialogEventArgs { resultado = true });
+                        Dismissed(this, new VerDocumentoDialogEventArgs { resultado = true });
                         return;
                     }
                     throw new ArgumentException("No se ha podido guardar el documento, vuelva a intentarlo");
@@ -148,7 +148,7 @@ namespace Altelio
 
     }
 
-    public class DialogEventArgs : EventArgs
+    public class VerDocumentoDialogEventArgs : EventArgs
     {
         public bool resultado { get; set; }
     }

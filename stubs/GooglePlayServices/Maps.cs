@@ -54,6 +54,7 @@ namespace Android.Gms.Maps
         internal GoogleMap() { }
 
         public List<Marker> Markers { get; } = new List<Marker>();
+        public List<Circle> Circles { get; } = new List<Circle>();
         public CameraUpdate Camera { get; private set; }
         public bool MyLocationEnabled { get; set; }
         public Location MyLocation => MyLocationEnabled ? LocationManager.Instance.Position : null;
@@ -70,6 +71,13 @@ namespace Android.Gms.Maps
             var m = new Marker(this, options);
             Markers.Add(m);
             return m;
+        }
+
+        public Circle AddCircle(CircleOptions options)
+        {
+            var c = new Circle(options);
+            Circles.Add(c);
+            return c;
         }
 
         public void SetInfoWindowAdapter(IInfoWindowAdapter adapter) => this.adapter = adapter;
@@ -123,5 +131,6 @@ namespace Android.Gms.Maps
         public static CameraUpdate NewLatLngBounds(LatLngBounds bounds, int padding) => new CameraUpdate { Bounds = bounds, Padding = padding };
         public static CameraUpdate NewLatLng(LatLng latLng) => new CameraUpdate { Target = latLng };
         public static CameraUpdate NewLatLngZoom(LatLng latLng, float zoom) => new CameraUpdate { Target = latLng, Zoom = zoom };
+        public static CameraUpdate NewCameraPosition(CameraPosition p) => new CameraUpdate { Target = p.Target, Zoom = p.Zoom };
     }
 }

@@ -95,4 +95,42 @@ namespace Android.Gms.Maps.Model
         public void HideInfoWindow() => map.HideInfoWindow(this);
         public void Remove() { HideInfoWindow(); map.Markers.Remove(this); }
     }
+
+    /// <summary>A circle on the map (colours as given: here resource ids).</summary>
+    public sealed class CircleOptions : Java.Lang.Object
+    {
+        public LatLng Center { get; private set; }
+        public double Radius { get; private set; }
+        public int FillColor { get; private set; }
+        public int StrokeColor { get; private set; }
+
+        public CircleOptions InvokeCenter(LatLng center) { Center = center; return this; }
+        public CircleOptions InvokeRadius(double radius) { Radius = radius; return this; }
+        public CircleOptions InvokeFillColor(int color) { FillColor = color; return this; }
+        public CircleOptions InvokeStrokeColor(int color) { StrokeColor = color; return this; }
+    }
+
+    public sealed class Circle : Java.Lang.Object
+    {
+        internal Circle(CircleOptions options) { Options = options; }
+
+        public CircleOptions Options { get; }
+    }
+
+    public sealed class CameraPosition : Java.Lang.Object
+    {
+        public LatLng Target { get; private set; }
+        public float Zoom { get; private set; }
+        public float Tilt { get; private set; }
+
+        public sealed class Builder : Java.Lang.Object
+        {
+            readonly CameraPosition p = new CameraPosition();
+
+            public Builder Target(LatLng target) { p.Target = target; return this; }
+            public Builder Zoom(float zoom) { p.Zoom = zoom; return this; }
+            public Builder Tilt(float tilt) { p.Tilt = tilt; return this; }
+            public CameraPosition Build() => p;
+        }
+    }
 }

@@ -9,7 +9,6 @@ using Android.Widget;
 using Altelio.Webservices;
 using Android.Text;
 using Android.Graphics.Fonts;
-using Altelio.Receptors;
 using System.Diagnostics;
 
 namespace Altelio.DialogFragments

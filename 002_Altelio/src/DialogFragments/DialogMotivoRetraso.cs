@@ -10,8 +10,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Altelio.Adapters;
-using Altelio.Directories;
-using Altelio.Interfaces;
 using Altelio.Webservices;
 
 namespace Altelio.DialogFragments

@@ -7,7 +7,6 @@ using Android.Graphics.Drawables;
 using Android.Graphics;
 using Android.Util;
 using Altelio.Webservices;
-using Altelio.Dao;
 
 namespace Altelio.DialogFragments
 {

@@ -7,7 +7,6 @@ using Android.App;
 using Android.Views;
 using Android.Widget;
 using Android.Content;
-using Altelio.Dao;
 using Altelio.Utils;
 using Altelio.Webservices;
 

@@ -8,7 +8,6 @@ using Android.Graphics;
 using Android.Content;
 using Android.Views.InputMethods;
 using Java.Security;
-using Observables;
 
 namespace Altelio.DialogFragments
 {

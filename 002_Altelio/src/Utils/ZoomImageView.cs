@@ -8,14 +8,14 @@ using Android.Graphics;
 using Android.Util;
 using Java.Lang;
 
-namespace Altelio.Utils
+namespace Altelio.CustomViews
 {
 	/// <summary>
 	/// Pinch-zoom and drag image view driven by a single Matrix; saveScale tracks the zoom relative
 	/// to the fit-to-view size set in OnMeasure.
 	/// </summary>
 	[Register("com.torvaria.ZoomImageView")]
-	public class ZoomImageView : ImageView 
+	public class ScaleImageView : ImageView 
 	{
 		private PointF last = new PointF();
 		private PointF start = new PointF();
@@ -46,12 +46,12 @@ namespace Altelio.Utils
 		private ScaleGestureDetector mScaleDetector;
 		private Context context;
 
-		public ZoomImageView(Context context) : base(context)
+		public ScaleImageView(Context context) : base(context)
 		{
 			SharedConstructing(context);
 		}
 
-		public ZoomImageView(Context context, IAttributeSet attrs) : base(context, attrs)
+		public ScaleImageView(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
 			SharedConstructing(context);
 		}
@@ -164,9 +164,9 @@ namespace Altelio.Utils
 
 		private class ScaleListener : ScaleGestureDetector.SimpleOnScaleGestureListener
 		{
-			private ZoomImageView image;
+			private ScaleImageView image;
 
-			public ScaleListener(ZoomImageView image)
+			public ScaleListener(ScaleImageView image)
 			{
 				this.image = image;
 			}

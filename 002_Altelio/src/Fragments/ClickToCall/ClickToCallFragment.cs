@@ -23,7 +23,7 @@ namespace Altelio.Fragments.ClickToCall
     /// also listens for location and for the results of the option grid, phone input and video
     /// dialogs.
     /// </summary>
-    public class ClickToCallFragment : Fragment, ILocationListener, IC2cGridOptionsListener, IC2cTelephoneInputListener,IC2cVideoPlayerListener
+    public class ClickToCallFragment : Android.App.Fragment, ILocationListener, IC2cGridOptionsListener, IC2cTelephoneInputListener,IC2cVideoPlayerListener
     {
         private readonly string[] PermissionsLocation =
         {
@@ -37,6 +37,7 @@ namespace Altelio.Fragments.ClickToCall
         public const int FromDetallesServicio = 0;
         public const int FromReclamaciones = 1;
         public const int FromConfimarcionSiniestro = 2;
+        public enum OriginType { DETALLE_SERVICIO = FromDetallesServicio, OTHER = FromConfimarcionSiniestro }
         private static string OriginParam = "origin_param";
 
         private bool _enable = false;

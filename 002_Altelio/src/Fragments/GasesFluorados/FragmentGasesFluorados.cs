@@ -8,8 +8,6 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Java.Nio.FileNio;
-using Altelio.Activities;
-using Altelio.JSonDataModels.Responses;
 using Altelio.Modelo;
 using Altelio.Utils;
 using Altelio.Webservices;

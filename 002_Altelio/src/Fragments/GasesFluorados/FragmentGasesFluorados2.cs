@@ -6,8 +6,6 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Java.Nio.FileNio;
-using Altelio.Activities;
-using Altelio.JSonDataModels.Responses;
 using Altelio.Modelo;
 using System;
 using System.Globalization;

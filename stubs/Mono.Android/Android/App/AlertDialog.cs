@@ -1,6 +1,6 @@
 // Stand-in for Android.App.AlertDialog (and its Builder) of Mono.Android: a dialog with a title, a message or a
-// custom view or a list of items, and up to three buttons (ids android:id/button1 positive, button2 negative,
-// button3 neutral). A button's click calls its handler, then dismisses the dialog.
+// custom view or a list of items (ticked ones for multiple choice), and up to three buttons (ids android:id/button1
+// positive, button2 negative, button3 neutral). A button's click calls its handler, then dismisses the dialog.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -13,8 +13,10 @@ namespace Android.App
     public class AlertDialog : Dialog
     {
         readonly SortedDictionary<int, (string text, EventHandler<DialogClickEventArgs> handler)> buttons = new SortedDictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
-        string[] items;
+        IListAdapter items;
         EventHandler<DialogClickEventArgs> itemsHandler;
+        bool[] checkedItems;
+        EventHandler<DialogMultiChoiceClickEventArgs> multiHandler;
         TextView titleView, messageView;
 
         protected internal AlertDialog(Context context) : base(context) { }
@@ -26,7 +28,13 @@ namespace Android.App
         public override void SetTitle(string title) { base.SetTitle(title); if (titleView != null) titleView.Text = title; }
         public void SetView(View view) => View = view;
         public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler) => buttons[whichButton] = (text, handler);
-        internal void SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { this.items = items; itemsHandler = handler; }
+        internal void SetItems(IListAdapter items, EventHandler<DialogClickEventArgs> handler) { this.items = items; itemsHandler = handler; }
+        internal void SetMultiChoiceItems(string[] items, bool[] checkedItems, EventHandler<DialogMultiChoiceClickEventArgs> handler)
+        {
+            this.items = new ArrayAdapter<string>(Context, Android.Resource.Layout.SimpleListItemMultipleChoice, items);
+            this.checkedItems = checkedItems;
+            multiHandler = handler;
+        }
         public Button GetButton(int whichButton) => FindViewById<Button>(Android.Resource.Id.Button1 - 1 - whichButton);
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -37,18 +45,34 @@ namespace Android.App
             if (View != null) root.AddView(View);
             if (items != null)
             {
-                var list = new ListView(Context) { Adapter = new ArrayAdapter<string>(Context, Android.Resource.Layout.SimpleListItem1, items) };
-                list.ItemClick += (s, e) => { itemsHandler?.Invoke(this, new DialogClickEventArgs(e.Position)); Dismiss(); };
+                var list = new ListView(Context) { Adapter = items };
+                // A multiple-choice row toggles its tick (kept in checkedItems) and leaves the dialog open.
+                list.ItemClick += (s, e) =>
+                {
+                    if (checkedItems == null) { itemsHandler?.Invoke(this, new DialogClickEventArgs(e.Position)); Dismiss(); return; }
+                    ((CheckedTextView)e.View).Checked = checkedItems[e.Position] = !checkedItems[e.Position];
+                    multiHandler?.Invoke(this, new DialogMultiChoiceClickEventArgs(e.Position, checkedItems[e.Position]));
+                };
+                if (checkedItems != null)
+                    for (int i = 0; i < checkedItems.Length; i++) ((CheckedTextView)list.GetChildAt(i)).Checked = checkedItems[i];
                 root.AddView(list);
             }
             foreach (var b in buttons)
             {
                 var button = new Button(Context) { Id = Android.Resource.Id.Button1 - 1 - b.Key, Text = b.Value.text };
                 int which = b.Key;
-                button.Click += (s, e) => { b.Value.handler?.Invoke(this, new DialogClickEventArgs(which)); Dismiss(); };
+                button.SetOnClickListener(new ButtonListener(() => { b.Value.handler?.Invoke(this, new DialogClickEventArgs(which)); Dismiss(); }));
                 root.AddView(button);
             }
             SetContentView(root);
+        }
+
+        // The dialog's own listener: an app that handles the button's Click replaces it (no dismiss then).
+        sealed class ButtonListener : Java.Lang.Object, View.IOnClickListener
+        {
+            readonly Action action;
+            public ButtonListener(Action action) { this.action = action; }
+            public void OnClick(View v) => action();
         }
 
         public class Builder : Java.Lang.Object
@@ -68,13 +92,17 @@ namespace Android.App
             public Builder SetView(int layoutResId) => SetView(new LayoutInflater(Context).Inflate(layoutResId, null));
             public Builder SetCancelable(bool cancelable) { dialog.SetCancelable(cancelable); return this; }
             public Builder SetIcon(int iconId) => this;
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { dialog.SetItems(items, handler); return this; }
+            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { dialog.SetItems(new ArrayAdapter<string>(Context, Android.Resource.Layout.SimpleListItem1, items), handler); return this; }
+            public Builder SetAdapter(IListAdapter adapter, EventHandler<DialogClickEventArgs> handler) { dialog.SetItems(adapter, handler); return this; }
+            public Builder SetMultiChoiceItems(string[] items, bool[] checkedItems, EventHandler<DialogMultiChoiceClickEventArgs> handler) { dialog.SetMultiChoiceItems(items, checkedItems, handler); return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton((int)DialogButtonType.Positive, text, handler); return this; }
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(Context.GetString(textId), handler);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton((int)DialogButtonType.Negative, text, handler); return this; }
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(Context.GetString(textId), handler);
             public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton((int)DialogButtonType.Neutral, text, handler); return this; }
             public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNeutralButton(Context.GetString(textId), handler);
+
+            public Builder SetOnDismissListener(IDialogInterfaceOnDismissListener onDismissListener) { dialog.SetOnDismissListener(onDismissListener); return this; }
 
             public AlertDialog Create() => dialog;
             public AlertDialog Show() { dialog.Show(); return dialog; }

@@ -28,6 +28,7 @@ namespace Android.App
         public string Label { get; set; }
         public bool MainLauncher { get; set; }
         public string Theme { get; set; }
+        public Type ParentActivity { get; set; }
         public bool NoHistory { get; set; }
         public Content.PM.ConfigChanges ConfigurationChanges { get; set; }
         public Content.PM.ScreenOrientation ScreenOrientation { get; set; }

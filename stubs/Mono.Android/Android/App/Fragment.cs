@@ -41,6 +41,7 @@ namespace Android.App
         public virtual void OnDetach() { }
         public virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
+        public virtual void OnConfigurationChanged(Content.Res.Configuration newConfig) { }
 
         public string GetString(int resId) => Resources.GetString(resId);
         public void StartActivity(Intent intent) => Activity.StartActivity(intent);

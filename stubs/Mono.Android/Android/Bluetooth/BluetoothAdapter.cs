@@ -11,12 +11,25 @@ namespace Android.Bluetooth
 	{
 		static readonly Dictionary<string, BluetoothDevice> paired = new Dictionary<string, BluetoothDevice> (StringComparer.OrdinalIgnoreCase);
 
+		public const string ActionDiscoveryFinished = "android.bluetooth.adapter.action.DISCOVERY_FINISHED";
+
 		public static BluetoothAdapter DefaultAdapter { get; } = new BluetoothAdapter ();
 
 		/// <summary>The host pairs a device: its RFCOMM output is appended to file.</summary>
 		public static void Pair (string name, string address, string file)
 		{
 			lock (paired) paired [address] = new BluetoothDevice (name, address, file);
+		}
+
+		/// <summary>The devices in range (the paired printers) are found, each broadcast as ACTION_FOUND, then the discovery finishes.</summary>
+		public bool StartDiscovery ()
+		{
+			List<BluetoothDevice> found;
+			lock (paired) found = new List<BluetoothDevice> (paired.Values);
+			foreach (var d in found)
+				App.ActivityThread.SendBroadcast (new Content.Intent (BluetoothDevice.ActionFound).PutExtra (BluetoothDevice.ExtraDevice, d), false);
+			App.ActivityThread.SendBroadcast (new Content.Intent (ActionDiscoveryFinished), false);
+			return true;
 		}
 
 		public BluetoothDevice GetRemoteDevice (string address)
@@ -27,8 +40,10 @@ namespace Android.Bluetooth
 		}
 	}
 
-	public sealed class BluetoothDevice : Java.Lang.Object
+	public sealed class BluetoothDevice : Java.Lang.Object, OS.IParcelable
 	{
+		public const string ActionFound = "android.bluetooth.device.action.FOUND", ExtraDevice = "android.bluetooth.device.extra.DEVICE";
+
 		internal readonly string File;
 
 		internal BluetoothDevice (string name, string address, string file) { Name = name; Address = address; File = file; }

@@ -10,7 +10,7 @@ namespace Android.Content
     {
         public const string LayoutInflaterService = "layout_inflater", InputMethodService = "input_method",
             ConnectivityService = "connectivity", LocationService = "location", NotificationService = "notification",
-            TelephonyService = "phone", WindowService = "window";
+            TelephonyService = "phone", WindowService = "window", ActivityService = "activity";
 
         public virtual Context ApplicationContext => Application.Context ?? this;
 
@@ -19,6 +19,8 @@ namespace Android.Content
         public virtual string PackageName => ActivityThread.PackageName;
 
         public virtual PM.PackageManager PackageManager => PM.PackageManager.Instance;
+
+        public virtual ContentResolver ContentResolver => ContentResolver.Instance;
 
         public string GetString(int resId) => Resources.GetString(resId);
 
@@ -31,6 +33,7 @@ namespace Android.Content
                 case ConnectivityService: return Net.ConnectivityManager.Instance;
                 case LocationService: return Locations.LocationManager.Instance;
                 case NotificationService: return NotificationManager.Instance;
+                case ActivityService: return ActivityManager.Instance;
                 default: return null;
             }
         }

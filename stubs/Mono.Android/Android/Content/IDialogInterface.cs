@@ -24,4 +24,11 @@ namespace Android.Content
         public DialogClickEventArgs(int which) { Which = which; }
         public int Which { get; }
     }
+
+    public class DialogMultiChoiceClickEventArgs : EventArgs
+    {
+        public DialogMultiChoiceClickEventArgs(int which, bool isChecked) { Which = which; IsChecked = isChecked; }
+        public int Which { get; }
+        public bool IsChecked { get; }
+    }
 }

@@ -9,7 +9,7 @@ namespace Android.Content
     public class Intent : Java.Lang.Object
     {
         public const string ActionView = "android.intent.action.VIEW", ActionDial = "android.intent.action.DIAL",
-            ActionCall = "android.intent.action.CALL", ActionMain = "android.intent.action.MAIN",
+            ActionCall = "android.intent.action.CALL", ActionPick = "android.intent.action.PICK", ActionMain = "android.intent.action.MAIN",
             CategoryLauncher = "android.intent.category.LAUNCHER";
 
         public Intent() { }
@@ -36,12 +36,14 @@ namespace Android.Content
         public Intent PutExtra(string name, bool value) { Put().PutBoolean(name, value); return this; }
         public Intent PutExtra(string name, int value) { Put().PutInt(name, value); return this; }
         public Intent PutExtra(string name, long value) { Put().PutLong(name, value); return this; }
+        public Intent PutExtra(string name, IParcelable value) { Put().PutParcelable(name, value); return this; }
         public Intent PutExtras(Bundle extras) { Put().PutAll(extras); return this; }
 
         public string GetStringExtra(string name) => Extras?.GetString(name);
         public bool GetBooleanExtra(string name, bool defaultValue) => Extras == null ? defaultValue : Extras.GetBoolean(name, defaultValue);
         public int GetIntExtra(string name, int defaultValue) => Extras == null ? defaultValue : Extras.GetInt(name, defaultValue);
         public long GetLongExtra(string name, long defaultValue) => Extras == null ? defaultValue : Extras.GetLong(name, defaultValue);
+        public Java.Lang.Object GetParcelableExtra(string name) => Extras?.GetParcelable(name) as Java.Lang.Object;
 
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }

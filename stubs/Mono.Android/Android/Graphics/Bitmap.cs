@@ -19,8 +19,15 @@ namespace Android.Graphics
 
 		public Config GetConfig () => config;
 
+		public bool IsRecycled { get; private set; }
+
+		public void Recycle () => IsRecycled = true;
+
 		public static Bitmap CreateBitmap (int width, int height, Config config) =>
 			new Bitmap (new SKBitmap (width, height, SKColorType.Rgba8888, SKAlphaType.Premul), config);
+
+		public static Bitmap CreateScaledBitmap (Bitmap src, int dstWidth, int dstHeight, bool filter) =>
+			new Bitmap (src.Pixels.Resize (new SKImageInfo (dstWidth, dstHeight, SKColorType.Rgba8888, SKAlphaType.Premul), filter ? new SKSamplingOptions (SKFilterMode.Linear) : SKSamplingOptions.Default), src.config);
 
 		public bool Compress (CompressFormat format, int quality, Stream stream)
 		{

@@ -10,5 +10,17 @@ namespace Android.Graphics
 			var pixels = SKBitmap.Decode (pathName);
 			return pixels == null ? null : new Bitmap (pixels.Copy (SKColorType.Rgba8888), Bitmap.Config.Argb8888);
 		}
+
+		public static Bitmap DecodeStream (System.IO.Stream stream)
+		{
+			var pixels = SKBitmap.Decode (stream);
+			return pixels == null ? null : new Bitmap (pixels.Copy (SKColorType.Rgba8888), Bitmap.Config.Argb8888);
+		}
+
+		public static Bitmap DecodeByteArray (byte[] data, int offset, int length)
+		{
+			var pixels = SKBitmap.Decode (new System.ReadOnlySpan<byte> (data, offset, length));
+			return pixels == null ? null : new Bitmap (pixels.Copy (SKColorType.Rgba8888), Bitmap.Config.Argb8888);
+		}
 	}
 }

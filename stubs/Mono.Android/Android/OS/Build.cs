@@ -5,6 +5,7 @@ namespace Android.OS
     {
         public static string Manufacturer => "Altelio";
         public static string Model => "Host";
+        public static string Display => "Host 9";
 
         public static class VERSION
         {

@@ -23,6 +23,7 @@ namespace Android.OS
         public void PutInt(string key, int value) => Values[key] = value;
         public void PutLong(string key, long value) => Values[key] = value;
         public void PutDouble(string key, double value) => Values[key] = value;
+        public void PutParcelable(string key, IParcelable value) => Values[key] = value;
 
         public string GetString(string key) => Get<string>(key, null);
         public string GetString(string key, string defaultValue) => Get(key, defaultValue);
@@ -30,5 +31,6 @@ namespace Android.OS
         public int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue);
         public long GetLong(string key, long defaultValue = 0) => Get(key, defaultValue);
         public double GetDouble(string key, double defaultValue = 0) => Get(key, defaultValue);
+        public IParcelable GetParcelable(string key) => Get<IParcelable>(key, null);
     }
 }

@@ -17,6 +17,7 @@ namespace Android.OS
         readonly Stopwatch watch = Stopwatch.StartNew();
         readonly UiContext context;
         long virtualNow, seq;
+        int operations;
 
         Looper() { context = new UiContext(this); }
 
@@ -37,6 +38,12 @@ namespace Android.OS
                 Monitor.PulseAll(queue);
             }
         }
+
+        /// <summary>The async void methods begun on the UI thread and not yet ended.</summary>
+        public int Operations => operations;
+
+        /// <summary>Drops the messages not yet run (the process ends; so do its async void methods).</summary>
+        public void Quit() { lock (queue) queue.Clear(); operations = 0; }
 
         /// <summary>Makes the calling thread the UI thread (with its SynchronizationContext).</summary>
         public void Prepare()
@@ -91,6 +98,8 @@ namespace Android.OS
                 }
             }
             public override SynchronizationContext CreateCopy() => this;
+            public override void OperationStarted() => Interlocked.Increment(ref looper.operations);
+            public override void OperationCompleted() => Interlocked.Decrement(ref looper.operations);
         }
     }
 

@@ -2,7 +2,7 @@
 // Framework widgets are found by short name (Android.Widget, Android.Views, Android.Webkit), other views by full
 // class name (any case); each is made through its (Context, IAttributeSet) constructor, and its layout params by
 // its parent's GenerateLayoutParams. <merge> and <include layout="@layout/x"> work as on Android; the framework's
-// simple list and spinner layouts are a TextView android:id/text1.
+// simple list and spinner layouts are a TextView android:id/text1 (a CheckedTextView for the multiple-choice row).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +21,7 @@ namespace Android.Views
         public Context Context { get; }
 
         public static LayoutInflater FromContext(Context context) => new LayoutInflater(context);
+        public static LayoutInflater From(Context context) => new LayoutInflater(context);
 
         public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
 
@@ -29,7 +30,8 @@ namespace Android.Views
             View v;
             XElement x = null;
             if ((resource >> 24) == 0x01)
-                v = new Widget.TextView(Context) { Id = Android.Resource.Id.Text1 };
+                v = resource == Android.Resource.Layout.SimpleListItemMultipleChoice ? new Widget.CheckedTextView(Context) { Id = Android.Resource.Id.Text1 }
+                    : new Widget.TextView(Context) { Id = Android.Resource.Id.Text1 };
             else
             {
                 x = Context.Resources.GetLayout(resource);

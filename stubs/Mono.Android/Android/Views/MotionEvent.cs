@@ -9,6 +9,9 @@ namespace Android.Views
         public float Y { get; private set; }
         public float RawX => X;
         public float RawY => Y;
+        public int PointerCount => 1;
+        public float GetX() => X;
+        public float GetY() => Y;
         public long DownTime { get; private set; }
         public long EventTime { get; private set; }
 

@@ -20,6 +20,7 @@ namespace Android.Views
         Dictionary<int, Java.Lang.Object> tags;
 
         public View(Context context) { Context = context; }
+        protected View(IntPtr javaReference, Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public View(Context context, IAttributeSet attrs) : this(context)
         {
@@ -38,6 +39,7 @@ namespace Android.Views
         public ViewStates Visibility { get; set; }
         public virtual bool Enabled { get; set; } = true;
         public bool Clickable { get; set; }
+        public bool Focusable { get; set; }
         public bool Selected { get; set; }
         public float Alpha { get; set; } = 1;
         public IViewParent Parent { get; internal set; }
@@ -49,7 +51,7 @@ namespace Android.Views
         public int PaddingTop { get; private set; }
         public int PaddingRight { get; private set; }
         public int PaddingBottom { get; private set; }
-        public Animation Animation { get; private set; }
+        public Animations.Animation Animation { get; private set; }
 
         public View RootView => Parent is View p ? p.RootView : this;
         public bool IsShown => Visibility == ViewStates.Visible && (Parent is View p ? p.IsShown : Window != null && Window.IsShown);
@@ -73,17 +75,29 @@ namespace Android.Views
             return Window == null ? 0 : width ? dm.WidthPixels : dm.HeightPixels;
         }
 
-        public event EventHandler Click;
+        EventHandler click;
+        /// <summary>As in Xamarin, handling Click sets the view's one click listener (replacing SetOnClickListener's).</summary>
+        public event EventHandler Click { add { clickListener = null; click += value; Clickable = true; } remove => click -= value; }
         public event EventHandler<TouchEventArgs> Touch;
 
-        public void SetOnClickListener(IOnClickListener l) { clickListener = l; Clickable = true; }
+        /// <summary>No measure pass runs here: views take their size from their layout params.</summary>
+        protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) { }
+        /// <summary>Asks for a redraw; nothing is drawn here.</summary>
+        public void Invalidate() { }
+
+        public static class MeasureSpec
+        {
+            public static int GetSize(int measureSpec) => measureSpec & 0x3FFFFFFF;
+        }
+
+        public void SetOnClickListener(IOnClickListener l) { clickListener = l; click = null; Clickable = true; }
         public void SetOnTouchListener(IOnTouchListener l) => touchListener = l;
 
         public virtual bool PerformClick()
         {
-            bool handled = clickListener != null || Click != null;
+            bool handled = clickListener != null || click != null;
             clickListener?.OnClick(this);
-            Click?.Invoke(this, EventArgs.Empty);
+            click?.Invoke(this, EventArgs.Empty);
             return handled;
         }
 
@@ -92,13 +106,24 @@ namespace Android.Views
             if (Enabled && touchListener != null && touchListener.OnTouch(this, e)) return true;
             var args = new TouchEventArgs(true, e);
             Touch?.Invoke(this, args);
-            return Touch != null && args.Handled;
+            return Touch != null && args.Handled || OnTouchEvent(e);
+        }
+
+        /// <summary>The view's own touch handling, when no listener took the event: a clickable view takes the touch
+        /// and is clicked when it ends (if enabled), as on Android.</summary>
+        public virtual bool OnTouchEvent(MotionEvent e)
+        {
+            if (Clickable && Enabled && e.Action == MotionEventActions.Up) PerformClick();
+            return Clickable;
         }
 
         public void SetTag(int key, Java.Lang.Object tag) => (tags ??= new Dictionary<int, Java.Lang.Object>())[key] = tag;
         public Java.Lang.Object GetTag(int key) => tags != null && tags.TryGetValue(key, out var t) ? t : null;
 
         public void SetBackgroundResource(int resid) { BackgroundResource = resid; BackgroundColor = null; }
+        /// <summary>The background drawable (a button's is the theme's).</summary>
+        public Graphics.Drawables.Drawable Background { get; set; }
+        public void InvalidateDrawable(Graphics.Drawables.Drawable drawable) { }
         public void SetBackgroundColor(Graphics.Color color) { BackgroundColor = color; BackgroundResource = 0; }
         public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
 
@@ -119,7 +144,7 @@ namespace Android.Views
         public bool Post(Action action) { Looper.MainLooper.Post(action); return true; }
         public bool PostDelayed(Action action, long delayMillis) { Looper.MainLooper.Post(action, delayMillis); return true; }
 
-        public void StartAnimation(Animation animation)
+        public void StartAnimation(Animations.Animation animation)
         {
             Animation = animation;
             animation.Start();
@@ -152,7 +177,10 @@ namespace Android.Views
         }
     }
 
-    public interface IViewParent : Runtime.IJavaObject { }
+    public interface IViewParent : Runtime.IJavaObject
+    {
+        void RequestDisallowInterceptTouchEvent(bool disallowIntercept);
+    }
 
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 }

@@ -14,6 +14,14 @@ namespace Android.Views
         protected ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public int ChildCount => children.Count;
+        /// <summary>Set while a child asks its parents not to take its touches (a scroll would otherwise).</summary>
+        public bool DisallowInterceptTouchEvent { get; private set; }
+
+        public void RequestDisallowInterceptTouchEvent(bool disallowIntercept)
+        {
+            DisallowInterceptTouchEvent = disallowIntercept;
+            Parent?.RequestDisallowInterceptTouchEvent(disallowIntercept);
+        }
         public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
         public int IndexOfChild(View child) => children.IndexOf(child);
 

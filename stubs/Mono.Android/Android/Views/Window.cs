@@ -42,6 +42,10 @@ namespace Android.Views
         public bool RequestFeature(WindowFeatures featureId) { Features |= featureId; return true; }
         public void SetSoftInputMode(SoftInput mode) => SoftInputMode = mode;
         public void SetLayout(int width, int height) { Width = width; Height = height; }
+        public GravityFlags Gravity { get; private set; }
+        public void SetGravity(GravityFlags gravity) => Gravity = gravity;
+        public Android.Graphics.Drawables.Drawable BackgroundDrawable { get; private set; }
+        public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable drawable) => BackgroundDrawable = drawable;
     }
 
     [Flags]

@@ -119,6 +119,7 @@ namespace Android.Widget
 
     public class ListView : AdapterView<IListAdapter>
     {
+        public ChoiceMode ChoiceMode { get; set; }
         public ListView(Context context) : base(context) { }
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -127,12 +128,18 @@ namespace Android.Widget
         }
     }
 
+    public enum ChoiceMode { None = 0, Single = 1, Multiple = 2 }
+
     public class GridView : AdapterView<IListAdapter>
     {
         public GridView(Context context) : base(context) { }
         public GridView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public int NumColumns { get; set; }
+        public int HorizontalSpacing { get; set; }
+        public int VerticalSpacing { get; set; }
+
+        public void SetNumColumns(int numColumns) => NumColumns = numColumns;
     }
 
     public class Spinner : AdapterView<ISpinnerAdapter>

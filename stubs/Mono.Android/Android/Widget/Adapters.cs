@@ -46,7 +46,7 @@ namespace Android.Widget
     public abstract class BaseAdapter<T> : BaseAdapter
     {
         public abstract T this[int position] { get; }
-        public override Java.Lang.Object GetItem(int position) => this[position] as Java.Lang.Object;
+        public override Java.Lang.Object GetItem(int position) => Java.Lang.Object.Wrap(this[position]);
     }
 
     /// <summary>Rows inflated from a layout whose TextView (the root, or the view with the given id) shows item.ToString().</summary>
@@ -90,6 +90,15 @@ namespace Android.Widget
             text.Text = items[position]?.ToString();
             return view;
         }
+    }
+
+    /// <summary>The untyped ArrayAdapter (items are Java objects, e.g. the texts of a string array).</summary>
+    public class ArrayAdapter : ArrayAdapter<Java.Lang.Object>
+    {
+        public ArrayAdapter(Context context, int textViewResourceId, IList<Java.Lang.Object> objects) : base(context, textViewResourceId, objects) { }
+
+        public static ArrayAdapter CreateFromResource(Context context, int textArrayResId, int textViewResId) =>
+            new ArrayAdapter(context, textViewResId, context.Resources.GetStringArray(textArrayResId).Select(t => (Java.Lang.Object)t).ToList());
     }
 
     public interface IExpandableListAdapter : Runtime.IJavaObject

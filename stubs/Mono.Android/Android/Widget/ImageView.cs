@@ -20,6 +20,16 @@ namespace Android.Widget
 
         public void SetImageResource(int resId) { ImageResource = resId; ImageBitmap = null; }
         public void SetImageBitmap(Graphics.Bitmap bm) { ImageBitmap = bm; ImageResource = 0; }
+        public Graphics.Drawables.Drawable Drawable => ImageBitmap == null ? null : new Graphics.Drawables.BitmapDrawable(ImageBitmap);
+        public Graphics.Matrix ImageMatrix { get; set; }
+        ScaleType scaleType;
+        public ScaleType GetScaleType() => scaleType;
+        public void SetScaleType(ScaleType scaleType) => this.scaleType = scaleType;
+
+        public sealed class ScaleType : Java.Lang.Object
+        {
+            public static readonly ScaleType Matrix = new ScaleType();
+        }
     }
 
     public class ImageButton : ImageView

@@ -1,4 +1,4 @@
-// Stand-in for Android.Widget.LinearLayout, RelativeLayout, FrameLayout and the scroll views of Mono.Android:
+// Stand-in for Android.Widget.LinearLayout, RelativeLayout, FrameLayout, the scroll views and TableRow of Mono.Android:
 // view groups with their own layout params (weight; rules; gravity). Nothing is measured or drawn.
 using System.Collections.Generic;
 using Android.Content;
@@ -103,5 +103,12 @@ namespace Android.Widget
     {
         public HorizontalScrollView(Context context) : base(context) { }
         public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    /// <summary>A row of a table: its cells side by side.</summary>
+    public class TableRow : LinearLayout
+    {
+        public TableRow(Context context) : base(context) { }
+        public TableRow(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

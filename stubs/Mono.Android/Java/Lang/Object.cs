@@ -33,6 +33,22 @@ namespace Java.Lang
 
 		public void Dispose () { Dispose (true); }
 
+		/// <summary>A managed value on the Java side (Xamarin boxes primitives and wraps managed objects).</summary>
+		internal static Object Wrap (object value) => value == null ? null : value as Object ?? new Boxed (value);
+
+		public static implicit operator Object (int value) => Wrap (value);
+
+		public static implicit operator Object (string value) => Wrap (value);
+
+		public static explicit operator int (Object value) => (int) ((Boxed) value).Value;
+
+		sealed class Boxed : Object
+		{
+			internal readonly object Value;
+			internal Boxed (object value) { Value = value; }
+			public override string ToString () => Value.ToString ();
+		}
+
 		protected virtual void Dispose (bool disposing) { }
 	}
 }

@@ -48,5 +48,12 @@ namespace Java.Lang
 	public sealed class Class : Object
 	{
 		public Class (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) { }
+
+		Class (System.Type type) { Type = type; }
+
+		/// <summary>The managed class this Java class stands for (FromType).</summary>
+		public System.Type Type { get; }
+
+		public static Class FromType (System.Type type) => new Class (type);
 	}
 }

@@ -14,6 +14,13 @@ namespace Android.Content.PM
             return new PackageInfo { PackageName = packageName, VersionName = v.ToString(3), VersionCode = v.Major };
         }
 
+        /// <summary>The device's own apps (camera, gallery, browser, dialer) take these actions.</summary>
+        static readonly string[] deviceActions = { Provider.MediaStore.ActionImageCapture, Provider.MediaStore.ActionVideoCapture,
+            Intent.ActionPick, Intent.ActionView, Intent.ActionDial, Intent.ActionCall };
+
+        public System.Collections.Generic.IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags) =>
+            System.Array.IndexOf(deviceActions, intent.Action) >= 0 ? new[] { new ResolveInfo() } : new ResolveInfo[0];
+
         /// <summary>No other app is installed here, so no other package has a launch intent.</summary>
         public Intent GetLaunchIntentForPackage(string packageName) => null;
     }
@@ -24,7 +31,9 @@ namespace Android.Content.PM
         public int VersionCode;
     }
 
-    public enum PackageInfoFlags { Activities = 1 }
+    public class ResolveInfo : Java.Lang.Object { }
+
+    public enum PackageInfoFlags { Activities = 1, MatchDefaultOnly = 65536 }
 
     public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
 

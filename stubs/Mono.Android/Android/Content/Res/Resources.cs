@@ -64,6 +64,9 @@ namespace Android.Content.Res
                 foreach (var file in Directory.GetFiles(Path.Combine(Folder, "values"), "*.xml"))
                     foreach (var e in XDocument.Load(file).Root.Elements())
                         values[(e.Name.LocalName == "string-array" ? "array" : e.Name.LocalName, (string)e.Attribute("name"))] = e;
+            // The framework's own strings, as a device in English shows them.
+            values[("string", "android:cancel")] = new XElement("string", "Cancel");
+            values[("string", "android:ok")] = new XElement("string", "OK");
         }
 
         // Android's names for the designer's classes.
@@ -96,6 +99,7 @@ namespace Android.Content.Res
         public string[] GetStringArray(int id) => Value("array", id).Elements("item").Select(i => Text(Unescape(i.Value))).ToArray();
 
         public Graphics.Color GetColor(int id) => new Graphics.Color(ParseColor(Value("color", id).Value));
+        public ColorStateList GetColorStateList(int id) => new ColorStateList(GetColor(id));
 
         public float GetDimension(int id) => Dimension(Value("dimen", id).Value);
 

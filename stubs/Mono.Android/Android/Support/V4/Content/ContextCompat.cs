@@ -8,5 +8,6 @@ namespace Android.Support.V4.Content
     {
         /// <summary>Permissions are granted on this device.</summary>
         public static Permission CheckSelfPermission(Context context, string permission) => Permission.Granted;
+        public static int GetColor(Context context, int id) => context.Resources.GetColor(id).ToArgb();
     }
 }

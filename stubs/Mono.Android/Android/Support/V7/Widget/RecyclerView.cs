@@ -1,9 +1,66 @@
-// Stand-in for Android.Support.V7.Widget.RecyclerView of the Android support library: a recycling list view.
+// Stand-in for Android.Support.V7.Widget.RecyclerView of the Android support library: a recycling list view. Its
+// rows are the adapter's view holders (OnCreateViewHolder then OnBindViewHolder), re-built when its data changes.
+using System.Collections.Generic;
+using Android.Content;
+using Android.Util;
+using Android.Views;
+
 namespace Android.Support.V7.Widget
 {
-    public class RecyclerView : Android.Views.ViewGroup
+    public class RecyclerView : ViewGroup
     {
-        public RecyclerView(Android.Content.Context context) : base(context) { }
-        public RecyclerView(Android.Content.Context context, Android.Util.IAttributeSet attrs) : base(context, attrs) { }
+        Adapter adapter;
+        LayoutManager layout;
+
+        public RecyclerView(Context context) : base(context) { }
+        public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+
+        public Adapter GetAdapter() => adapter;
+        public void SetAdapter(Adapter a)
+        {
+            adapter?.Views.Remove(this);
+            adapter = a;
+            a?.Views.Add(this);
+            Refill();
+        }
+
+        public bool LayoutFrozen { get; set; }
+        public LayoutManager GetLayoutManager() => layout;
+        public void SetLayoutManager(LayoutManager l) => layout = l;
+
+        internal void Refill()
+        {
+            RemoveAllViews();
+            for (int i = 0; i < (adapter?.ItemCount ?? 0); i++)
+            {
+                var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(i));
+                adapter.OnBindViewHolder(holder, i);
+                AddView(holder.ItemView);
+            }
+        }
+
+        public abstract class Adapter : Java.Lang.Object
+        {
+            internal readonly List<RecyclerView> Views = new List<RecyclerView>();
+
+            public abstract int ItemCount { get; }
+            public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
+            public abstract void OnBindViewHolder(ViewHolder holder, int position);
+            public virtual int GetItemViewType(int position) => 0;
+            public void NotifyDataSetChanged() { foreach (var v in Views) v.Refill(); }
+        }
+
+        public abstract class ViewHolder : Java.Lang.Object
+        {
+            protected ViewHolder(View itemView) { ItemView = itemView; }
+            public View ItemView { get; }
+        }
+
+        public abstract class LayoutManager : Java.Lang.Object { }
+    }
+
+    public class LinearLayoutManager : RecyclerView.LayoutManager
+    {
+        public LinearLayoutManager(Context context) { }
     }
 }

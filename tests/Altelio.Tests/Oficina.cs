@@ -1,0 +1,32 @@
+using System;
+using System.Threading.Tasks;
+using Altelio.Webservices;
+using Backend;
+using Xunit;
+
+namespace Altelio.Tests
+{
+    // The back office replacement (stubs/Backend) started once for the run on loopback, with the app's
+    // Webservice pointed at it before its endpoints are first read.
+    public static class Oficina
+    {
+        static readonly Lazy<Servidor> servidor = new Lazy<Servidor>(() =>
+        {
+            Environment.SetEnvironmentVariable("ALTELIO_SERVER", Servidor.Url);
+            var s = new Servidor();
+            s.Start();
+            return s;
+        });
+
+        public static Almacen Almacen => servidor.Value.Almacen;
+
+        // Logs the seed technician in through the app's own Login and returns his session GUID.
+        public static async Task<string> Entrar()
+        {
+            _ = servidor.Value;
+            var r = await Webservice.Login("jmartin", "Altelio2024");
+            Assert.Equal(0, r.Resultado);
+            return r.Guid;
+        }
+    }
+}
