@@ -112,7 +112,7 @@ namespace Altelio
                 Util.showDialog(Context, "INFORMACIÓN", "No olvides ofrecer al cliente que valore este servicio cuando termines el mismo");
             }
 
-            if (User.getCurrent().selected_Servicio.CoberturasCondicionesDelServicio.Equals("1") && User.getCurrent().selected_Servicio.VisitaConfirmada == 0)
+            if (User.getCurrent().selected_Servicio.GasesFluorados.Equals("1") && User.getCurrent().selected_Servicio.VisitaConfirmada == 0)
             {
                 Util.showDialog(Context, "INFORMACIÓN", "Es necesario cumplimentar el parte de Gases Fluorados");
             }

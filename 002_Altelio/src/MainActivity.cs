@@ -1564,10 +1564,16 @@ namespace Altelio
         }
 
         /// <summary>
-        /// The chosen printer address goes only to the delivery-note screen.
+        /// The chosen printer address goes to the revision-report screen when it is open, else to
+        /// the delivery-note screen.
         /// </summary>
         public void SendSelectedMacAdress(string macAdress)
         {
+            if (estado.Equals("Imprimir Parte de Revisión"))
+            {
+                ((FragmentImprimirParteRevision)vPrincipal.GetBackFragment("Imprimir Parte de Revisión"))?.SetMacAdress(macAdress);
+                return;
+            }
             FragmentGuardarAlbaran frg = (FragmentGuardarAlbaran)vPrincipal.GetBackFragment("Guardar albarán");
             if (frg != null)
             {

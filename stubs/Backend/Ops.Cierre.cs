@@ -74,7 +74,7 @@ namespace Backend
         {
             if (s.EstadoReparacion != 1) throw new Fallo($"El servicio {s.Numero} no está abierto");
             foreach (var c in new[] { "comentariosUltimoServicio", "FranquiciaCobrada", "InfoAdicionalFormaPago", "MotivoIncumplimientoSumasa" }) s.C[c] = p[c];
-            if (p["FormaPago"] != "") s.C["FormaPago"] = Literal("formasPago", p["FormaPago"]) is { Length: > 0 } l ? l : p["FormaPago"];
+            if (p["FormaPago"] != "") s.C["FormaPago"] = p["FormaPago"];
             if (Val(s, "EstaEnBuzon") != "true") Cerrar(s);
             Valoraciones(x, s);
             p.Desc = s.EstadoReparacion == 2 ? $"El servicio {s.Numero} se ha cerrado" : "El servicio queda en el buzón pendiente de revisión";

@@ -206,7 +206,7 @@ namespace Backend
             var s = p.S("numeroServicio");
             var f = Valida("formasPago", p["idFormaPago"]);
             if (f[2] == "1" && p["infoAdicionalPago"] == "") throw new Fallo($"Indique los datos del pago «{f[1]}»");
-            s.C["FormaPago"] = f[1];
+            s.C["FormaPago"] = f[0];
             s.C["InfoAdicionalPago"] = p["infoAdicionalPago"];
         }
 

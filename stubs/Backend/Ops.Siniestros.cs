@@ -27,8 +27,9 @@ namespace Backend
             var sin = Sin(s);
             x.B("Siniestro", () =>
             {
-                x.E("causa", Val(s, "AyudaCausa")).E("tipoSiniestro", Val(s, "TipoSiniestro")).E("grupo", Val(s, "AyudaGrupo")).E("textoAyudas", Val(s, "AyudaGarantia"))
-                    .F(sin.C, "comentariosConfirmacion comentario2 comentario3 lugarAveria reparacionUrgente danosTerceros datosCausante datosPerjudicados ComentarioValoracion DanosEsteticos mas3Gremios CambioMixto CambioCausante CambioPerjudicado SeSuperaLimiteAutonomia");
+                x.E("causa", Val(s, "AyudaCausa")).E("tipoSiniestro", Val(s, "TipoSiniestro")).E("grupo", Val(s, "AyudaGrupo")).E("textoAyudas", Val(s, "AyudaGarantia"));
+                foreach (var c in "comentariosConfirmacion comentario2 comentario3 lugarAveria reparacionUrgente danosTerceros datosCausante datosPerjudicados ComentarioValoracion DanosEsteticos mas3Gremios CambioMixto CambioCausante CambioPerjudicado SeSuperaLimiteAutonomia".Split(' '))
+                    x.E(c, Val(s, c));
                 Bloques(x, "garantias", "Garantia", "Id Descripcion");
                 x.B("ListaValoresTerceros", () => { foreach (var v in Cat("valoresTerceros")) x.E("Valor", v[0]); });
             });
@@ -67,7 +68,10 @@ namespace Backend
             var s = p.S("numServicio");
             var u = p.U;
             var sin = Sin(s);
-            foreach (var e in p.Todos("Confirmacion").SelectMany(c => c.Elements()).Where(e => !e.HasElements)) sin.C["Confirmacion_" + e.Name.LocalName] = e.Value.Trim();
+            // What was confirmed is what the claim's confirmation shows from now on.
+            foreach (var (a, de) in new[] { ("comentariosConfirmacion", "descAveria"), ("comentario2", "comoLocaliza"), ("comentario3", "daniosPropios"), ("lugarAveria", "dondeAveria"),
+                ("reparacionUrgente", "reparacionUrgencia"), ("danosTerceros", "daniosTerceros"), ("datosCausante", "causante"), ("datosPerjudicados", "existePerjudicado") })
+                sin.C[a] = p[de];
             if (p["existePerjudicado"] == "1") Perjudicados(sin, p);
             foreach (var c in new[] { "checkFraude", "DescripcionFraude", "Estimacionprofesional", "BuzonConfirmacion", "CambioMixto", "CambioCausante", "CambioPerjudicado" }) sin.C[c] = p[c];
             sin.C["PeritoSolicitado"] = p["solicitar"] == "1" ? "1" : "0";

@@ -22,8 +22,7 @@ namespace Backend
 
         public void Start(string seed = null)
         {
-            Almacen = Almacen.Cargar(seed ?? Path.Combine(AppContext.BaseDirectory, "seed.json"));
-            ops = new Ops(Almacen);
+            Reiniciar(seed);
             oyente = new HttpListener();
             foreach (var puerto in new[] { 8061, 8062, 8063, 8064 })
                 oyente.Prefixes.Add(Url + ":" + puerto + "/");
@@ -32,6 +31,13 @@ namespace Backend
         }
 
         public void Stop() => oyente.Close();
+
+        // Starts the store anew from the seed (the tests do, so that none sees what another changed).
+        public void Reiniciar(string seed = null)
+        {
+            Almacen = Almacen.Cargar(seed ?? Path.Combine(AppContext.BaseDirectory, "seed.json"));
+            ops = new Ops(Almacen);
+        }
 
         async Task Escuchar()
         {
@@ -47,6 +53,7 @@ namespace Backend
         {
             using (var r = c.Response)
             {
+                r.KeepAlive = false;
                 byte[] datos;
                 if (c.Request.HttpMethod == "GET")
                 {

@@ -93,7 +93,12 @@ namespace Host
             {
                 case "screen": return null;
                 case "tap" when a[0] == "notification": { int id = int.Parse(a[1]); return () => Open(id); }
-                case "tap": { var v = Find(a[0], a.Length > 1 ? int.Parse(a[1]) : 0); return () => Tap(v); }
+                case "tap":
+                    {
+                        var v = Find(a[0]);
+                        if (a.Length > 1) { int n = int.Parse(a[1]); v = v is AdapterView l ? l.GetChildAt(n) ?? throw new HostError("no row " + n) : Find(a[0], n); }
+                        return () => Tap(v);
+                    }
                 case "type": { var t = (TextView)Find(a[0]); string text = rest.Substring(a[0].Length).Trim(); return () => { t.RequestFocus(); t.Text = text; }; }
                 case "pick": { var v = Find(a[0]); int n = int.Parse(a[1]); return () => Pick(v, n); }
                 case "check": { var c = (CompoundButton)Find(a[0]); return () => c.PerformClick(); }
@@ -139,9 +144,15 @@ namespace Host
         {
             if (v is MapView m) m.Map.ClickInfoWindow();
             else if (!v.Enabled) throw new HostError(IdName(v) + " is disabled");
-            else if (v.Parent is AdapterView list) list.PerformItemClick(v, list.IndexOfChild(v), list.GetItemIdAtPosition(list.IndexOfChild(v)));
-            else v.PerformClick();
+            else if (v.Parent is AdapterView list && !v.Clickable) list.PerformItemClick(v, list.IndexOfChild(v), list.GetItemIdAtPosition(list.IndexOfChild(v)));
+            else if (v.DispatchTouchEvent(Touch(MotionEventActions.Down))) v.DispatchTouchEvent(Touch(MotionEventActions.Up));
+            // A touch no view takes goes to the parent, as on Android (a row's plain text, say).
+            else if (!v.PerformClick() && v.Parent is View p) Tap(p);
         }
+
+        /// <summary>A finger's touch on the view: a tap is down then up, which a touch listener may take
+        /// (then no click follows) and a clickable view turns into a click.</summary>
+        static MotionEvent Touch(MotionEventActions a) => MotionEvent.Obtain(0, 0, a, 0, 0, MetaKeyStates.None);
 
         /// <summary>A tap on notification id in the status bar: its intent is sent; auto-cancel ones go.</summary>
         static void Open(int id)

@@ -8,9 +8,13 @@ using Xunit;
 
 namespace Altelio.Tests
 {
-    // The back office rules, through the app's own Webservice calls and reply handlers.
+    // The back office rules, through the app's own Webservice calls and reply handlers; each test on a fresh store,
+    // one at a time with the screen tests, which share the back office.
+    [Collection("Tableta")]
     public class BackendTests
     {
+        public BackendTests() => Oficina.Reiniciar();
+
         static async Task<List<string>> EnCurso(string g) => (await Webservice.ListarServicios(g)).LstServicios.Select(s => s.NumeroServicio).ToList();
         static double Euros(string s) => double.Parse(s, CultureInfo.InvariantCulture);
 

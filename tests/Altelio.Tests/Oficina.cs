@@ -20,6 +20,8 @@ namespace Altelio.Tests
 
         public static Almacen Almacen => servidor.Value.Almacen;
 
+        public static void Reiniciar() => servidor.Value.Reiniciar();
+
         // Logs the seed technician in through the app's own Login and returns his session GUID.
         public static async Task<string> Entrar()
         {

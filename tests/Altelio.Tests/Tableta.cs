@@ -18,9 +18,11 @@ namespace Altelio.Tests
 
         public Tableta()
         {
-            _ = Oficina.Almacen;
+            Oficina.Reiniciar();
             ActivityThread.DataDir = Directory.CreateTempSubdirectory("altelio-").FullName;
             User.getCurrent().Reset();
+            FragmentDetalleServicio.CitaCreada = false;
+            MainActivity.Activa = MainActivity.irAOfrecidos = false;
             Host.Start();
         }
 

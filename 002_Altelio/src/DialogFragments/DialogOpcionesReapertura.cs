@@ -87,13 +87,13 @@ namespace Altelio.DialogFragments
                 if (!bloquedo)
                 {
                     bloquedo = true;
+                    // The code is saved on the user before the server call, so it stays
+                    // recorded even if the call fails.
+                    User.getCurrent().reaperturaOpcionVentana = opcionSeleccionado.Codigo;
                     // The report is not awaited: bloquedo is cleared right after the task starts,
                     // so it does not prevent a second report, and the dialog closes before the
                     // server answers.
                     Task.Run(async () => {
-                        // The code is saved on the user before the server call, so it stays
-                        // recorded even if the call fails.
-                        User.getCurrent().reaperturaOpcionVentana = opcionSeleccionado.Codigo;
                         await CallHistoCierreGuiado(opcionSeleccionado.Codigo);
                     });
                     bloquedo = false;

@@ -9,8 +9,6 @@ using Android.Text;
 using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
-using Altelio.Directories.ViewModel;
-using Altelio.Photo;
 
 namespace Altelio.DialogFragments
 {

@@ -39,6 +39,11 @@ namespace Android.App
             External.Clear();
             Dialog.Showing.Clear();
             lock (Widget.Toast.Shown) Widget.Toast.Shown.Clear();
+            // As Xamarin's runtime does: HOME is the app's files folder, and System.Environment's Personal folder (on Linux
+            // XDG's documents folder), with .local/share (LocalApplicationData) in it.
+            string home = Directory.CreateDirectory(Path.Combine(DataDir, "files", ".local", "share")).Parent.Parent.FullName;
+            System.Environment.SetEnvironmentVariable("HOME", home);
+            System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", home);
             string file = Path.Combine(Path.GetDirectoryName(app.Location), "Properties", "AndroidManifest.xml");
             if (!File.Exists(file)) return;
             XNamespace a = "http://schemas.android.com/apk/res/android";
@@ -123,6 +128,10 @@ namespace Android.App
             if (d != null) d.OnBackPressed();
             else Top?.DispatchBack();
         }
+
+        /// <summary>The user leaves the app (Home) and later comes back to it: the foreground activity is paused and
+        /// stopped, then started and resumed.</summary>
+        public static void Away() => Looper.MainLooper.Post(() => { var a = Top; a?.PerformPause(); a?.PerformStop(); a?.PerformStart(); a?.PerformResume(); });
 
         internal static Intent RegisterReceiver(Context context, BroadcastReceiver receiver, IntentFilter filter)
         {

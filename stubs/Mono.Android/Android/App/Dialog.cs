@@ -19,7 +19,8 @@ namespace Android.App
 
         public Dialog(Context context, int themeResId)
         {
-            Context = context;
+            // As on Android, a dialog needs a context (a detached fragment's Context is null).
+            Context = context ?? throw new Java.Lang.NullPointerException("Attempt to invoke virtual method 'Context.getTheme()' on a null object reference");
             Window = new Window(context, () => IsShowing);
         }
 

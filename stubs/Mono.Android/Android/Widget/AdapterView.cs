@@ -48,6 +48,8 @@ namespace Android.Widget
             });
         }
 
+        internal void ForgetSelection() => SelectedItemPosition = reported = InvalidPosition;
+
         public virtual bool PerformItemClick(View view, int position, long id)
         {
             ItemClick?.Invoke(this, new ItemClickEventArgs(this, view, position, id));
@@ -150,6 +152,9 @@ namespace Android.Widget
             string entries = (attrs as XmlAttributes)?["entries"];
             if (entries != null) Adapter = new ArrayAdapter<string>(context, Android.Resource.Layout.SimpleSpinnerItem, context.Resources.GetStringArray(context.Resources.Reference(entries)));
         }
+
+        // A new adapter starts at its first row, reported afresh (AbsSpinner.setAdapter).
+        public override ISpinnerAdapter Adapter { get => base.Adapter; set { ForgetSelection(); base.Adapter = value; } }
 
         internal override View RowView(int position) => Adapter.GetDropDownView(position, null, this);
 

@@ -1,4 +1,4 @@
-// Stand-in for Java.Lang.Throwable, Exception, Enum, Integer and Class of Mono.Android: managed peers of those Java classes.
+// Stand-in for Java.Lang.Throwable, Exception, NullPointerException, Enum, Integer and Class of Mono.Android: managed peers of those Java classes.
 using System;
 using Android.Runtime;
 
@@ -33,6 +33,11 @@ namespace Java.Lang
 		public Exception (string message) : base (message) { }
 
 		public Exception (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) { }
+	}
+
+	public class NullPointerException : Exception
+	{
+		public NullPointerException (string message) : base (message) { }
 	}
 
 	public abstract class Enum : Object
