@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Altelio.Tests.Oficina;
 
 namespace Altelio.Tests
 {
@@ -13,10 +14,7 @@ namespace Altelio.Tests
     {
         readonly Tableta t = new Tableta();
 
-        static Backend.Servicio Servicio(string n) => Oficina.Almacen.Servicios.First(s => s.Numero == n);
         static Backend.Documento Firmado(string tipo, string n) => Oficina.Almacen.Documentos.ToList().LastOrDefault(d => d.Tipo == tipo && d.Servicio == n && d.Firmado);
-
-        string Abrir(string n, params string[] comandos) { t.Entrar(); t.Run("type etBuscar " + n, "tap btBuscar"); return t.Run(comandos); }
 
         // The customer's and the professional's signatures, each drawn on the pad its button opens.
         void Firmas(string cliente, string profesional) =>
@@ -33,7 +31,7 @@ namespace Altelio.Tests
 
         string AlbaranFirmado()
         {
-            Abrir("1000108", "tap btnDescripcionAlbaran", "type etComentario Cambio de latiguillo y prueba de estanqueidad", "tap btEnviarComentario", "tap btnImprimir");
+            t.Abrir("1000108", "tap btnDescripcionAlbaran", "type etComentario Cambio de latiguillo y prueba de estanqueidad", "tap btEnviarComentario", "tap btnImprimir");
             Firmas("btFirmaCliente", "btFirmaProfesional");
             return t.Run("tap btImprimir");
         }
@@ -48,7 +46,7 @@ namespace Altelio.Tests
         [Fact]
         public void I2_FormaPago_GuardadaYLuegoSoloSeMuestra()
         {
-            var s = Abrir("1000113", "tap btnImprimir", "pick spFormaPago 3", "type etAutorizacionTarjeta 600111222", "tap btGuardarFormaPago");
+            var s = t.Abrir("1000113", "tap btnImprimir", "pick spFormaPago 3", "type etAutorizacionTarjeta 600111222", "tap btGuardarFormaPago");
             Assert.Contains("La forma de pago se ha guardado con éxito", s);
             Assert.Equal(("4", "600111222"), (Servicio("1000113").C["FormaPago"], Servicio("1000113").C["InfoAdicionalPago"]));
             Assert.Matches("spFormaPago Spinner 1 rows.*disabled\\s+#0 TextView \"4 - Bizum\"", t.Run("tap button1", "tap btnImprimir"));
@@ -66,7 +64,7 @@ namespace Altelio.Tests
         [Fact]
         public void I4_Factura_PedidaPorCorreo()
         {
-            var s = Abrir("1000113", "tap frag_detalleserv_btfactura", "check rbMail", "type etMail fdiaz@correo.example", "tap btEnviarFactura");
+            var s = t.Abrir("1000113", "tap frag_detalleserv_btfactura", "check rbMail", "type etMail fdiaz@correo.example", "tap btEnviarFactura");
             Assert.Contains("el cliente recibirá la factura en la dirección indicada", s);
             Assert.Equal("correo electrónico fdiaz@correo.example", Servicio("1000113").C["FacturaSolicitada"]);
         }
@@ -74,7 +72,7 @@ namespace Altelio.Tests
         [Fact]
         public void J1_ParteRevision_CuatroPasosGuardados()
         {
-            Abrir("1000107", "tap nav_parte_revision", "type etCodigoDatoInstalacion C1", "type etMarcaModeloDatoInstalacion Saunier Duval ThemaFast",
+            t.Abrir("1000107", "tap nav_parte_revision", "type etCodigoDatoInstalacion C1", "type etMarcaModeloDatoInstalacion Saunier Duval ThemaFast",
                 "type etPotenciaDatoInstalacion 24", "type etCODatoInstalacion 12", "tap btAddDatoInstalacion", "type etMedicionCOAmbiente 3", "tap btContinuar",
                 "check rbEstanquidadIRGSI", "tap botonSiguiente_justificante1", "check ckAnomaliasDetectadas", "pick spAnomaliasSecundarias 2",
                 "tap btAddAnomaliaSecundaria", "check RbAnomaliaItemCorregida", "tap btContinuar", "type etObservacionesProfesional Caldera revisada");
@@ -87,7 +85,7 @@ namespace Altelio.Tests
         [Fact]
         public void J2_AlbaranRevision_FirmadoEImpreso()
         {
-            Abrir("1000115", "tap btnImprimirParteRevisionDSC");
+            t.Abrir("1000115", "tap btnImprimirParteRevisionDSC");
             Firmas("btFirmaClienteIPR", "btFirmaProfesionalIPR");
             Assert.Contains("Se ha enviado correctamente el parte de revisión firmado", t.Run("tap btImprimirIPR"));
             Assert.NotNull(Firmado("AlbaranRevision", "1000115"));
@@ -97,7 +95,7 @@ namespace Altelio.Tests
         [Fact]
         public void J3_GasesFluorados_CincoPasosYFirmado()
         {
-            Abrir("1000111", "tap nav_gases_fluorados", "tap button_continuar", "type et_marca_IGF2 Daikin", "type et_modelo_IGF2 FTXM35R",
+            t.Abrir("1000111", "tap nav_gases_fluorados", "tap button_continuar", "type et_marca_IGF2 Daikin", "type et_modelo_IGF2 FTXM35R",
                 "type et_numero_de_serie_IGF2 DK-778120", "type et_gas_IGF2 1.2", "type et_tipo_de_gas_IGF2 R-32", "tap button_continuar",
                 "type et_nombre Climatizaciones Martín SL", "type et_CIF B41234567", "type et_num_registro_empresa RE-41-0093", "type et_domicilio Calle Feria 12",
                 "tap btContinuar", "type et_nombre José Martín Pérez", "type et_Numero_Registro FG-41-2231", "tap btContinuar");
@@ -112,7 +110,7 @@ namespace Altelio.Tests
         {
             var foto = Path.Combine(Android.App.ActivityThread.DataDir, "foto.png");
             File.WriteAllBytes(foto, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
-            var s = Abrir("1000116", "tap nav_ficheros", "photo " + foto, "tap btDespuesReparacion", "tap button3");
+            var s = t.Abrir("1000116", "tap nav_ficheros", "photo " + foto, "tap btDespuesReparacion", "tap button3");
             Assert.Contains("El archivo se ha subido correctamente", s);
             Assert.Contains(Servicio("1000116").Multimedia.ToList(), m => m["descripcion"].StartsWith("37_1000116_"));
             Assert.StartsWith("== ImageActivity", t.Run("tap button1", "back", "tap nav_ficheros", "pick spCategoria 2", "tap ivImagen"));
@@ -121,7 +119,7 @@ namespace Altelio.Tests
         [Fact]
         public void L2_Declaracion_FirmadaDesbloqueaElCambioDeEstado()
         {
-            Assert.Contains("debe realizar la Declaración de responsabilidad", Abrir("1000116", "tap nav_cambio_estado"));
+            Assert.Contains("debe realizar la Declaración de responsabilidad", t.Abrir("1000116", "tap nav_cambio_estado"));
             t.Run("tap button1", "tap nav_ficheros", "tap btDeclaracionResponsabilidad", "tap button2", "tap btFirmaProfesional", "sign SignaturePadView", "tap btAceptar");
             Assert.Contains("declaración de responsabilidad firmada", t.Run("tap btEnviar"));
             Assert.Equal("2", Servicio("1000116").C["DeclaracionResponsabilidad"]);

@@ -5,6 +5,7 @@ using Android.App;
 using Android.Locations;
 using Android.Views;
 using Xunit;
+using static Altelio.Tests.Oficina;
 
 namespace Altelio.Tests
 {
@@ -14,8 +15,6 @@ namespace Altelio.Tests
     {
         readonly Tableta t = new Tableta();
 
-        static Backend.Servicio Servicio(string n) => Oficina.Almacen.Servicios.Single(s => s.Numero == n);
-
         // A working day ahead (Sundays start closed), as the date picker is given it.
         static string Dia(int dias)
         {
@@ -23,16 +22,10 @@ namespace Altelio.Tests
             return d.AddDays(d.DayOfWeek == DayOfWeek.Sunday ? 1 : 0).ToString("dd/MM/yyyy");
         }
 
-        string Detalle(string numero, string usuario = "jmartin", string clave = "Altelio2024")
-        {
-            t.Entrar(usuario, clave);
-            return t.Run("type etBuscar " + numero, "tap btBuscar");
-        }
-
         [Fact]
         public void C1_DetalleAbierto_ConPestanasYPendienteDeCitar()
         {
-            var s = Detalle("1000101");
+            var s = t.Abrir("1000101");
             Assert.Contains("tv_cliente TextView \"Cristina Navarro Gil\"", s);
             Assert.Contains("nav_confirmar_visita Button \"CONFIRMAR VISITA\"", s);
             Assert.Contains("nav_presupuesto_cierre Button", s);
@@ -42,7 +35,7 @@ namespace Altelio.Tests
         [Fact]
         public void C2_LlamarAlCliente()
         {
-            Detalle("1000102");
+            t.Abrir("1000102");
             var telefono = ((ViewGroup)t.Vista("ly_telefonos")).GetChildAt(0);
             t.Host.Idle(() => telefono.PerformClick());
             Assert.Contains("== sent Intent { act=android.intent.action.DIAL dat=tel:634908172 }", t.Pantalla);
@@ -51,7 +44,7 @@ namespace Altelio.Tests
         [Fact]
         public void C3_CambiarLaCita()
         {
-            Detalle("1000102");
+            t.Abrir("1000102");
             string dia = Dia(5);
             var s = t.Run("tap bt_cambiar_cita", "pick spCSMotivo 1", "tap pickDateCambioCita", "date " + dia, "pick spHoraCambioCita 2", "tap btCSAceptar");
             Assert.Contains("Cita guardada correctamente", s);
@@ -61,7 +54,7 @@ namespace Altelio.Tests
         [Fact]
         public void C4_NuevaCitaDelServicio()
         {
-            Detalle("1000102");
+            t.Abrir("1000102");
             string dia = Dia(8);
             var s = t.Run("tap bt_crear_cita", "tap btNuevaCita", "tap pickDate", "date " + dia, "tap spHour", "pick spHour 0",
                 "type etObservations Subir la escalera de mano", "tap btAccept");
@@ -75,7 +68,7 @@ namespace Altelio.Tests
         [Fact]
         public void C5_DetalleCerrado_SoloDocumentos()
         {
-            var s = Detalle("1000108");
+            var s = t.Abrir("1000108");
             Assert.Contains("tv_estado TextView \"Cerrado\"", s);
             Assert.Contains("btnImprimir Button \"ALBARÁN\"", s);
             Assert.DoesNotContain("nav_confirmar_visita", s);
@@ -84,7 +77,7 @@ namespace Altelio.Tests
         [Fact]
         public void C6_CoberturasEnPdf()
         {
-            Detalle("1000102");
+            t.Abrir("1000102");
             t.Run("tap nav_coberturas_condiciones_servicio");
             var pdf = (PdfView)t.Vista("pdfViewCoberturasYServicios");
             Assert.True(pdf.PageCount > 0);
@@ -94,7 +87,7 @@ namespace Altelio.Tests
         [Fact]
         public void C7_DocumentoAcreditativoDelCliente()
         {
-            Detalle("1000102");
+            t.Abrir("1000102");
             var s = t.Run("tap nav_conformidad_servicio_recibido", "pick sp_tipo_documento 2", "type etDNI 50123457V", "tap btContinuar");
             Assert.Contains("Documento guardado correctamente", s);
             var siniestro = Oficina.Almacen.Siniestros.Single(x => x.Numero == "2024001377").C;
@@ -109,7 +102,7 @@ namespace Altelio.Tests
                 if (!Geocoder.Known.Any(a => a.FeatureName == "Avenida del Puerto 32"))
                     Geocoder.Known.Add(new Address { FeatureName = "Avenida del Puerto 32", CountryCode = "ES", Latitude = 39.459, Longitude = -0.333 });
             t.Run("gps 39.459 -0.333");
-            Detalle("1000102");
+            t.Abrir("1000102");
             Assert.Contains("La visita se ha confirmado con éxito", t.Run("tap nav_confirmar_visita", "tap btAceptar"));
             Assert.Contains("nav_confirmar_visita Button \"CONFIRMAR SUCESIVAS VISITAS\"", t.Run("tap button1"));
             Assert.Equal("1", Servicio("1000102").C["VisitaConfirmada"]);
@@ -119,7 +112,8 @@ namespace Altelio.Tests
         [Fact]
         public void D2_ParteDeVisitaFirmado_TrasLaPrimeraVisita()
         {
-            Detalle("1000201", "alopez", "Reparaciones1");
+            t.Entrar("alopez", "Reparaciones1");
+            t.Run("type etBuscar 1000201", "tap btBuscar");
             // Pending appointment question closed; no coordinates for the address: confirmed where the technician is.
             Assert.Contains("Ir a Parte de Visita", t.Run("back", "gps 40.63 -4.01", "tap nav_confirmar_visita", "tap btAceptar", "tap button1"));
             t.Run("tap button1", "type etComentarios Se sustituye el diferencial", "tap btFirmaProfesionalIPR", "sign SignaturePadView", "tap btAceptar",

@@ -3,6 +3,7 @@ using System.Linq;
 using Android.Views;
 using Android.Widget;
 using Xunit;
+using static Altelio.Tests.Oficina;
 
 namespace Altelio.Tests
 {
@@ -13,7 +14,6 @@ namespace Altelio.Tests
     {
         readonly Tableta t = new Tableta();
 
-        static Backend.Servicio Servicio(string n) => Oficina.Almacen.Servicios.ToList().Single(s => s.Numero == n);
         static Backend.Servicio Nuevo(string comentario) => Oficina.Almacen.Servicios.ToList().Single(s => s.Observaciones.Contains(comentario));
 
         // A working day ahead (Sundays start closed).
@@ -21,12 +21,6 @@ namespace Altelio.Tests
         {
             var d = DateTime.Today.AddDays(dias);
             return d.AddDays(d.DayOfWeek == DayOfWeek.Sunday ? 1 : 0);
-        }
-
-        string Detalle(string numero)
-        {
-            t.Entrar();
-            return t.Run("type etBuscar " + numero, "tap btBuscar");
         }
 
         // The row of a list showing the text.
@@ -43,7 +37,7 @@ namespace Altelio.Tests
         [Fact]
         public void E1_CambioDeEstado_SeVeEnElDetalle()
         {
-            Detalle("1000150");
+            t.Abrir("1000150");
             t.Run("tap nav_cambio_estado", "pick spNuevoEstado 2", "tap viewCalendar 0", "check rbClienteSi");
             Assert.Contains("al menos 20 caracteres", t.Run("type etObservaciones Terminado", "tap btCambiar"));
             var s = t.Run("tap button1", "type etObservaciones Bajante desatascada, el agua baja bien", "tap btCambiar");
@@ -55,7 +49,7 @@ namespace Altelio.Tests
         [Fact]
         public void E2_PendienteDeMaterial_RegistraElPedido()
         {
-            Detalle("1000151");
+            t.Abrir("1000151");
             t.Run("tap nav_cambio_estado", "pick spNuevoEstado 0", "tap viewCalendar 0", "check rbClienteNo",
                 "type etObservaciones Se pide el intercambiador al proveedor", "tap btCambiar");
             Assert.Contains("tiene que registrar un pedido de material", t.Pantalla);
@@ -72,7 +66,7 @@ namespace Altelio.Tests
         [Fact]
         public void E3_PedidosDelServicio_CerrarUno()
         {
-            Detalle("1000152");
+            t.Abrir("1000152");
             t.Run("tap nav_pedidos_servicio");
             int i = Fila("lvPedidos", "Pintura antimoho");
             t.Run($"pick lvPedidos {i}", "tap btCerrarPedido", "tap button1");
@@ -93,7 +87,7 @@ namespace Altelio.Tests
         [Fact]
         public void F1_Anular_SaleDeLaLista()
         {
-            Detalle("1000153");
+            t.Abrir("1000153");
             var s = t.Run("tap nav_anular_servicio", "pick sp_anularserv_estadoActual 3",
                 "type et_anularserv_observaciones El asegurado cambió la cisterna por su cuenta", "tap btn_anularserv_ok");
             Assert.Contains("El servicio se ha anulado con éxito", s);
@@ -107,7 +101,7 @@ namespace Altelio.Tests
         [Fact]
         public void F2_Desasignar_VuelveALaOficinaComoUrgente()
         {
-            Detalle("1000154");
+            t.Abrir("1000154");
             var s = t.Run("tap nav_desasignar_servicio", "pick sp_desasignar_motivo 2",
                 "type et_desasignar_comentario El daño es del equipo, no del desagüe", "check desasignar_urgente_check", "tap btn_desasignar_ok");
             Assert.Contains("El servicio se ha desasignado", s);
@@ -120,7 +114,7 @@ namespace Altelio.Tests
         [Fact]
         public void K1_NuevoServicio_DeOtroGremioConCita()
         {
-            Detalle("1000152");
+            t.Abrir("1000152");
             var dia = Dia(8);
             t.Run("tap nav_nueva_apertura", "tap bt_apertura_servicio", "pick lvGremios 2", "type etComentario Rehacer el tabique del dormitorio antes de pintar",
                 "tap spFecha", $"date {dia:dd/MM/yyyy}", "tap spHora", "pick spHora 0");
@@ -134,7 +128,7 @@ namespace Altelio.Tests
         [Fact]
         public void K2_NuevaAsistencia_ConPresupuesto()
         {
-            Detalle("1000152");
+            t.Abrir("1000152");
             t.Run("tap nav_nueva_apertura", "tap bt_apertura_asistencia", "pick spGremios 2", "tap spFecha", $"date {Dia(9):dd/MM/yyyy}", "tap spHora", "pick spHora 0",
                 "type etComentario Revisar el enlucido de la pared del pasillo", "check cbPresupuesto");
             Assert.Contains("La creación se ha realizado con éxito", t.Run("tap btAnadirAsistencia"));

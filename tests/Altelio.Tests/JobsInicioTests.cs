@@ -6,6 +6,7 @@ using Android.Locations;
 using Android.Preferences;
 using Android.Widget;
 using Xunit;
+using static Altelio.Tests.Oficina;
 
 namespace Altelio.Tests
 {
@@ -15,7 +16,6 @@ namespace Altelio.Tests
     {
         readonly Tableta t = new Tableta();
 
-        static Backend.Servicio Servicio(string n) => Oficina.Almacen.Servicios.First(s => s.Numero == n);
 
         // A tile of the home screen (they have no id: named by their background), tapped.
         string Mosaico(int fondo)

@@ -2,6 +2,7 @@ using System.Globalization;
 using System.Linq;
 using Android.Widget;
 using Xunit;
+using static Altelio.Tests.Oficina;
 
 namespace Altelio.Tests
 {
@@ -11,18 +12,13 @@ namespace Altelio.Tests
     {
         readonly Tableta t = new Tableta();
 
-        static Backend.Servicio Servicio(string n) => Oficina.Almacen.Servicios.First(s => s.Numero == n);
         static bool Pedido(string operacion, string campo, string texto) =>
             Oficina.Almacen.Peticiones.ToList().Any(p => p["Operacion"] == operacion && p[campo] == texto);
         string Texto(string id, int n = 0) => ((TextView)t.Vista(id, n)).Text;
         double Euros(string id, int n = 0) => double.Parse(Texto(id, n), CultureInfo.InvariantCulture);
 
         // From the start to the service's budget and closing tab.
-        string Presupuesto(string n)
-        {
-            t.Entrar();
-            return t.Run($"type etBuscar {n}", "tap btBuscar", "tap nav_presupuesto_cierre");
-        }
+        string Presupuesto(string n) => t.Abrir(n, "tap nav_presupuesto_cierre");
 
         static readonly string[] Firmas = { "tap btFirmaCliente", "sign SignaturePadView", "tap btAceptar", "tap btFirmaProfesional", "sign SignaturePadView", "tap btAceptar" };
 

@@ -17,17 +17,10 @@ namespace Altelio.Tests
             lock (A) return A.Peticiones.LastOrDefault(p => p["Operacion"] == operacion && p["servicio"] == servicio);
         }
 
-        string Servicio(string n, params string[] comandos)
-        {
-            t.Entrar();
-            t.Run("type etBuscar " + n, "tap btBuscar");
-            return t.Run(comandos);
-        }
-
         [Fact]
         public void G1_ConfirmarSiniestro_CuatroPasosYLaConsultaLoMuestra()
         {
-            Servicio("1000130", "tap nav_confirmar_siniestro", "tap btContinuarConfirmarSiniestro", "tap btAceptar",
+            t.Abrir("1000130", "tap nav_confirmar_siniestro", "tap btContinuarConfirmarSiniestro", "tap btAceptar",
                 "tap mspCualAveria", "pick ListView 0", "tap button1", "type etCualAveria Rotura de la tubería de agua fría", "pick spLocalizar 0",
                 "tap mspDanosPropios", "pick ListView 0", "tap button1", "tap mspDondeAveria", "pick ListView 0", "tap button1",
                 "pick spReparacionUrgencia 1", "tap mspDanosTerceros", "pick ListView 1", "tap button1", "tap btContinuar");
@@ -40,7 +33,7 @@ namespace Altelio.Tests
         [Fact]
         public void G2_Videoperitacion_PideLaLlamadaDesdeElDomicilio()
         {
-            var s = Servicio("1000131", "tap nav_confirmar_siniestro", "tap btVideoPerito", "tap button1", "type etTelefono 612345678", "tap btonAceptar");
+            var s = t.Abrir("1000131", "tap nav_confirmar_siniestro", "tap btVideoPerito", "tap button1", "type etTelefono 612345678", "tap btonAceptar");
             Assert.Contains("Solicitud registrada", s);
             Assert.Equal("612345678", Pedido("C2CVideoPerito", "1000131")?["telefono"]);
         }
@@ -48,7 +41,7 @@ namespace Altelio.Tests
         [Fact]
         public void G3_SiniestroConfirmado_ConsultaYPartidasDelGremio()
         {
-            var s = Servicio("1000112", "tap nav_confirmar_siniestro");
+            var s = t.Abrir("1000112", "tap nav_confirmar_siniestro");
             Assert.Contains("etAveria EditText \"" + Siniestro("2024001700").C["comentariosConfirmacion"] + "\"", s);
             s = t.Run("tap txtConfirmacionSiniestroPaso3GremiosTextoLateral", "tap btVerPartidas");
             Assert.Contains("tvNombreBaremoValidacionSiniestro TextView \"Luna float 4 mm (m²)\"", s);
@@ -58,7 +51,7 @@ namespace Altelio.Tests
         [Fact]
         public void G4_NuevoPerjudicado_EnLaListaYEnElSiniestro()
         {
-            var s = Servicio("1000130", "tap nav_listado_perjudicados", "tap btNuevoPerjudicado", "pick spPerjudicado 2", "type etNombre Comunidad Libertad 14",
+            var s = t.Abrir("1000130", "tap nav_listado_perjudicados", "tap btNuevoPerjudicado", "pick spPerjudicado 2", "type etNombre Comunidad Libertad 14",
                 "type etTelefono1 976112233", "tap btAceptar", "tap button2");
             Assert.Contains("textViewNombreCompletoPerjudicado TextView \"Comunidad Libertad 14 \"", s);
             Assert.Contains(Siniestro("2024001480").Perjudicados, p => p["nombre"] == "Comunidad Libertad 14" && p["codigoPerjudicadoCIAr"] != "");
@@ -92,7 +85,7 @@ namespace Altelio.Tests
         [Fact]
         public void N1_TeLlamamos_OtraConsultaDesdeElDetalle()
         {
-            var s = Servicio("1000106", "tap btn_c2c", "tap button1", "pick optionsGridView 6", "type etTelefono 612345678", "tap btTeLlamamos");
+            var s = t.Abrir("1000106", "tap btn_c2c", "tap button1", "pick optionsGridView 6", "type etTelefono 612345678", "tap btTeLlamamos");
             Assert.Contains("Solicitud registrada", s);
             Assert.Equal("otra consulta", Pedido("C2CDetalleServicio", "1000106")?["tipologia"]);
         }
@@ -100,7 +93,7 @@ namespace Altelio.Tests
         [Fact]
         public void N2_VideoDeAyuda_NoResuelveYPideLaLlamada()
         {
-            Servicio("1000106", "tap btn_c2c", "tap button1", "pick optionsGridView 0");
+            t.Abrir("1000106", "tap btn_c2c", "tap button1", "pick optionsGridView 0");
             Assert.Equal("https://formacion.movilidad.example/videos/desasignacion", ((WebView)t.Vista("c2c_video")).Url);
             Assert.Contains("Solicitud registrada", t.Run("tap btn_no", "type etTelefono 612345678", "tap btTeLlamamos"));
             Assert.Equal("Desasignacion", Pedido("C2CDetalleServicio", "1000106")?["tipologia"]);

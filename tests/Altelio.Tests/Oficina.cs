@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Altelio.Webservices;
 using Backend;
@@ -21,6 +22,8 @@ namespace Altelio.Tests
         public static Almacen Almacen => servidor.Value.Almacen;
 
         public static void Reiniciar() => servidor.Value.Reiniciar();
+
+        public static Backend.Servicio Servicio(string numero) => Almacen.Servicios.ToList().Single(s => s.Numero == numero);
 
         // Logs the seed technician in through the app's own Login and returns his session GUID.
         public static async Task<string> Entrar()

@@ -38,6 +38,14 @@ namespace Altelio.Tests
 
         public View Vista(string id, int n = 0) => Host.Find(id, n);
 
+        // Logs in, opens the service found by its number, then runs the commands; returns the screen after them.
+        public string Abrir(string numero, params string[] comandos)
+        {
+            Entrar();
+            Run("type etBuscar " + numero, "tap btBuscar");
+            return Run(comandos);
+        }
+
         public string Entrar(string usuario = "jmartin", string clave = "Altelio2024") =>
             Run("type editTextUsuario " + usuario, "type editTextPassword " + clave, "tap buttonEntrar");
     }
