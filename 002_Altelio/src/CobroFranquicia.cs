@@ -24,7 +24,7 @@ namespace Altelio
         {
             get
             {
-                return rbNoFranquicia.Checked ? 1 : 0;
+                return rbSiFranquicia.Checked ? 1 : 0;
             }
         }
 

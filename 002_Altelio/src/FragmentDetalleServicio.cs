@@ -204,6 +204,7 @@ namespace Altelio {
                 BlockTabNav();
                 // The dialog is shown only while the fragment is visible. This avoids a popup when
                 // the load finishes after the user has moved away.
+                descripcionWebservice = r.Descripcion;
                 if (IsVisible)
                     Util.showDialog(this.Activity, TagName, descripcionWebservice);
             }

@@ -510,7 +510,10 @@ namespace Altelio
                     Toast toast = Toast.MakeText(Activity, "Se ha modificado la partida", ToastLength.Short);
                     toast.Show();
                     // On success the list is rebuilt from the locally changed lines rather than
-                    // reloaded, so the totals pick up the new state straight away.
+                    // reloaded, so the totals pick up the new state straight away; the base and VAT
+                    // come from the reply.
+                    BaseImponible = resA.BaseImponible;
+                    IvaCalculado = resA.IVACalculado;
                     AsignarValores(MostrarBotonesAceptarPendiente);
                 }
                 else
@@ -533,6 +536,8 @@ namespace Altelio
                 {
                     Toast toast = Toast.MakeText(Activity, "Se ha modificado la partida", ToastLength.Short);
                     toast.Show();
+                    BaseImponible = resA.BaseImponible;
+                    IvaCalculado = resA.IVACalculado;
                     AsignarValores(MostrarBotonesAceptarPendiente);
                 }
                 else
@@ -691,9 +696,9 @@ namespace Altelio
 
         private void BtPresupuestoOnClick(object sender, EventArgs e)
         {
-            // This fixed value is passed on as a string to the quote dialog.
-            int presupuestoAritColectivo = 123;
-            ((MainActivity)adl).ShowSolicitarPresupuestoDialog2(adj, listaPartidas, BaseImponible, PorcentajeIVA, presupuestoAritColectivo.ToString(), MostrarPresupuestoAsistenciaBanco, EnvioPresupuestoAsistenciaACompania);
+            // The final amount is the base plus the computed VAT, with a dot and two decimals as the other amounts travel.
+            double importeFinal = Convert.ToDouble(BaseImponible, CultureInfo.InvariantCulture) + Convert.ToDouble(IvaCalculado, CultureInfo.InvariantCulture);
+            ((MainActivity)adl).ShowSolicitarPresupuestoDialog2(adj, listaPartidas, BaseImponible, PorcentajeIVA, importeFinal.ToString("F", CultureInfo.InvariantCulture), MostrarPresupuestoAsistenciaBanco, EnvioPresupuestoAsistenciaACompania);
 
         }
 

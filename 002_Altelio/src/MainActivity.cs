@@ -243,6 +243,8 @@ namespace Altelio
         }
 
         public static bool Activa { get; set; }
+        // The MainActivity in the foreground while Activa, for components that run outside it.
+        public static MainActivity Actual { get; private set; }
 
         /// <summary>
         /// True when there is no stored guid, or when fin_sesion, a tick count, is in the past. A
@@ -295,6 +297,7 @@ namespace Altelio
                 // Activa is static, so other components can tell whether this screen is in the
                 // foreground. It is true between OnResume and OnPause.
                 Activa = true;
+                Actual = this;
                 // Consumes the request armed in OnActivityResult. The telephone fallback runs once
                 // per failed video call, and only if a callback was registered by
                 // ShowC2CVideoPlayer.
@@ -328,6 +331,7 @@ namespace Altelio
             }
 
             Activa = false;
+            Actual = null;
         }
         protected override void OnSaveInstanceState(Bundle outState)
         {

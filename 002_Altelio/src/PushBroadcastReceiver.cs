@@ -42,11 +42,11 @@ namespace Altelio
 
 				if (MainActivity.Activa)
 				{
-					// Assumes the receiving context is the MainActivity; if it is not, r is null
-					// and the exception is only logged.
-					var r = context as MainActivity;
+					// The receiver's context is the application's, so the alert goes to the
+					// MainActivity in the foreground, on its UI thread.
+					var r = MainActivity.Actual;
 					//Si se está mostrando show alert
-					r.ShowPushAlert(message);
+					r.RunOnUiThread(() => r.ShowPushAlert(message));
 
 				}
 				else

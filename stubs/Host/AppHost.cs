@@ -233,6 +233,7 @@ namespace Host
                 if (v is CompoundButton c) p.Add(c.Checked ? "[x]" : "[ ]");
                 if (v is AdapterView list) p.Add(list.ChildCount + " rows" + (list.SelectedItemPosition >= 0 ? ", #" + list.SelectedItemPosition + " selected" : ""));
                 if (v is ImageView i && i.ImageResource != 0) p.Add("image=" + ResName(v, i.ImageResource));
+                if (Dibuja(v)) p.Add(Dibujados(v) + " bitmaps drawn");
                 if (v.BackgroundResource != 0 && id == null) p.Add("bg=" + ResName(v, v.BackgroundResource));
                 if (!v.Enabled) p.Add("disabled");
                 sb.Append(' ', 2 * depth).AppendLine(string.Join(" ", p.Where(x => x != null)));
@@ -248,6 +249,17 @@ namespace Host
             }
             if (v is ViewGroup g)
                 for (int i = 0; i < g.ChildCount; i++) Print(sb, g.GetChildAt(i), depth, g is AdapterView ? "#" + i : null);
+        }
+
+        // A view that draws itself (overrides OnDraw) is drawn as Android would, on a canvas of its size.
+        static bool Dibuja(View v) =>
+            v.GetType().GetMethod("OnDraw", BindingFlags.Instance | BindingFlags.NonPublic).DeclaringType != typeof(View);
+
+        static int Dibujados(View v)
+        {
+            var canvas = new Android.Graphics.Canvas(Android.Graphics.Bitmap.CreateBitmap(Math.Max(1, v.Width), Math.Max(1, v.Height), Android.Graphics.Bitmap.Config.Argb8888));
+            v.Draw(canvas);
+            return canvas.BitmapsDrawn;
         }
 
         static string IdName(View v) => v.Id == -1 ? null : ResName(v, v.Id);

@@ -95,10 +95,11 @@ namespace Altelio.Tests
         [Fact]
         public void J3_GasesFluorados_CincoPasosYFirmado()
         {
-            t.Abrir("1000111", "tap nav_gases_fluorados", "tap button_continuar", "type et_marca_IGF2 Daikin", "type et_modelo_IGF2 FTXM35R",
+            var s = t.Abrir("1000111", "tap nav_gases_fluorados", "tap button_continuar", "type et_marca_IGF2 Daikin", "type et_modelo_IGF2 FTXM35R",
                 "type et_numero_de_serie_IGF2 DK-778120", "type et_gas_IGF2 1.2", "type et_tipo_de_gas_IGF2 R-32", "tap button_continuar",
                 "type et_nombre Climatizaciones Martín SL", "type et_CIF B41234567", "type et_num_registro_empresa RE-41-0093", "type et_domicilio Calle Feria 12",
                 "tap btContinuar", "type et_nombre José Martín Pérez", "type et_Numero_Registro FG-41-2231", "tap btContinuar");
+            Assert.Contains("pdfView PdfView 1 bitmaps drawn", s);
             Firmas("btFirmaClienteIPR", "btFirmaProfesionalIPR");
             Assert.Contains("Parte Gases Fluorados correctamente enviado.", t.Run("tap btImprimirIPR"));
             var g = Servicio("1000111").ParteGases;

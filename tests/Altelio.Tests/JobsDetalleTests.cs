@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using Altelio.Utils;
-using Android.App;
 using Android.Locations;
 using Android.Views;
 using Xunit;
@@ -30,6 +28,11 @@ namespace Altelio.Tests
             Assert.Contains("nav_confirmar_visita Button \"CONFIRMAR VISITA\"", s);
             Assert.Contains("nav_presupuesto_cierre Button", s);
             Assert.Contains("¿Está pendiente de material para citar?", s);
+            // A service of the list handed back meanwhile: its detail is refused with the back office's reason.
+            t.Run("tap button2", "tap botonLista", "tap button1");
+            string numero = ((Android.Widget.TextView)t.Vista("tv_numero")).Text;
+            Servicio(numero).Usuario = null;
+            Assert.Contains($"android:message TextView \"El servicio {numero} no existe o no está asignado a usted\"", t.Run("pick elv 0", "tap bt_ver_servicio"));
         }
 
         [Fact]
@@ -56,8 +59,8 @@ namespace Altelio.Tests
         {
             t.Abrir("1000102");
             string dia = Dia(8);
-            var s = t.Run("tap bt_crear_cita", "tap btNuevaCita", "tap pickDate", "date " + dia, "tap spHour", "pick spHour 0",
-                "type etObservations Subir la escalera de mano", "tap btAccept");
+            Assert.Contains("La fecha y hora son obligatorias", t.Run("tap bt_crear_cita", "tap btNuevaCita", "tap pickDate", "date " + dia, "tap btAccept"));
+            var s = t.Run("tap button1", "tap spHour", "pick spHour 0", "type etObservations Subir la escalera de mano", "tap btAccept");
             Assert.Contains("Cita guardada correctamente", s);
             Assert.Contains("tvDescripcionCita TextView \"Subir la escalera de mano\"", s);
             var cita = Servicio("1000102").Citas.Single(c => c["DescripcionCita"] == "Subir la escalera de mano");
@@ -77,11 +80,7 @@ namespace Altelio.Tests
         [Fact]
         public void C6_CoberturasEnPdf()
         {
-            t.Abrir("1000102");
-            t.Run("tap nav_coberturas_condiciones_servicio");
-            var pdf = (PdfView)t.Vista("pdfViewCoberturasYServicios");
-            Assert.True(pdf.PageCount > 0);
-            Assert.StartsWith(ActivityThread.DataDir, pdf.FilePath);
+            Assert.Contains("pdfViewCoberturasYServicios PdfView 1 bitmaps drawn", t.Abrir("1000102", "tap nav_coberturas_condiciones_servicio"));
         }
 
         [Fact]

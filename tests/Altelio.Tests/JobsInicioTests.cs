@@ -102,11 +102,14 @@ namespace Altelio.Tests
         }
 
         [Fact]
-        public void A7_PushFueraDeLaApp_NotificacionLlevaAOfrecidos()
+        public void A7_Push_NotificacionFueraYAvisoDentroLlevanAOfrecidos()
         {
             Assert.Contains("== notification 0 \"Altelio\" \"Tiene 2 servicios nuevos\"", t.Run("push {\"action\":\"com.altelio.PUSH\",\"mensaje\":\"Tiene 2 servicios nuevos\"}"));
             t.Run("tap notification 0");
             Assert.Contains("tituloLight TextView \"ofrecidos \"", t.Entrar());
+            var s = t.Run("tap botonInicio", "push {\"action\":\"com.altelio.PUSH\",\"mensaje\":\"Tiene 3 servicios nuevos\"}");
+            Assert.Contains("android:message TextView \"Tiene 3 servicios nuevos\"", s);
+            Assert.Contains("tituloLight TextView \"ofrecidos \"", t.Run("tap button1"));
         }
 
         [Fact]

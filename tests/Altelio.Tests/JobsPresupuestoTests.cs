@@ -62,6 +62,7 @@ namespace Altelio.Tests
             var s = t.Run("tap btn_presupuesto", "type etMailProfesional jose.martin@reformasmartin.example", "type etMailCliente amoreno@correo.example", "tap btSolicitar");
             Assert.DoesNotContain("btSolicitar", s);
             Assert.True(Pedido("EnvioPresupuestoPDF", "EmailCliente", "amoreno@correo.example"));
+            Assert.True(Pedido("EnvioPresupuestoPDF", "ImporteFinal", "105.27"));
             Assert.Contains(Oficina.Almacen.Documentos.ToList(), d => d.Tipo == "PresupuestoPDF" && d.Servicio == "1000106");
         }
 
@@ -80,11 +81,14 @@ namespace Altelio.Tests
         public void H6_PresupuestoDeEncargo_FirmadoYYaNoSeOfrece()
         {
             Presupuesto("1000142");
+            t.Run("tap bt_aceptar_partida 0");
             var s = t.Run(Firmas.Prepend("tap btnEnviarPresupuesto").Concat(new[] { "check cbAcepto", "check cbConsiento", "tap btEnviar" }).ToArray());
             Assert.Contains("tituloLight TextView \"y cierre \"", s);
             Assert.DoesNotContain("btnEnviarPresupuesto", s);
             string id = Servicio("1000142").C["IdPresupuetoEncargo"];
-            Assert.Contains(Oficina.Almacen.Documentos.ToList(), d => d.Id == id && d.Tipo == "PresupuestoEncargo" && d.Firmado);
+            var d = Oficina.Almacen.Documentos.ToList().Single(d => d.Id == id && d.Tipo == "PresupuestoEncargo" && d.Firmado);
+            Assert.Contains("Teléfono: 612345678", d.Datos["Lineas"]);
+            Assert.Contains("Base imponible: 36.72 €", d.Datos["Lineas"]);
         }
 
         [Fact]
@@ -126,11 +130,11 @@ namespace Altelio.Tests
         [Fact]
         public void H9_TerminarServicio_CerradoConSuFormaDePago()
         {
-            Presupuesto("1000144");
-            var s = t.Run("tap bt_terminar_servicio", "check rbSiSD", "pick sp_forma_pago 1", "tap btAceptar");
-            Assert.Contains("El servicio 1000144 se ha cerrado", s);
+            Presupuesto("1000106");
+            var s = t.Run("tap button1", "tap bt_finalizar_presupuesto", "tap button1", "tap bt_terminar_servicio", "check rbSiFranquicia", "pick sp_forma_pago 1", "tap btAceptar");
+            Assert.Contains("El servicio 1000106 se ha cerrado", s);
             Assert.Contains("tituloLight TextView \"servicio cerrado \"", t.Run("tap button1"));
-            Assert.Equal((2, "2"), (Servicio("1000144").EstadoReparacion, Servicio("1000144").C["FormaPago"]));
+            Assert.Equal((2, "2", "1"), (Servicio("1000106").EstadoReparacion, Servicio("1000106").C["FormaPago"], Servicio("1000106").C["FranquiciaCobrada"]));
         }
     }
 }

@@ -93,10 +93,10 @@ namespace Altelio.Tests
         [Fact]
         public void N2_VideoDeAyuda_NoResuelveYPideLaLlamada()
         {
-            t.Abrir("1000106", "tap btn_c2c", "tap button1", "pick optionsGridView 0");
-            Assert.Equal("https://formacion.movilidad.example/videos/desasignacion", ((WebView)t.Vista("c2c_video")).Url);
+            t.Abrir("1000106", "tap btn_c2c", "tap button1", "pick optionsGridView 5");
+            Assert.Equal("https://formacion.movilidad.example/videos/gestion-indemnizables", ((WebView)t.Vista("c2c_video")).Url);
             Assert.Contains("Solicitud registrada", t.Run("tap btn_no", "type etTelefono 612345678", "tap btTeLlamamos"));
-            Assert.Equal("Desasignacion", Pedido("C2CDetalleServicio", "1000106")?["tipologia"]);
+            Assert.Equal("Gestión Indemnizables", Pedido("C2CDetalleServicio", "1000106")?["tipologia"]);
         }
     }
 }

@@ -192,9 +192,8 @@ namespace Altelio.DialogFragments {
         }
 
         private bool CheckFields() {
-            // Only checks that the spinner has an item, so an empty placeholder adapter still
-            // passes if it reports a selected item.
-            if (string.IsNullOrEmpty(pickDate.Text) || spHour.SelectedItem == null) {
+            // The empty placeholder put in the spinner when a date is picked counts as no hour.
+            if (string.IsNullOrEmpty(pickDate.Text) || string.IsNullOrEmpty(spHour.SelectedItem?.ToString())) {
                 Util.showDialog(ctx, "Cita", "La fecha y hora son obligatorias");
                 return false;
             }

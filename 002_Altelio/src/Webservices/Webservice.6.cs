@@ -38,7 +38,7 @@ namespace Altelio.Webservices
                          "<sch:Localidad>" + EscapeXml(servicio.Localidad) + "</sch:Localidad>" +
                          "<sch:CodigoPostal>" + EscapeXml(servicio.CodigoPostal) + "</sch:CodigoPostal>" +
                          "<sch:Provincia>" + EscapeXml(servicio.Provincia) + "</sch:Provincia>" +
-                         "<sch:Telefono>"+ EscapeXml(servicio.ListaTelefonos[0]) +"</sch:Telefono>" +
+                         "<sch:Telefono>"+ EscapeXml(servicio.ListaTelefonos[0].numeroTelefono) +"</sch:Telefono>" +
 
                          "<sch:ListaPartidas>";
                         // Each item becomes one Partida element, in list order. An empty list

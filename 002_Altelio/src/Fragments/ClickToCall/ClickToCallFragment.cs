@@ -722,8 +722,7 @@ namespace Altelio.Fragments.ClickToCall
         }
 
         /// <summary>
-        /// The positions do not match GetTopologia from 3 on: 3 returns the valoraciones video
-        /// while its topology is consulta estado. Positions 5 and 6 give an empty URL.
+        /// The video of each position, as GetTopologia gives its topology. Position 6 has none.
         /// </summary>
         private string GetVideoUrl(int pos)
         {
@@ -741,9 +740,12 @@ namespace Altelio.Fragments.ClickToCall
                     url = s.URLTelefPerjudicado;
                     break;
                 case 3:
-                    url = s.URLModificarValoraciones;
+                    url = s.URLEstadoGremio;
                     break;
                 case 4:
+                    url = s.URLModificarValoraciones;
+                    break;
+                case 5:
                     url = s.URLGestionIndemnizables;
                     break;
             }

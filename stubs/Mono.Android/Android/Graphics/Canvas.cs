@@ -11,7 +11,10 @@ namespace Android.Graphics
 
 		public void DrawColor (Color color) { canvas.DrawColor (new SKColor ((uint) color.ToArgb ()), SKBlendMode.SrcOver); canvas.Flush (); }
 
-		public void DrawBitmap (Bitmap bitmap, float left, float top, Paint paint) { canvas.DrawBitmap (bitmap.Pixels, left, top); canvas.Flush (); }
+		public void DrawBitmap (Bitmap bitmap, float left, float top, Paint paint) { canvas.DrawBitmap (bitmap.Pixels, left, top); canvas.Flush (); BitmapsDrawn++; }
+
+		/// <summary>How many bitmaps were drawn on this canvas (the host reports it for views that draw themselves).</summary>
+		public int BitmapsDrawn { get; private set; }
 
 		public void DrawLine (float startX, float startY, float stopX, float stopY, Paint paint)
 		{

@@ -1,4 +1,4 @@
-// Stand-in for Android.Graphics.Matrix, PointF and Point of Mono.Android: a 3x3 affine transform (post-concatenated
+// Stand-in for Android.Graphics.Matrix, PointF, Point and Rect of Mono.Android: a 3x3 affine transform (post-concatenated
 // as Android does) and points.
 namespace Android.Graphics
 {
@@ -24,6 +24,8 @@ namespace Android.Graphics
 	}
 
 	public class Point : Java.Lang.Object { }
+
+	public class Rect : Java.Lang.Object { }
 
 	public class PointF : Java.Lang.Object
 	{

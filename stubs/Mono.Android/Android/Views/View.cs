@@ -82,8 +82,11 @@ namespace Android.Views
 
         /// <summary>No measure pass runs here: views take their size from their layout params.</summary>
         protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) { }
-        /// <summary>Asks for a redraw; nothing is drawn here.</summary>
+        /// <summary>Asks for a redraw; the host draws a view when it prints the screen.</summary>
         public void Invalidate() { }
+        /// <summary>Draws the view on the canvas: here, what the view draws itself.</summary>
+        public void Draw(Graphics.Canvas canvas) => OnDraw(canvas);
+        protected virtual void OnDraw(Graphics.Canvas canvas) { }
 
         public static class MeasureSpec
         {
