@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Altelio.Utils;
 using Android.App;
-using Android.Locations;
 using Android.Views;
 using Xunit;
 using static Altelio.Tests.Oficina;
@@ -98,10 +97,8 @@ namespace Altelio.Tests
         [Fact]
         public void D1_ConfirmarVisitaEnElDomicilio()
         {
-            lock (Geocoder.Known)
-                if (!Geocoder.Known.Any(a => a.FeatureName == "Avenida del Puerto 32"))
-                    Geocoder.Known.Add(new Address { FeatureName = "Avenida del Puerto 32", CountryCode = "ES", Latitude = 39.459, Longitude = -0.333 });
-            t.Run("gps 39.459 -0.333");
+            // At Avenida del Puerto 32, where the geocoder's places put it.
+            t.Run("gps 39.4646 -0.3545");
             t.Abrir("1000102");
             Assert.Contains("La visita se ha confirmado con éxito", t.Run("tap nav_confirmar_visita", "tap btAceptar"));
             Assert.Contains("nav_confirmar_visita Button \"CONFIRMAR SUCESIVAS VISITAS\"", t.Run("tap button1"));
@@ -114,7 +111,7 @@ namespace Altelio.Tests
         {
             t.Entrar("alopez", "Reparaciones1");
             t.Run("type etBuscar 1000201", "tap btBuscar");
-            // Pending appointment question closed; no coordinates for the address: confirmed where the technician is.
+            // Pending appointment question closed; away from the address: confirmed where the technician is.
             Assert.Contains("Ir a Parte de Visita", t.Run("back", "gps 40.63 -4.01", "tap nav_confirmar_visita", "tap btAceptar", "tap button1"));
             t.Run("tap button1", "type etComentarios Se sustituye el diferencial", "tap btFirmaProfesionalIPR", "sign SignaturePadView", "tap btAceptar",
                 "tap btFirmaClienteIPR", "sign SignaturePadView", "tap btAceptar");

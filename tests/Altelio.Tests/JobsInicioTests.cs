@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Android.App;
-using Android.Locations;
 using Android.Preferences;
 using Android.Widget;
 using Xunit;
@@ -133,11 +132,8 @@ namespace Altelio.Tests
         [Fact]
         public void B3_Mapa_UrgentesEnElMapaYDeAhiAlDetalle()
         {
-            var sitio = new Address { FeatureName = "Avenida del Puerto 32", CountryCode = "ES", Latitude = 39.4598, Longitude = -0.3412 };
-            lock (Geocoder.Known) Geocoder.Known.Add(sitio);
             t.Entrar();
             var s = t.Run("gps 39.4699 -0.3763", "tap botonLista", "tap button1", "tap bt_mapaLlamadas");
-            lock (Geocoder.Known) Geocoder.Known.Remove(sitio);
             Assert.Contains("#0 marker \"1000102\"", s);
             Assert.Contains("headerText TextView \"1000102 ", t.Run("pick MapView 0", "tap MapView"));
         }

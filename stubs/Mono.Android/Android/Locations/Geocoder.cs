@@ -1,7 +1,9 @@
-// Stand-in for Android.Locations.Geocoder and Address of Mono.Android: the geocoding service knows the places the
-// host adds (Known); a query finds those whose FeatureName it contains (case-insensitive).
+// Stand-in for Android.Locations.Geocoder and Address of Mono.Android: the geocoding service knows the places of the
+// file places.csv beside the app (Known); a query finds those whose FeatureName it contains (case-insensitive).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.Content;
@@ -10,7 +12,10 @@ namespace Android.Locations
 {
     public sealed class Geocoder : Java.Lang.Object
     {
-        public static readonly List<Address> Known = new List<Address>();
+        public static readonly List<Address> Known = File.ReadLines(Path.Combine(AppContext.BaseDirectory, "places.csv"))
+            .Where(l => l.Trim() != "" && !l.StartsWith("#")).Select(l => l.Split(';'))
+            .Select(c => new Address { FeatureName = c[0], CountryCode = "ES", Latitude = double.Parse(c[1], CultureInfo.InvariantCulture), Longitude = double.Parse(c[2], CultureInfo.InvariantCulture) })
+            .ToList();
 
         public Geocoder(Context context) { }
 
