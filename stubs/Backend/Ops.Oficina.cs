@@ -55,10 +55,13 @@ namespace Backend
             p.Desc = "Solicitud registrada. Le llamaremos lo antes posible";
         }
 
+        // From a complaint the app sends its service and "1" in reclamacion: a comment about that service's complaint.
         public void GestionRed(Pet p, X x)
         {
             if (p["servicio"] != "") p.S("servicio");
-            if (p["reclamacion"] != "") Expediente(p.U, p["reclamacion"]);
+            if (p["reclamacion"] != "")
+                (Reclamaciones(p.U).LastOrDefault(r => r.C["numeroServicio"] == p["servicio"]) ?? throw new Fallo($"El servicio {p["servicio"]} no tiene reclamación"))
+                    .Comentarios.Add($"{Ahora} {p.U.Nombre} a su gestor de red: {p["comentario"]}");
             Anotar(p);
             p.Desc = "Mensaje enviado a su gestor de red";
         }
