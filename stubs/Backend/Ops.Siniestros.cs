@@ -61,6 +61,11 @@ namespace Backend
                 .E("modificarCausa", "1").E("BloquearCambioCausa", "0").E("TipoIndemnizable", Val(s, "TipoIndemnizable")).E("LimiteAutonomia", Val(s, "LimiteAutonomia"));
         }
 
+        // The options ticked in one box of step 2 (ListaOpcionesDescAveria, ListaOpcionesdondeAveria...).
+        static IEnumerable<string> Opciones(Pet p, string caja) =>
+            p.E.Descendants().Where(l => l.Name.LocalName.Equals("ListaOpciones" + caja, StringComparison.OrdinalIgnoreCase))
+                .SelectMany(l => l.Descendants()).Where(o => o.Name.LocalName == "DescripcioOpcion").Select(o => o.Value.Trim());
+
         // Confirming stores what was confirmed, marks every service of the claim confirmed and turns the
         // trades added without a service into new services.
         public void ConfirmarSiniestro(Pet p, X x)
@@ -68,10 +73,11 @@ namespace Backend
             var s = p.S("numServicio");
             var u = p.U;
             var sin = Sin(s);
-            // What was confirmed is what the claim's confirmation shows from now on.
+            // What was confirmed is what the claim's confirmation shows from now on: each box its text, or the
+            // options ticked in it when no text was typed.
             foreach (var (a, de) in new[] { ("comentariosConfirmacion", "descAveria"), ("comentario2", "comoLocaliza"), ("comentario3", "daniosPropios"), ("lugarAveria", "dondeAveria"),
                 ("reparacionUrgente", "reparacionUrgencia"), ("danosTerceros", "daniosTerceros"), ("datosCausante", "causante"), ("datosPerjudicados", "existePerjudicado") })
-                sin.C[a] = p[de];
+                sin.C[a] = p[de] != "" ? p[de] : string.Join(", ", Opciones(p, de));
             if (p["existePerjudicado"] == "1") Perjudicados(sin, p);
             foreach (var c in new[] { "checkFraude", "DescripcionFraude", "Estimacionprofesional", "BuzonConfirmacion", "CambioMixto", "CambioCausante", "CambioPerjudicado" }) sin.C[c] = p[c];
             sin.C["PeritoSolicitado"] = p["solicitar"] == "1" ? "1" : "0";
