@@ -30,9 +30,10 @@ namespace Backend
             A.Documentos.FirstOrDefault(d => d.Tipo == tipo && d.Id == id && !string.IsNullOrEmpty(id) && d.Firmado == firmado && A.Servicios.Any(o => o.Numero == d.Servicio && o.Siniestro == s.Siniestro))
             ?? throw new Fallo(firmado ? "El documento no está firmado" : "No hay ningún documento pendiente de firma");
 
-        List<string> Cabecera(Servicio s, string fecha) => new List<string> { $"Servicio: {s.Numero}   Siniestro: {s.Siniestro}   Fecha: {fecha}",
+        // The phone is the claim's first, or the one the request carries.
+        List<string> Cabecera(Servicio s, string fecha, string telefono = null) => new List<string> { $"Servicio: {s.Numero}   Siniestro: {s.Siniestro}   Fecha: {fecha}",
             $"Compañía: {Val(s, "Cia")}   Póliza: {Val(s, "Poliza")}", $"Cliente: {Val(s, "NombreCliente")}   NIF: {Val(s, "NIF")}",
-            $"Dirección: {Val(s, "Direccion")}", $"Teléfono: {Sin(s).Telefonos.FirstOrDefault()?["NumeroTelefono"]}", "" };
+            $"Dirección: {Val(s, "Direccion")}", $"Teléfono: {telefono ?? Sin(s).Telefonos.FirstOrDefault()?["NumeroTelefono"]}", "" };
 
         static string Linea(XElement p) => $"   {Pet.V(p, "LiteralBaremo")} {Pet.V(p, "DescripcionPartida")}: {Pet.V(p, "UnidadesHoras")} x {Pet.V(p, "ImporteBaremo")} = {Pet.V(p, "ImporteCalculado")} €";
         static string Linea(Fila p) => $"   {p["LiteralBaremo"]} {p["DescripcionPartida"]}: {p["UnidadesHoras"]} x {p["ImporteBaremo"]} = {p["ImporteCalculado"]} € ({p["LiteralEstadoPartida"]})";
@@ -99,7 +100,7 @@ namespace Backend
         public void ImprimirPresupuestoEncargo(Pet p, X x)
         {
             var s = p.S("NumeroServicio");
-            var l = Cabecera(s, p["FechaEmision"]);
+            var l = Cabecera(s, p["FechaEmision"], p["Telefono"]);
             l.AddRange(p.Todos("Partida").Select(Linea));
             l.Add($"Base imponible: {p["BaseImponible"]} €   IVA {p["IVAPorcentaje"]} %: {p["IVACalculado"]} €");
             var d = Crear("PresupuestoEncargo", s, "Presupuesto de encargo", l);
