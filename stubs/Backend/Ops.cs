@@ -72,6 +72,7 @@ namespace Backend
                 case "SiniestroConfirmado": return sin.Confirmado ? "1" : "0";
                 case "UltimoDelSiniestro": return DelSiniestro(s).Any(o => o.EstadoReparacion == 1) ? "0" : "1";
                 case "Dni_cliente": return sin.C["NIF"];
+                case "TelefonoAlbaran": return sin.Telefonos.FirstOrDefault()?["NumeroTelefono"] ?? "";
                 case "NumeroFotosHechas": return s.Multimedia.Count(m => m["forma"] == "1").ToString();
                 case "NumeroVideosHechos": return s.Multimedia.Count(m => m["forma"] == "2").ToString();
                 case "FechaProxCita":
