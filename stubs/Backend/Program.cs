@@ -12,7 +12,7 @@ namespace Backend
         {
             var servidor = new Servidor();
             servidor.Start(args.Length > 0 ? args[0] : null);
-            Console.WriteLine("Back office en http://127.0.0.1:8061-8064 (Ctrl+C para terminar)");
+            Console.WriteLine($"Back office en {Servidor.Url}:{string.Join(", ", Servidor.Puertos)} (Ctrl+C para terminar)");
             var fin = new ManualResetEventSlim();
             Console.CancelKeyPress += (o, e) => { e.Cancel = true; fin.Set(); };
             fin.Wait();

@@ -16,6 +16,7 @@ namespace Backend
     public class Servidor
     {
         public const string Url = "http://127.0.0.1";
+        public static readonly int[] Puertos = { 8061, 8062, 8063, 8064 };
         HttpListener oyente;
         public Almacen Almacen;
         Ops ops;
@@ -24,7 +25,7 @@ namespace Backend
         {
             Reiniciar(seed);
             oyente = new HttpListener();
-            foreach (var puerto in new[] { 8061, 8062, 8063, 8064 })
+            foreach (var puerto in Puertos)
                 oyente.Prefixes.Add(Url + ":" + puerto + "/");
             oyente.Start();
             Task.Run(Escuchar);
