@@ -20,7 +20,7 @@ namespace Backend
 
     public class Usuario
     {
-        public string Login, Password, Nombre, Apellidos, Email;
+        public string Login, Password, Nombre, Apellidos, Email, TipoCertificacion;
         public int VisualizaImporte = 1, Minutos = 480;
         public List<string> Gremios = new List<string>();
     }

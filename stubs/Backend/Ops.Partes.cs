@@ -74,7 +74,7 @@ namespace Backend
             {
                 ["EstadoDocumento"] = "0", ["NombreDelTitular"] = Val(s, "NombreCliente"), ["CIF_NIF"] = Val(s, "NIF"), ["Domicilio"] = Val(s, "DireccionSimple"),
                 ["CodigoPostal"] = Val(s, "CodigoPostal"), ["Provincia"] = Val(s, "Provincia"), ["Localidad"] = Val(s, "Localidad"), ["EmailCliente"] = Val(s, "Email"),
-                ["NombreInstalador"] = $"{u.Nombre} {u.Apellidos}", ["EmailInstalador"] = u.Email, ["idParteGases"] = A.Nuevo("GF")
+                ["NombreInstalador"] = $"{u.Nombre} {u.Apellidos}", ["EmailInstalador"] = u.Email, ["TipoCertificacion"] = u.TipoCertificacion, ["idParteGases"] = A.Nuevo("GF")
             };
             foreach (var c in CamposGases.Split(' ').Where(c => c != "idParteGases"))
                 if (p[c == "Sello" ? "sello" : c] is { Length: > 0 } v) g[c] = v;
