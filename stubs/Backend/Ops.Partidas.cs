@@ -108,11 +108,11 @@ namespace Backend
             p.Desc = Val(s, "EstaEnBuzon") == "true" ? "El presupuesto supera su límite de autonomía y queda pendiente de revisión" : "Presupuesto finalizado";
         }
 
+        // The app sends the VAT type the customer signed for ("normal" or "reducido"); the service takes its rate.
         public void ActualizarIVA(Pet p, X x)
         {
             var s = p.S("servicio");
-            if (!double.TryParse(p["iva"], NumberStyles.Float, CultureInfo.InvariantCulture, out _)) throw new Fallo($"El tipo de IVA «{p["iva"]}» no es válido");
-            s.C["Iva"] = p["iva"];
+            s.C["Iva"] = Cat("tiposIva").FirstOrDefault(t => t[0] == p["iva"])?[1] ?? throw new Fallo($"El tipo de IVA «{p["iva"]}» no es válido");
         }
 
         // The budget the customer asked for: a PDF of the lines sent, kept and (notionally) mailed.
