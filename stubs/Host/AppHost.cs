@@ -234,6 +234,7 @@ namespace Host
                 if (v is AdapterView list) p.Add(list.ChildCount + " rows" + (list.SelectedItemPosition >= 0 ? ", #" + list.SelectedItemPosition + " selected" : ""));
                 if (v is ImageView i && i.ImageResource != 0) p.Add("image=" + ResName(v, i.ImageResource));
                 if (Dibuja(v)) p.Add(Dibujados(v) + " bitmaps drawn");
+                if (v is Android.Webkit.WebView w && w.Url != null) p.Add("url=" + w.Url);
                 if (v.BackgroundResource != 0 && id == null) p.Add("bg=" + ResName(v, v.BackgroundResource));
                 if (!v.Enabled) p.Add("disabled");
                 sb.Append(' ', 2 * depth).AppendLine(string.Join(" ", p.Where(x => x != null)));
