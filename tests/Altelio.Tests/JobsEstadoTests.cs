@@ -37,8 +37,9 @@ namespace Altelio.Tests
         [Fact]
         public void E1_CambioDeEstado_SeVeEnElDetalle()
         {
-            t.Abrir("1000150");
-            t.Run("tap nav_cambio_estado", "pick spNuevoEstado 2", "tap viewCalendar 0", "check rbClienteSi");
+            // Only the four states that the office allows after «En reparación» are offered.
+            Assert.Contains("spNuevoEstado Spinner 4 rows", t.Abrir("1000150", "tap nav_cambio_estado"));
+            t.Run("pick spNuevoEstado 2", "tap viewCalendar 0", "check rbClienteSi");
             Assert.Contains("al menos 20 caracteres", t.Run("type etObservaciones Terminado", "tap btCambiar"));
             var s = t.Run("tap button1", "type etObservaciones Bajante desatascada, el agua baja bien", "tap btCambiar");
             Assert.Contains("El cambio se ha realizado con éxito", s);

@@ -45,6 +45,8 @@ namespace Altelio.Tests
             Assert.Contains($"menuNombre TextView \"Nombre: {u.Nombre} {u.Apellidos}\"", s);
             int reclamaciones = a.Reclamaciones.Count(r => a.Servicios.Any(x => x.Numero == r.C["numeroServicio"] && x.Usuario == u.Login));
             Assert.Matches($"buttonReclamaciones\\s+Button \"{reclamaciones}\"", s);
+            Oficina.Reiniciar(); // the office starts anew and no longer knows the session
+            Assert.Contains("Sesión caducada. Vuelva a identificarse", t.Run("tap bottonMenu", "tap botonLista"));
         }
 
         [Fact]

@@ -20,6 +20,7 @@ namespace Altelio.Tests
         [Fact]
         public void G1_ConfirmarSiniestro_CuatroPasosYLaConsultaLoMuestra()
         {
+            int sinConfirmar = A.Servicios.Count(x => x.Usuario == "jmartin" && x.EstadoReparacion == 1 && !Siniestro(x.Siniestro).Confirmado);
             t.Abrir("1000130", "tap nav_confirmar_siniestro", "tap btContinuarConfirmarSiniestro", "tap btAceptar",
                 "tap mspCualAveria", "pick ListView 0", "tap button1", "type etCualAveria Rotura de la tubería de agua fría", "pick spLocalizar 0",
                 "tap mspDanosPropios", "pick ListView 0", "tap button1", "tap mspDondeAveria", "pick ListView 0", "tap button1",
@@ -28,6 +29,7 @@ namespace Altelio.Tests
             Assert.Contains("Siniestro 2024001480 confirmado con 2 gremio(s)", t.Run("tap btContinuar", "tap btFinalizar", "tap button2"));
             Assert.True(Siniestro("2024001480").Confirmado);
             Assert.Contains("etAveria EditText \"Rotura de la tubería de agua fría\"", t.Run("tap button1", "tap nav_confirmar_siniestro"));
+            Assert.Contains($"tiene {sinConfirmar - 1} servicios pendientes de confirmar siniestro", t.Run("tap bottonMenu", "tap botonLista"));
         }
 
         [Fact]

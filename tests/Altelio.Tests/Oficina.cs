@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
-using System.Threading.Tasks;
-using Altelio.Webservices;
 using Backend;
-using Xunit;
 
 namespace Altelio.Tests
 {
@@ -24,14 +21,5 @@ namespace Altelio.Tests
         public static void Reiniciar() => servidor.Value.Reiniciar();
 
         public static Backend.Servicio Servicio(string numero) => Almacen.Servicios.ToList().Single(s => s.Numero == numero);
-
-        // Logs the seed technician in through the app's own Login and returns his session GUID.
-        public static async Task<string> Entrar()
-        {
-            _ = servidor.Value;
-            var r = await Webservice.Login("jmartin", "Altelio2024");
-            Assert.Equal(0, r.Resultado);
-            return r.Guid;
-        }
     }
 }
