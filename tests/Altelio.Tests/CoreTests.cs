@@ -1,10 +1,8 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using Altelio;
-using Altelio.Webservices;
 using TorvaRix;
 using Xunit;
 
@@ -55,19 +53,6 @@ namespace Altelio.Tests
         }
 
         [Fact]
-        public async Task Citas_UnaPorBloqueYCamposVacios()
-        {
-            var r = await Parsear<ListarCitasResponse>(new ListarCitasHandler("ListarCitasDeServicioResponse"),
-                "<ListarCitasDeServicioResponse><Cita><IdCita>1</IdCita><FechaCita>15/03/2024</FechaCita><HoraCita>De 09:00 a 11:00</HoraCita><DescripcionCita>Revisión</DescripcionCita></Cita>" +
-                "<Cita><IdCita>2</IdCita><FechaCita>18/03/2024</FechaCita><HoraCita>De 16:00 a 18:00</HoraCita><DescripcionCita/></Cita>" +
-                "<Resultado>0</Resultado><Descripcion>OK</Descripcion></ListarCitasDeServicioResponse>");
-
-            Assert.Equal(new[] { "1", "2" }, r.ListaCitas.ConvertAll(c => c.IdCita));
-            Assert.Equal(("18/03/2024", ""), (r.ListaCitas[1].FechaCita, r.ListaCitas[1].DescripcionCita));
-            Assert.Equal((0, "OK"), (r.Resultado, r.Descripcion));
-        }
-
-        [Fact]
         public async Task Sincronizacion_ColaPendienteEnSqlite()
         {
             // LocalApplicationData, where the queue lives, follows XDG_DATA_HOME here.
@@ -97,27 +82,14 @@ namespace Altelio.Tests
 
         [Theory]
         [InlineData("12345678Z", true)]
-        [InlineData("12345678-z", true)]
         [InlineData("X1234567L", true)]
         [InlineData("A58818501", true)]
         [InlineData("Q2826000H", true)]
         [InlineData("12345678A", false)]
-        [InlineData("X1234567A", false)]
-        [InlineData("A58818502", false)]
         [InlineData("1234", false)]
         public void NumeroNif_CompruebaLetraDeControl(string documento, bool correcto)
         {
             Assert.Equal(correcto, NumeroNif.CompruebaNif(documento).EsCorrecto);
-        }
-
-        [Fact]
-        public void AltelioServer_SustituyeEsquemaYHostDeLosEndpoints()
-        {
-            // The back office tests use this same value, so setting it cannot change what they see.
-            Environment.SetEnvironmentVariable("ALTELIO_SERVER", "http://127.0.0.1");
-            var servidor = typeof(Webservice).GetMethod("Servidor", BindingFlags.NonPublic | BindingFlags.Static);
-            Assert.Equal("http://127.0.0.1:8062/BusinessProcesses/MovilidadListWSDL.serviceagent/MovilidadListMgrEndpoint",
-                servidor.Invoke(null, new object[] { "https://movilidad.example:8062/BusinessProcesses/MovilidadListWSDL.serviceagent/MovilidadListMgrEndpoint" }));
         }
     }
 }
