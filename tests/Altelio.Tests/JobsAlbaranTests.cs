@@ -59,6 +59,9 @@ namespace Altelio.Tests
             var ticket = Imprimir();
             Assert.Contains("T 0 2 185 50 1000108", ticket);
             Assert.Contains("T 0 2 10 375 FON001", ticket);
+            // The ticket, then the customer's signature as one graphics command: 25 bytes a row, 150 rows, at 120,0.
+            var firma = Regex.Match(ticket, "^! 0 200 .*PRINT \r\n! 0 200 200 150 1\r\nEG 25 150 120 0 ([0-9A-F]{7500})\r\nPRINT\r\n$", RegexOptions.Singleline);
+            Assert.Matches("[1-9A-F]", firma.Groups[1].Value);
         }
 
         [Fact]
