@@ -1,7 +1,7 @@
 namespace Altelio.Impresion
 {
    /// <summary>
-   /// Base class of the print services, which find the printers when they are built.
+   /// The empty base class that UpdatedAndroidPrintService names; it holds nothing of its own.
    /// </summary>
    class AndroidPrintService
    {
