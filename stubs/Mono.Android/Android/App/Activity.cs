@@ -3,7 +3,6 @@
 using System;
 using System.Linq;
 using Android.Content;
-using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 
@@ -20,10 +19,8 @@ namespace Android.App
         public FragmentManager FragmentManager { get; }
         public bool IsFinishing { get; private set; }
         public bool IsDestroyed { get; private set; }
-        public Application Application => Application.Context as Application;
         public LayoutInflater LayoutInflater => new LayoutInflater(this);
         public View CurrentFocus => Window.CurrentFocus;
-        public string Title { get; set; }
 
         internal Activity Caller;
         internal int RequestCode;
@@ -40,7 +37,6 @@ namespace Android.App
         protected virtual void OnRestoreInstanceState(Bundle savedInstanceState) { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnConfigurationChanged(Content.Res.Configuration newConfig) { }
-        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults) { }
 
         internal void PerformCreate(Bundle state) { OnCreate(state); FragmentManager.MoveTo(Fragment.ActivityCreated); }
         internal void PerformStart() { if (started) return; started = true; OnStart(); FragmentManager.MoveTo(Fragment.Started); }
@@ -94,7 +90,6 @@ namespace Android.App
 
         public void StartActivityForResult(Intent intent, int requestCode) => ActivityThread.StartActivity(this, intent, requestCode);
 
-        public void SetResult(Result resultCode) => SetResult(resultCode, null);
         public void SetResult(Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
 
         public void Finish()
@@ -103,12 +98,6 @@ namespace Android.App
             IsFinishing = true;
             ActivityThread.Finish(this);
         }
-
-        /// <summary>Permissions are granted on this device: the result comes back at once.</summary>
-        public void RequestPermissions(string[] permissions, int requestCode) =>
-            Looper.MainLooper.Post(() => OnRequestPermissionsResult(requestCode, permissions, permissions.Select(p => Permission.Granted).ToArray()));
-
-        public Permission CheckSelfPermission(string permission) => Permission.Granted;
     }
 
     public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }

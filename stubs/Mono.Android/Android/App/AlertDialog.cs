@@ -91,8 +91,6 @@ namespace Android.App
             public Builder SetView(View view) { dialog.SetView(view); return this; }
             public Builder SetView(int layoutResId) => SetView(new LayoutInflater(Context).Inflate(layoutResId, null));
             public Builder SetCancelable(bool cancelable) { dialog.SetCancelable(cancelable); return this; }
-            public Builder SetIcon(int iconId) => this;
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { dialog.SetItems(new ArrayAdapter<string>(Context, Android.Resource.Layout.SimpleListItem1, items), handler); return this; }
             public Builder SetAdapter(IListAdapter adapter, EventHandler<DialogClickEventArgs> handler) { dialog.SetItems(adapter, handler); return this; }
             public Builder SetMultiChoiceItems(string[] items, bool[] checkedItems, EventHandler<DialogMultiChoiceClickEventArgs> handler) { dialog.SetMultiChoiceItems(items, checkedItems, handler); return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.SetButton((int)DialogButtonType.Positive, text, handler); return this; }
@@ -114,19 +112,5 @@ namespace Android.App
     public class ProgressDialog : AlertDialog
     {
         public ProgressDialog(Context context) : base(context) { SetView(new ProgressBar(context) { Indeterminate = true }); }
-
-        public bool Indeterminate { get; set; } = true;
-
-        public static ProgressDialog Show(Context context, string title, string message) => Show(context, title, message, true, false);
-
-        public static ProgressDialog Show(Context context, string title, string message, bool indeterminate, bool cancelable)
-        {
-            var d = new ProgressDialog(context) { Indeterminate = indeterminate };
-            d.SetTitle(title);
-            d.SetMessage(message);
-            d.SetCancelable(cancelable);
-            d.Show();
-            return d;
-        }
     }
 }

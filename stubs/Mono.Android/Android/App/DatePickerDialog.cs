@@ -47,7 +47,6 @@ namespace Android.App
             public int Year { get; }
             public int MonthOfYear { get; }
             public int DayOfMonth { get; }
-            public DateTime Date => new DateTime(Year, MonthOfYear + 1, DayOfMonth);
         }
     }
 

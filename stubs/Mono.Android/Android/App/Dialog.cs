@@ -30,7 +30,7 @@ namespace Android.App
         public string Title { get; private set; }
         public bool Cancelable { get; private set; } = true;
 
-        public event EventHandler ShowEvent, DismissEvent, CancelEvent;
+        public event EventHandler DismissEvent;
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
@@ -53,7 +53,6 @@ namespace Android.App
             OnStart();
             IsShowing = open = true;
             Showing.Add(this);
-            ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void Hide() { IsShowing = false; Showing.Remove(this); }
@@ -71,7 +70,6 @@ namespace Android.App
 
         public void Cancel()
         {
-            CancelEvent?.Invoke(this, EventArgs.Empty);
             Owner?.OnCancel(this);
             Dismiss();
         }

@@ -28,8 +28,6 @@ namespace Android.App
             FragmentManager?.BeginTransaction().Remove(this).Commit();
         }
 
-        public void DismissAllowingStateLoss() => Dismiss();
-
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity, Theme);
 
         public virtual void OnCancel(IDialogInterface dialog) { }

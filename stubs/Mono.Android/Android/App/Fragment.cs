@@ -22,7 +22,6 @@ namespace Android.App
         public Bundle Arguments { get; set; }
         public bool RetainInstance { get; set; }
         public bool IsAdded => FragmentManager != null && FragmentManager.Fragments.Contains(this);
-        public bool IsResumed => State == Resumed;
         public bool IsVisible => IsAdded && View != null && View.IsShown;
         public Content.Res.Resources Resources => Activity.Resources;
 

@@ -1,6 +1,6 @@
 // Stand-in for Android.App.FragmentManager and FragmentTransaction of Mono.Android: fragments added to an
 // activity's container views, moved up and down their life cycle with the activity's; transactions run on the
-// UI loop after Commit, and those added to the back stack are undone by PopBackStack (and Back).
+// UI loop after Commit, and those added to the back stack are undone by Back.
 using System.Collections.Generic;
 using System.Linq;
 using Android.OS;
@@ -19,15 +19,8 @@ namespace Android.App
 
         /// <summary>The fragments added, in the order they were added.</summary>
         public IList<Fragment> Fragments => added.AsReadOnly();
-        public int BackStackEntryCount => backStack.Count;
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
-
-        public Fragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.Tag == tag) ?? backStack.SelectMany(t => t.Removed).LastOrDefault(f => f.Tag == tag);
-
-        public Fragment FindFragmentById(int id) => added.LastOrDefault(f => f.Id == id);
-
-        public void PopBackStack() => Looper.MainLooper.Post(() => PopBackStackImmediate());
 
         public bool PopBackStackImmediate()
         {
@@ -142,7 +135,6 @@ namespace Android.App
         public FragmentTransaction AddToBackStack(string name) { OnBackStack = true; return this; }
 
         public int Commit() { fm.Enqueue(this); return 0; }
-        public int CommitAllowingStateLoss() => Commit();
 
         internal void Run()
         {

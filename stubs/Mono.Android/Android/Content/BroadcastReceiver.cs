@@ -25,7 +25,6 @@ namespace Android.Content
     public sealed class BroadcastReceiverAttribute : Attribute
     {
         public bool Enabled { get; set; }
-        public bool Exported { get; set; }
         public string Name { get; set; }
     }
 

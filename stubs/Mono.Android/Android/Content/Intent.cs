@@ -23,7 +23,6 @@ namespace Android.Content
         public string Action { get; set; }
         public Net.Uri Data { get; set; }
         public string Type { get; set; }
-        public string Package { get; set; }
         /// <summary>The activity (or receiver) class this intent names, if any.</summary>
         public Type ComponentType { get; set; }
         public ActivityFlags Flags { get; set; }
@@ -37,25 +36,18 @@ namespace Android.Content
         public Intent PutExtra(string name, int value) { Put().PutInt(name, value); return this; }
         public Intent PutExtra(string name, long value) { Put().PutLong(name, value); return this; }
         public Intent PutExtra(string name, IParcelable value) { Put().PutParcelable(name, value); return this; }
-        public Intent PutExtras(Bundle extras) { Put().PutAll(extras); return this; }
 
         public string GetStringExtra(string name) => Extras?.GetString(name);
         public bool GetBooleanExtra(string name, bool defaultValue) => Extras == null ? defaultValue : Extras.GetBoolean(name, defaultValue);
-        public int GetIntExtra(string name, int defaultValue) => Extras == null ? defaultValue : Extras.GetInt(name, defaultValue);
-        public long GetLongExtra(string name, long defaultValue) => Extras == null ? defaultValue : Extras.GetLong(name, defaultValue);
         public Java.Lang.Object GetParcelableExtra(string name) => Extras?.GetParcelable(name) as Java.Lang.Object;
 
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
-        public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
         public Intent AddCategory(string category) { Categories.Add(category); return this; }
-        public Intent SetAction(string action) { Action = action; return this; }
-        public Intent SetData(Net.Uri data) { Data = data; return this; }
         public Intent SetType(string type) { Type = type; return this; }
-        public Intent SetPackage(string package) { Package = package; return this; }
 
         public override string ToString() =>
             "Intent { " + (Action != null ? "act=" + Action + " " : "") + (Data != null ? "dat=" + Data + " " : "") +
-            (Package != null ? "pkg=" + Package + " " : "") + (ComponentType != null ? "cmp=" + ComponentType.Name + " " : "") + "}";
+            (ComponentType != null ? "cmp=" + ComponentType.Name + " " : "") + "}";
     }
 
     [Flags]

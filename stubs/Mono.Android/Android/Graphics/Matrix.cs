@@ -4,7 +4,7 @@ namespace Android.Graphics
 {
 	public class Matrix : Java.Lang.Object
 	{
-		public const int MscaleX = 0, MskewX = 1, MtransX = 2, MskewY = 3, MscaleY = 4, MtransY = 5, Mpersp0 = 6, Mpersp1 = 7, Mpersp2 = 8;
+		public const int MtransX = 2, MtransY = 5;
 		float[] v = { 1, 0, 0, 0, 1, 0, 0, 0, 1 };
 
 		public void GetValues (float[] values) => v.CopyTo (values, 0);

@@ -27,8 +27,6 @@ namespace Android.Net
         internal NetworkInfo(ConnectivityType type) { Type = type; }
 
         public ConnectivityType Type { get; }
-        public bool IsConnected => true;
-        public string TypeName => Type == ConnectivityType.Wifi ? "WIFI" : Type.ToString().ToUpperInvariant();
     }
 
     public enum ConnectivityType { Mobile = 0, Wifi = 1, Bluetooth = 7, Ethernet = 9 }

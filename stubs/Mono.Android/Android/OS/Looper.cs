@@ -1,4 +1,4 @@
-// Stand-in for Android.OS.Looper and Handler of Mono.Android: the UI thread's message queue. The host runs it
+// Stand-in for Android.OS.Looper of Mono.Android: the UI thread's message queue. The host runs it
 // (RunUntilIdle); that thread gets a SynchronizationContext posting here, so awaits come back to it in order.
 // Delays follow a virtual clock (jumps to the next delayed message) unless VirtualClock is false.
 using System;
@@ -101,18 +101,5 @@ namespace Android.OS
             public override void OperationStarted() => Interlocked.Increment(ref looper.operations);
             public override void OperationCompleted() => Interlocked.Decrement(ref looper.operations);
         }
-    }
-
-    public class Handler : Java.Lang.Object
-    {
-        readonly Looper looper;
-
-        public Handler() : this(Looper.MyLooper() ?? Looper.MainLooper) { }
-
-        public Handler(Looper looper) { this.looper = looper; }
-
-        public bool Post(Action action) { looper.Post(action); return true; }
-
-        public bool PostDelayed(Action action, long delayMillis) { looper.Post(action, delayMillis); return true; }
     }
 }

@@ -50,9 +50,4 @@ namespace Android.Runtime
 	{
 		public static Stream FromJniHandle (IntPtr h, JniHandleOwnership transfer) => (Stream) Jvm.Deref (h);
 	}
-
-	public static class OutputStreamInvoker
-	{
-		public static Stream FromJniHandle (IntPtr h, JniHandleOwnership transfer) => (Stream) Jvm.Deref (h);
-	}
 }

@@ -8,7 +8,6 @@ namespace Android.Views
         public float X { get; private set; }
         public float Y { get; private set; }
         public float RawX => X;
-        public float RawY => Y;
         public int PointerCount => 1;
         public float GetX() => X;
         public float GetY() => Y;
@@ -17,8 +16,6 @@ namespace Android.Views
 
         public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, MetaKeyStates metaState) =>
             new MotionEvent { DownTime = downTime, EventTime = eventTime, Action = action, X = x, Y = y };
-
-        public void Recycle() { }
     }
 
     public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Outside = 4, PointerDown = 5, PointerUp = 6, Pointer1Down = 5, Pointer1Up = 6, Mask = 255 }
@@ -32,7 +29,6 @@ namespace Android.Views
         public KeyEventActions Action { get; }
         public Keycode KeyCode { get; }
         public bool IsTracking { get; private set; }
-        public int RepeatCount => 0;
 
         public void StartTracking() => IsTracking = true;
     }

@@ -12,7 +12,6 @@ namespace Android.Views
         public float ScaleFactor { get; private set; } = 1;
         public float FocusX { get; private set; }
         public float FocusY { get; private set; }
-        public bool IsInProgress => false;
 
         public bool OnTouchEvent(MotionEvent e) => true;
 

@@ -40,7 +40,6 @@ namespace Android.Views
         public virtual bool Enabled { get; set; } = true;
         public bool Clickable { get; set; }
         public bool Focusable { get; set; }
-        public bool Selected { get; set; }
         public float Alpha { get; set; } = 1;
         public IViewParent Parent { get; internal set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
@@ -56,7 +55,6 @@ namespace Android.Views
         public View RootView => Parent is View p ? p.RootView : this;
         public bool IsShown => Visibility == ViewStates.Visible && (Parent is View p ? p.IsShown : Window != null && Window.IsShown);
         public IBinder WindowToken => RootView.Window?.Token;
-        public bool IsFocused => RootView.Window?.CurrentFocus == this;
         public ViewTreeObserver ViewTreeObserver => RootView.observer ??= new ViewTreeObserver();
 
         public int Width => Measure(true);
@@ -134,8 +132,6 @@ namespace Android.Views
             w.CurrentFocus = this;
             return true;
         }
-
-        public void ClearFocus() { if (IsFocused) RootView.Window.CurrentFocus = null; }
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
         public View FindViewById(int id) => id == -1 ? null : FindViewTraversal(id);

@@ -37,7 +37,6 @@ namespace Android.Views
         }
 
         public virtual void RemoveView(View view) { if (children.Remove(view)) view.Parent = null; }
-        public void RemoveViewAt(int index) => RemoveView(children[index]);
         public virtual void RemoveAllViews() { foreach (var c in children) c.Parent = null; children.Clear(); }
 
         internal override View FindViewTraversal(int id)

@@ -25,7 +25,6 @@ namespace Android.Views
         public View CurrentFocus { get => focus?.RootView == DecorView ? focus : null; internal set => focus = value; }
         public WindowManagerFlags Flags { get; private set; }
         public WindowFeatures Features { get; private set; }
-        public SoftInput SoftInputMode { get; private set; }
         public int Width { get; private set; } = ViewGroup.LayoutParams.MatchParent;
         public int Height { get; private set; } = ViewGroup.LayoutParams.MatchParent;
 
@@ -37,10 +36,7 @@ namespace Android.Views
 
         public View FindViewById(int id) => DecorView.FindViewById(id);
         public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask) => Flags = Flags & ~mask | flags & mask;
-        public void AddFlags(WindowManagerFlags flags) => Flags |= flags;
-        public void ClearFlags(WindowManagerFlags flags) => Flags &= ~flags;
         public bool RequestFeature(WindowFeatures featureId) { Features |= featureId; return true; }
-        public void SetSoftInputMode(SoftInput mode) => SoftInputMode = mode;
         public void SetLayout(int width, int height) { Width = width; Height = height; }
         public GravityFlags Gravity { get; private set; }
         public void SetGravity(GravityFlags gravity) => Gravity = gravity;

@@ -28,9 +28,7 @@ namespace Android.Widget
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-        public event EventHandler<NothingSelectedEventArgs> NothingSelected;
 
-        public Java.Lang.Object GetItemAtPosition(int position) => RawAdapter?.GetItem(position);
         public long GetItemIdAtPosition(int position) => RawAdapter?.GetItemId(position) ?? long.MinValue;
 
         public virtual void SetSelection(int position)
@@ -44,7 +42,6 @@ namespace Android.Widget
                 if (SelectedItemPosition == reported) return;
                 reported = SelectedItemPosition;
                 if (reported >= 0) ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, SelectedView, reported, GetItemIdAtPosition(reported)));
-                else NothingSelected?.Invoke(this, new NothingSelectedEventArgs(this));
             });
         }
 
@@ -72,7 +69,6 @@ namespace Android.Widget
             readonly AdapterView view;
             public Observer(AdapterView view) { this.view = view; }
             public override void OnChanged() => view.DataChanged();
-            public override void OnInvalidated() => view.DataChanged();
         }
 
         public class ItemClickEventArgs : EventArgs
@@ -87,12 +83,6 @@ namespace Android.Widget
         public class ItemSelectedEventArgs : ItemClickEventArgs
         {
             public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) : base(parent, view, position, id) { }
-        }
-
-        public class NothingSelectedEventArgs : EventArgs
-        {
-            public NothingSelectedEventArgs(AdapterView parent) { Parent = parent; }
-            public AdapterView Parent { get; }
         }
     }
 

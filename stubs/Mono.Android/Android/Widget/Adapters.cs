@@ -40,7 +40,6 @@ namespace Android.Widget
         public virtual void RegisterDataSetObserver(DataSetObserver observer) => observers.Add(observer);
         public virtual void UnregisterDataSetObserver(DataSetObserver observer) => observers.Remove(observer);
         public void NotifyDataSetChanged() { foreach (var o in observers.ToList()) o.OnChanged(); }
-        public void NotifyDataSetInvalidated() { foreach (var o in observers.ToList()) o.OnInvalidated(); }
     }
 
     public abstract class BaseAdapter<T> : BaseAdapter
@@ -72,12 +71,8 @@ namespace Android.Widget
         public override T this[int position] => items[position];
         public new T GetItem(int position) => items[position];
         public override long GetItemId(int position) => position;
-        public int GetPosition(T item) => items.IndexOf(item);
 
         public void Add(T item) { items.Add(item); NotifyDataSetChanged(); }
-        public void AddAll(ICollection<T> collection) { items.AddRange(collection); NotifyDataSetChanged(); }
-        public void Remove(T item) { items.Remove(item); NotifyDataSetChanged(); }
-        public void Clear() { items.Clear(); NotifyDataSetChanged(); }
         public void SetDropDownViewResource(int resource) => dropDownResource = resource;
 
         public override View GetView(int position, View convertView, ViewGroup parent) => Row(resource, position, convertView, parent);
@@ -139,6 +134,5 @@ namespace Android.Widget
         public virtual void RegisterDataSetObserver(DataSetObserver observer) => observers.Add(observer);
         public virtual void UnregisterDataSetObserver(DataSetObserver observer) => observers.Remove(observer);
         public void NotifyDataSetChanged() { foreach (var o in observers.ToList()) o.OnChanged(); }
-        public void NotifyDataSetInvalidated() { foreach (var o in observers.ToList()) o.OnInvalidated(); }
     }
 }

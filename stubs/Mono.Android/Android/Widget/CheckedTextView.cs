@@ -11,7 +11,5 @@ namespace Android.Widget
         public CheckedTextView(Context context, IAttributeSet attrs) : base(context, attrs) { Checked = (attrs as XmlAttributes)?["checked"] == "true"; }
 
         public bool Checked { get; set; }
-
-        public void Toggle() => Checked = !Checked;
     }
 }

@@ -67,14 +67,6 @@ namespace Android.Widget
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
-        public void Check(int id) => (FindViewById(id) as RadioButton ?? throw new ArgumentException("No radio button 0x" + id.ToString("x"))).Checked = true;
-
-        public void ClearCheck()
-        {
-            if (FindViewById(CheckedRadioButtonId) is RadioButton b) b.Checked = false;
-            Set(-1);
-        }
-
         internal void ChildChecked(CompoundButton button)
         {
             if (FindViewById(CheckedRadioButtonId) is RadioButton old && old != button) old.Checked = false;

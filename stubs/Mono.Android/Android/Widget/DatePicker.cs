@@ -13,7 +13,6 @@ namespace Android.Widget
         public int Year { get; private set; }
         public int Month { get; private set; }
         public int DayOfMonth { get; private set; }
-        public DateTime DateTime => new DateTime(Year, Month + 1, DayOfMonth);
 
         public void UpdateDate(int year, int month, int dayOfMonth) { Year = year; Month = month; DayOfMonth = dayOfMonth; }
     }

@@ -1,6 +1,6 @@
 // Stand-in for Android.Widget.ExpandableListView of Mono.Android: a list of groups, each followed by its child
-// rows while expanded. Rows are the adapter's group and child views; PerformItemClick on a row position clicks
-// a group (GroupClick, else expand/collapse) or a child (ChildClick).
+// rows while expanded. Rows are the adapter's group and child views; PerformItemClick on a group's row expands
+// or collapses it.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -21,9 +21,6 @@ namespace Android.Widget
         public IExpandableListAdapter ExpandableListAdapter { get; private set; }
 
         public event EventHandler<GroupExpandEventArgs> GroupExpand;
-        public event EventHandler<GroupCollapseEventArgs> GroupCollapse;
-        public event EventHandler<GroupClickEventArgs> GroupClick;
-        public event EventHandler<ChildClickEventArgs> ChildClick;
 
         public void SetAdapter(IExpandableListAdapter adapter)
         {
@@ -49,28 +46,16 @@ namespace Android.Widget
         {
             if (!expanded.Remove(groupPosition)) return false;
             ExpandableListAdapter.OnGroupCollapsed(groupPosition);
-            GroupCollapse?.Invoke(this, new GroupCollapseEventArgs(groupPosition));
             Refill();
             return true;
         }
 
-        /// <summary>The group and child (-1 for the group's own row) at a row position.</summary>
-        public (int group, int child) RowAt(int position) => rows[position];
-
         public override bool PerformItemClick(View view, int position, long id)
         {
             var (g, c) = rows[position];
-            if (c < 0)
-            {
-                var e = new GroupClickEventArgs(true, this, view, g, ExpandableListAdapter.GetGroupId(g));
-                GroupClick?.Invoke(this, e);
-                if (GroupClick != null && e.Handled) return true;
-                if (IsGroupExpanded(g)) CollapseGroup(g); else ExpandGroup(g);
-                return true;
-            }
-            var ce = new ChildClickEventArgs(true, this, view, g, c, ExpandableListAdapter.GetChildId(g, c));
-            ChildClick?.Invoke(this, ce);
-            return ChildClick != null && ce.Handled;
+            if (c >= 0) return false;
+            if (IsGroupExpanded(g)) CollapseGroup(g); else ExpandGroup(g);
+            return true;
         }
 
         internal override void Refill()
@@ -98,30 +83,6 @@ namespace Android.Widget
         {
             public GroupExpandEventArgs(int groupPosition) { GroupPosition = groupPosition; }
             public int GroupPosition { get; }
-        }
-
-        public class GroupCollapseEventArgs : EventArgs
-        {
-            public GroupCollapseEventArgs(int groupPosition) { GroupPosition = groupPosition; }
-            public int GroupPosition { get; }
-        }
-
-        public class GroupClickEventArgs : EventArgs
-        {
-            public GroupClickEventArgs(bool handled, ExpandableListView parent, View clickedView, int groupPosition, long id)
-            { Handled = handled; Parent = parent; ClickedView = clickedView; GroupPosition = groupPosition; Id = id; }
-            public bool Handled { get; set; }
-            public ExpandableListView Parent { get; }
-            public View ClickedView { get; }
-            public int GroupPosition { get; }
-            public long Id { get; }
-        }
-
-        public class ChildClickEventArgs : GroupClickEventArgs
-        {
-            public ChildClickEventArgs(bool handled, ExpandableListView parent, View clickedView, int groupPosition, int childPosition, long id)
-                : base(handled, parent, clickedView, groupPosition, id) { ChildPosition = childPosition; }
-            public int ChildPosition { get; }
         }
     }
 }

@@ -23,7 +23,6 @@ namespace Android.Widget
         public Graphics.Drawables.Drawable Drawable => ImageBitmap == null ? null : new Graphics.Drawables.BitmapDrawable(ImageBitmap);
         public Graphics.Matrix ImageMatrix { get; set; }
         ScaleType scaleType;
-        public ScaleType GetScaleType() => scaleType;
         public void SetScaleType(ScaleType scaleType) => this.scaleType = scaleType;
 
         public sealed class ScaleType : Java.Lang.Object
@@ -44,7 +43,5 @@ namespace Android.Widget
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public bool Indeterminate { get; set; } = true;
-        public int Progress { get; set; }
-        public int Max { get; set; } = 100;
     }
 }

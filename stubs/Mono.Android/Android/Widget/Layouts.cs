@@ -47,9 +47,7 @@ namespace Android.Widget
 
         public GravityFlags Gravity { get; private set; }
 
-        public void SetGravity(GravityFlags gravity) => Gravity = gravity;
         public void SetVerticalGravity(GravityFlags verticalGravity) => Gravity = Gravity & ~(GravityFlags)0x70 | verticalGravity & (GravityFlags)0x70;
-        public void SetHorizontalGravity(GravityFlags horizontalGravity) => Gravity = Gravity & ~(GravityFlags)0x07 | horizontalGravity & (GravityFlags)0x07;
 
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
         protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
@@ -64,7 +62,6 @@ namespace Android.Widget
             public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs) { }
 
             public void AddRule(LayoutRules verb) => Rules[verb] = -1;
-            public void AddRule(LayoutRules verb, int subject) => Rules[verb] = subject;
         }
     }
 

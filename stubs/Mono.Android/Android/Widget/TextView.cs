@@ -1,7 +1,5 @@
-// Stand-in for Android.Widget.TextView, EditText and Button of Mono.Android: text with a hint; setting the text
-// raises TextChanged; OnEditorAction (the keyboard's action key) raises EditorAction.
+// Stand-in for Android.Widget.TextView, EditText and Button of Mono.Android: text with a hint.
 using System;
-using System.Collections.Generic;
 using Android.Content;
 using Android.Text;
 using Android.Util;
@@ -30,11 +28,9 @@ namespace Android.Widget
             get => text;
             set
             {
-                string old = text;
                 text = value ?? "";
                 foreach (var f in filters)
                     text = f.FilterFormatted(new SpannedString(text), 0, text.Length, new SpannedString(""), 0, 0)?.ToString() ?? text;
-                TextChanged?.Invoke(this, new TextChangedEventArgs(text, 0, old.Length, text.Length));
             }
         }
 
@@ -45,12 +41,8 @@ namespace Android.Widget
         public void SetMinWidth(int minPixels) => MinWidth = minPixels;
         public Graphics.Color? TextColor { get; private set; }
 
-        public event EventHandler<TextChangedEventArgs> TextChanged;
         public event EventHandler<EditorActionEventArgs> EditorAction;
 
-        public void SetText(string text) => Text = text;
-        public void SetText(int resid) => Text = Context.GetString(resid);
-        public void Append(string text) => Text += text;
         public void SetTextColor(Graphics.Color color) => TextColor = color;
         public void SetTextColor(Content.Res.ColorStateList colors) => TextColor = new Graphics.Color(colors.DefaultColor);
         public Graphics.TypefaceStyle TypefaceStyle { get; private set; }
@@ -74,18 +66,6 @@ namespace Android.Widget
         /// <summary>The drawables (resource ids) shown left, top, right and bottom of the text.</summary>
         public int[] CompoundDrawables { get; private set; } = new int[4];
         public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) => CompoundDrawables = new[] { left, top, right, bottom };
-
-        /// <summary>The keyboard's action key (Search, Send, Done...) pressed in this field.</summary>
-        public void OnEditorAction(ImeAction actionCode) => EditorAction?.Invoke(this, new EditorActionEventArgs(false, actionCode, null));
-
-        public class TextChangedEventArgs : EventArgs
-        {
-            public TextChangedEventArgs(IEnumerable<char> text, int start, int beforeCount, int afterCount) { Text = text; Start = start; BeforeCount = beforeCount; AfterCount = afterCount; }
-            public IEnumerable<char> Text { get; }
-            public int Start { get; }
-            public int BeforeCount { get; }
-            public int AfterCount { get; }
-        }
 
         public class EditorActionEventArgs : EventArgs
         {

@@ -15,7 +15,6 @@ namespace Android.Widget
         public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast { Text = text, Duration = duration };
         public static Toast MakeText(Context context, int resId, ToastLength duration) => MakeText(context, context.GetString(resId), duration);
 
-        public void SetText(string s) => Text = s;
         public void Show() { lock (Shown) Shown.Add(this); }
     }
 

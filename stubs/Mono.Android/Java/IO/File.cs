@@ -10,7 +10,6 @@ namespace Java.IO
 
         public string Path { get; }
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
-        public string Name => System.IO.Path.GetFileName(Path);
 
         public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
         public bool CreateNewFile() { if (Exists()) return false; System.IO.File.Create(Path).Dispose(); return true; }

@@ -74,11 +74,6 @@ namespace Android.Content.Res
 
         public string GetResourceEntryName(int resid) => names.TryGetValue(resid, out var n) ? n.name : throw new NotFoundException("Resource ID #0x" + resid.ToString("x"));
 
-        public string GetResourceTypeName(int resid) => names.TryGetValue(resid, out var n) ? Type(n.kind) : throw new NotFoundException("Resource ID #0x" + resid.ToString("x"));
-
-        public int GetIdentifier(string name, string defType, string defPackage) =>
-            ids.FirstOrDefault(kv => kv.Key.name == name && Type(kv.Key.kind) == defType).Value;
-
         XElement Value(string type, int id)
         {
             if (names.TryGetValue(id, out var n) && values.TryGetValue((type, n.name), out var e)) return e;
@@ -87,23 +82,12 @@ namespace Android.Content.Res
 
         public string GetString(int id) => Text(Unescape(Value("string", id).Value));
 
-        public string GetString(int id, params object[] formatArgs) => string.Format(Java(GetString(id)), formatArgs);
-
-        // Java format specifiers (%s, %1$s, %d) as .NET ones.
-        static string Java(string f)
-        {
-            int n = 0;
-            return System.Text.RegularExpressions.Regex.Replace(f, @"%(?:(\d+)\$)?[sd]", m => "{" + (m.Groups[1].Success ? int.Parse(m.Groups[1].Value) - 1 : n++) + "}");
-        }
-
         public string[] GetStringArray(int id) => Value("array", id).Elements("item").Select(i => Text(Unescape(i.Value))).ToArray();
 
         public Graphics.Color GetColor(int id) => new Graphics.Color(ParseColor(Value("color", id).Value));
         public ColorStateList GetColorStateList(int id) => new ColorStateList(GetColor(id));
 
         public float GetDimension(int id) => Dimension(Value("dimen", id).Value);
-
-        public int GetDimensionPixelSize(int id) => (int)Math.Round(GetDimension(id));
 
         /// <summary>A layout by id: the parsed Resources/layout file.</summary>
         public XElement GetLayout(int id)

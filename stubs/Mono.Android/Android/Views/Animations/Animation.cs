@@ -10,15 +10,12 @@ namespace Android.Views.Animations
         bool running;
 
         public long Duration { get; set; }
-        public bool FillAfter { get; set; }
 
-        public event EventHandler<AnimationStartEventArgs> AnimationStart;
         public event EventHandler<AnimationEndEventArgs> AnimationEnd;
 
         internal void Start()
         {
             running = true;
-            AnimationStart?.Invoke(this, new AnimationStartEventArgs(this));
             Looper.MainLooper.Post(End, Duration);
         }
 
@@ -27,12 +24,6 @@ namespace Android.Views.Animations
             if (!running) return;
             running = false;
             AnimationEnd?.Invoke(this, new AnimationEndEventArgs(this));
-        }
-
-        public class AnimationStartEventArgs : EventArgs
-        {
-            public AnimationStartEventArgs(Animation animation) { Animation = animation; }
-            public Animation Animation { get; }
         }
 
         public class AnimationEndEventArgs : EventArgs

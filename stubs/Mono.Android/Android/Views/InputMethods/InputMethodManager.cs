@@ -7,19 +7,13 @@ namespace Android.Views.InputMethods
 
         public bool IsKeyboardShown { get; private set; }
 
-        public bool ShowSoftInput(View view, ShowFlags flags) { IsKeyboardShown = view.IsFocused || view.RequestFocus(); return IsKeyboardShown; }
-
         public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, HideSoftInputFlags flags)
         {
             bool was = IsKeyboardShown;
             IsKeyboardShown = false;
             return was;
         }
-
-        public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags) => IsKeyboardShown = !IsKeyboardShown;
     }
-
-    public enum ShowFlags { Implicit = 1, Forced = 2 }
 
     public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
 

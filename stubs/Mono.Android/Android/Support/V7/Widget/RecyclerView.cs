@@ -1,6 +1,5 @@
 // Stand-in for Android.Support.V7.Widget.RecyclerView of the Android support library: a recycling list view. Its
-// rows are the adapter's view holders (OnCreateViewHolder then OnBindViewHolder), re-built when its data changes.
-using System.Collections.Generic;
+// rows are the adapter's view holders (OnCreateViewHolder then OnBindViewHolder), built when its adapter is set.
 using Android.Content;
 using Android.Util;
 using Android.Views;
@@ -15,17 +14,13 @@ namespace Android.Support.V7.Widget
         public RecyclerView(Context context) : base(context) { }
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public Adapter GetAdapter() => adapter;
         public void SetAdapter(Adapter a)
         {
-            adapter?.Views.Remove(this);
             adapter = a;
-            a?.Views.Add(this);
             Refill();
         }
 
         public bool LayoutFrozen { get; set; }
-        public LayoutManager GetLayoutManager() => layout;
         public void SetLayoutManager(LayoutManager l) => layout = l;
 
         internal void Refill()
@@ -41,13 +36,10 @@ namespace Android.Support.V7.Widget
 
         public abstract class Adapter : Java.Lang.Object
         {
-            internal readonly List<RecyclerView> Views = new List<RecyclerView>();
-
             public abstract int ItemCount { get; }
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
             public virtual int GetItemViewType(int position) => 0;
-            public void NotifyDataSetChanged() { foreach (var v in Views) v.Refill(); }
         }
 
         public abstract class ViewHolder : Java.Lang.Object
