@@ -448,11 +448,12 @@ namespace Altelio
                 }
                 btPresupuesto.Visibility = ViewStates.Gone;
             }
-            // This adds a second subscription if the VisualizaImporte condition in AsignarValores
-            // also holds.
+            // The handler is removed before it is added, so it stays attached once even if the
+            // VisualizaImporte condition in AsignarValores also holds.
             if (MostrarPresupuestoAsistenciaBanco.Equals("1") && contienePartidaABEP)
             {
                 btPresupuesto.Visibility = ViewStates.Visible;
+                btPresupuesto.Click -= BtPresupuestoOnClick;
                 btPresupuesto.Click += BtPresupuestoOnClick;
             }
             //PAS3 Presupuesto Cierre Fin
@@ -604,6 +605,7 @@ namespace Altelio
             if (User.getCurrent().login.VisualizaImporte == 1 && MostrarCheckPresupuesto)
             {
                 btPresupuesto.Visibility = ViewStates.Visible;
+                btPresupuesto.Click -= BtPresupuestoOnClick;
                 btPresupuesto.Click += BtPresupuestoOnClick;
             }
 

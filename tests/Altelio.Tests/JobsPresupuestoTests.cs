@@ -59,10 +59,11 @@ namespace Altelio.Tests
         public void H4_PresupuestoPdf_SeEnviaAlCorreoDelCliente()
         {
             Presupuesto("1000106");
+            t.Run("tap bt_aceptar_partida 1");
             var s = t.Run("tap btn_presupuesto", "type etMailProfesional jose.martin@reformasmartin.example", "type etMailCliente amoreno@correo.example", "tap btSolicitar");
             Assert.DoesNotContain("btSolicitar", s);
             Assert.True(Pedido("EnvioPresupuestoPDF", "EmailCliente", "amoreno@correo.example"));
-            Assert.True(Pedido("EnvioPresupuestoPDF", "ImporteFinal", "105.27"));
+            Assert.True(Pedido("EnvioPresupuestoPDF", "ImporteFinal", "389.86"));
             Assert.Contains(Oficina.Almacen.Documentos.ToList(), d => d.Tipo == "PresupuestoPDF" && d.Servicio == "1000106");
         }
 
