@@ -150,6 +150,10 @@ namespace Altelio.Adapters
                 // Recipients are shown as one comma-separated line, for example "A,B".
                 vH.tvPerceptores.Text = string.Join(",", perceptores.Select(x => x.DescripcionPerceptor));
             }
+            else
+            {
+                vH.tvPerceptores.Text = "";
+            }
 
             return view;
         }
