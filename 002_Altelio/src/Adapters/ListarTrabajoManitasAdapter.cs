@@ -49,14 +49,14 @@ namespace Altelio.Adapters
 			View view = convertView;
 
 			ManitasHolder holder = new ManitasHolder();
-			// A new row is built every time, so a checkbox that scrolls back into view starts
-			// unchecked while its item stays in selectedItems.
+			// A new row is built every time, so the checkbox state is restored from selectedItems.
 			view = layInf.Inflate(Resource.Layout.item_listar_manitas, null);
 
 			holder.cbOption = view.FindViewById<CheckBox>(Resource.Id.cb_option_listamanitas);
 			view.Tag = holder;
 
 			holder.cbOption.Text = item.descripcion;
+			holder.cbOption.Checked = selectedItems.Contains(item);
 			holder.cbOption.CheckedChange += (object sender, CompoundButton.CheckedChangeEventArgs e) =>
 			{
 				// Pos is set after the handler is attached, and the handler checks it so that only
