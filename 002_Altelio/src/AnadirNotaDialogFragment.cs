@@ -47,6 +47,13 @@ namespace Altelio
         public AnadirNotaDialogFragment(string callingEstado, RelativeLayout.LayoutParams lParams)
         {
             this.callingEstado = callingEstado;
+            Bundle args = new Bundle();
+            args.PutString("callingEstado", callingEstado);
+            Arguments = args;
+        }
+
+        public AnadirNotaDialogFragment()
+        {
         }
 
         /// <summary>
@@ -117,6 +124,9 @@ namespace Altelio
         {
             base.OnCreate(savedInstanceState);
             ctx = this.Activity;
+            if (callingEstado == null && Arguments != null) {
+                callingEstado = Arguments.GetString("callingEstado");
+            }
             // Must run before the view is inflated.
             Dialog.Window.RequestFeature(WindowFeatures.NoTitle);
             View view = inflater.Inflate(Resource.Layout.dialogFragment_anadirNota, container, true);
