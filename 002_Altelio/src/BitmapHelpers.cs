@@ -53,9 +53,10 @@ namespace Altelio
 
 			// resize
 			Bitmap resizedBitmap = Bitmap.CreateScaledBitmap(imageBitmap, width, height, false);
-			// The source bitmap's pixels are freed here, so imageBitmap must not be used after
-			// this line.
-			imageBitmap.Recycle();
+			// When a new bitmap was made, the source bitmap's pixels are freed here, so
+			// imageBitmap must not be used after this line.
+			if (!resizedBitmap.Equals(imageBitmap))
+				imageBitmap.Recycle();
 
 			// save
 			using (MemoryStream ms = new MemoryStream())
