@@ -38,6 +38,16 @@ namespace Altelio
             base.OnCreate(savedInstanceState);
         }
 
+        public override void OnDestroy()
+        {
+            if (mReceiver != null)
+            {
+                Activity.UnregisterReceiver(mReceiver);
+                mReceiver = null;
+            }
+            base.OnDestroy();
+        }
+
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             mBluetoothAdapter = BluetoothAdapter.DefaultAdapter;
@@ -110,6 +120,10 @@ namespace Altelio
 
             // A fresh receiver is registered on every scan; its filter only holds ActionFound, so
             // the discovery-finished branch in MyReceiver is never reached through it.
+            if (mReceiver != null)
+            {
+                Activity.UnregisterReceiver(mReceiver);
+            }
             mReceiver = new MyReceiver();
             IntentFilter filter = new IntentFilter(BluetoothDevice.ActionFound);
             Activity.RegisterReceiver(mReceiver, filter);
