@@ -97,9 +97,8 @@ namespace Altelio
             {
                 return EmptyMark;
             }
-            // The selected cell index is used on the unfiltered input list, so it matches only
-            // when no empty strings preceded it.
-            return _fechasOriginales[selectedPosition];
+            // The selected cell index counts only the non-empty entries of the input list.
+            return _fechasOriginales.Where(f => !f.Equals(string.Empty)).ElementAt(selectedPosition);
         }
 
         #region implemented abstract members of BaseAdapter
