@@ -111,7 +111,7 @@ public class ConfirmarSiniestroHandler : DefaultHandler
                                         else
                                             if (localName.Equals("Mas3Gremios"))
                                             {
-                                                response.DanosEsteticos = value;
+                                                response.Mas3Gremios = value;
                                             }
                                             else
                                                 if (localName.Equals("CambioMixto"))
