@@ -19,15 +19,33 @@ public class DatePickerDialogFragment : DialogFragment, DatePickerDialog.IOnDate
 	private DateTime? fechaDesdeNullable;
 	private string title;
 
+	public DatePickerDialogFragment()
+	{
+	}
+
 	public DatePickerDialogFragment(string estado, string title = null, DateTime? fechaDesde = null)
 	{
 		callingEstado = estado;
 		this.title = title;
 		this.fechaDesdeNullable = fechaDesde;
+		var args = new Android.OS.Bundle();
+		args.PutString("estado", estado);
+		args.PutString("title", title);
+		if (fechaDesde != null)
+		{
+			args.PutLong("fechaDesde", fechaDesde.Value.Ticks);
+		}
+		Arguments = args;
 	}
 
 	public override Dialog OnCreateDialog(Android.OS.Bundle savedInstanceState)
 	{
+		if (Arguments != null)
+		{
+			callingEstado = Arguments.GetString("estado");
+			title = Arguments.GetString("title");
+			fechaDesdeNullable = Arguments.ContainsKey("fechaDesde") ? new DateTime(Arguments.GetLong("fechaDesde")) : (DateTime?)null;
+		}
         DatePickerDialog dialog;
 		if (fechaDesdeNullable == null)
 		{

@@ -25,6 +25,8 @@ namespace Android.OS
         public string GetString(string key, string defaultValue) => Get(key, defaultValue);
         public bool GetBoolean(string key, bool defaultValue = false) => Get(key, defaultValue);
         public int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue);
+        public long GetLong(string key, long defaultValue = 0) => Get(key, defaultValue);
+        public bool ContainsKey(string key) => Values.ContainsKey(key);
         public IParcelable GetParcelable(string key) => Get<IParcelable>(key, null);
     }
 }
