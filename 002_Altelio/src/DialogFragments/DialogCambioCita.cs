@@ -190,8 +190,8 @@ namespace Altelio.DialogFragments
                     string[] codigos = respuesta.CodigoMotivo.Split("ý".ToCharArray());
                     string[] descripciones = respuesta.DescripcionMotivo.Split("ý".ToCharArray());
                     // Time slots are separated by 'ü'. The Split here runs only when both reason
-                    // fields are present, and a null TramosHorarios throws.
-                    lHorasCambioCita = respuesta.TramosHorarios.Split("ü".ToCharArray());
+                    // fields are present, and a null TramosHorarios leaves the slot array null.
+                    lHorasCambioCita = respuesta.TramosHorarios?.Split("ü".ToCharArray());
 
                     for (int i = 0; i < codigos.Count(); i++)
                     {
