@@ -161,6 +161,7 @@ public class DialogMotivoRetraso: DialogFragment
 		}
 		catch (Exception e)
 		{
+			Util.showDialog(ctx, "Dialog Motivo Retraso", e.Message);
 
 		}
 	}
