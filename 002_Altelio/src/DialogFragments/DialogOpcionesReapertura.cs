@@ -87,6 +87,7 @@ namespace Altelio.DialogFragments
                 if (!bloquedo)
                 {
                     bloquedo = true;
+                    ctx = this.Context;
                     // The code is saved on the user before the server call, so it stays
                     // recorded even if the call fails.
                     User.getCurrent().reaperturaOpcionVentana = opcionSeleccionado.Codigo;
@@ -159,7 +160,8 @@ namespace Altelio.DialogFragments
             {
                 // A non-zero Resultado is shown with the server's description; this can run after
                 // the dialog has already closed.
-                Util.showDialog(this.Context, "Cierre guiado", response.Descripcion);
+                Activity activity = (Activity)ctx;
+                activity.RunOnUiThread(() => Util.showDialog(activity, "Cierre guiado", response.Descripcion));
             }
         }
     }
