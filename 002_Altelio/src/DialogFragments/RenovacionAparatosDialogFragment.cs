@@ -138,9 +138,12 @@ namespace Altelio.DialogFragments
                 return;
             }
 
-            // Options come from the type chosen last; this relies on tipo being set, since Select
-            // on a null list throws.
+            // Options come from the type chosen last; nothing is offered while tipo is unset.
             List<MarcaElectrodomestico> marcas = tipo?.LstMarcasPosibles;
+            if (marcas == null)
+            {
+                return;
+            }
             List<string> literales = marcas.Select(marca => marca.Literal).ToList();
             spMarca.SetItems(literales);
         }
@@ -153,6 +156,10 @@ namespace Altelio.DialogFragments
             }
 
             List<AntiguedadElectrodomestico> antiguedades = tipo?.LstAntiguedadPosible;
+            if (antiguedades == null)
+            {
+                return;
+            }
             List<string> literales = antiguedades.Select(antiguedad => antiguedad.Literal).ToList();
             spAntiguedad.SetItems(literales);
         }
@@ -195,7 +202,7 @@ namespace Altelio.DialogFragments
             List<AntiguedadElectrodomestico> antiguedades = tipo?.LstAntiguedadPosible;
             string seleccionada = spAntiguedad.Text;
             IEnumerable<AntiguedadElectrodomestico> encontradas =
-                antiguedades?.Where(a => a.Literal.Equals(seleccionada));
+                antiguedades?.Where(a => a.Literal.Equals(seleccionada)) ?? Enumerable.Empty<AntiguedadElectrodomestico>();
 
             foreach (AntiguedadElectrodomestico antiguedad in encontradas)
             {
@@ -209,7 +216,7 @@ namespace Altelio.DialogFragments
             List<MarcaElectrodomestico> marcas = tipo?.LstMarcasPosibles;
             string seleccionada = spMarca.Text;
             IEnumerable<MarcaElectrodomestico> encontradas =
-                marcas?.Where(m => m.Literal.Equals(seleccionada));
+                marcas?.Where(m => m.Literal.Equals(seleccionada)) ?? Enumerable.Empty<MarcaElectrodomestico>();
 
             foreach (MarcaElectrodomestico marca in encontradas)
             {
@@ -235,13 +242,13 @@ namespace Altelio.DialogFragments
                 .FirstOrDefault(val => val.Codigo == electrodomestico.CodigoTipoServicio)?.LstTiposElectrodomesticos;
             string seleccionado = spTipo.Text;
 
-            // If no literal matches, tipo keeps its previous value; tipos must be non-null here.
-            foreach (TipoElectrodomestico tipoElectrodomestico in tipos.Where(t => t.Literal.Equals(seleccionado)))
+            // If no literal matches, tipo keeps its previous value.
+            foreach (TipoElectrodomestico tipoElectrodomestico in tipos?.Where(t => t.Literal.Equals(seleccionado)) ?? Enumerable.Empty<TipoElectrodomestico>())
             {
                 tipo = tipoElectrodomestico;
             }
 
-            if (tipo.Literal != electrodomestico.Tipo || tipo.Codigo != electrodomestico.CodigoTipo)
+            if (tipo != null && (tipo.Literal != electrodomestico.Tipo || tipo.Codigo != electrodomestico.CodigoTipo))
             {
                 electrodomestico.Tipo = tipo?.Literal;
                 electrodomestico.CodigoTipo = tipo?.Codigo;
@@ -300,9 +307,14 @@ namespace Altelio.DialogFragments
             }
 
             // Uses only the first assigned appliance and the first set of possible choices; an
-            // empty list throws here.
-            electrodomestico = response.LstElectrodomesticosAsignados.First();
-            lstTipoServicios = response.LstElectrodomesticosPosibles.First().LstTipoServicios;
+            // empty list keeps the screen locked.
+            electrodomestico = response.LstElectrodomesticosAsignados.FirstOrDefault();
+            lstTipoServicios = response.LstElectrodomesticosPosibles.FirstOrDefault()?.LstTipoServicios;
+            if (electrodomestico == null || lstTipoServicios == null)
+            {
+                Util.showDialog(ctx, "Renovación/Reparación", "No hay electrodomésticos asignados");
+                return;
+            }
 
             UpdateSelectedOptionTitle(spTipo, electrodomestico.Tipo);
             UpdateSelectedOptionTitle(spMarca, electrodomestico.Marca);
