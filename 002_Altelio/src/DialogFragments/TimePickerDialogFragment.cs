@@ -25,14 +25,23 @@ public class TimePickerDialogFragment : DialogFragment, TimePickerDialog.IOnTime
 
 	private int numCall;
 
+	public TimePickerDialogFragment()
+	{
+	}
+
 	public TimePickerDialogFragment(string callingEstado)
 	{
 		this.callingEstado = callingEstado;
+		Bundle args = new Bundle();
+		args.PutString("callingEstado", callingEstado);
+		Arguments = args;
 	}
 
 	public override Dialog OnCreateDialog(Bundle savedInstanceState)
 	{
 		DateTime now = DateTime.Now;
+		if (Arguments != null)
+			callingEstado = Arguments.GetString("callingEstado");
 
 		// The picker starts at the current time and uses the 12-hour clock.
 		return new TimePickerDialog(Activity, (int)DialogTheme.Holo, this, now.Hour, now.Minute, false);
