@@ -193,6 +193,12 @@ namespace Altelio
                 btDeclaracionResponsabilidad.Visibility = ViewStates.Gone;
                 lblDeclaracionResponsabilidad.Visibility = ViewStates.Gone;
             }
+
+            // Views recreated on a retained instance need the already loaded data bound again.
+            if (_dataLoaded)
+            {
+                AsignarData();
+            }
         }
         /// <summary>
         /// Handlers are detached here and attached again in OnResume, so each resume does not add
@@ -321,8 +327,8 @@ namespace Altelio
 
         /// <summary>
         /// The spinner selection is set to adapter.Count, the index of the hint entry, so no real
-        /// category starts selected. The navigation and preview handlers are attached here only
-        /// once, because this runs only on the first load.
+        /// category starts selected. The navigation and preview handlers are attached here once
+        /// for each view, because this runs after the first load and when the views are recreated.
         /// </summary>
         private void AsignarData()
         {
@@ -1146,8 +1152,15 @@ namespace Altelio
                         alert.SetMessage("En estos momentos no se encuentra conectado a una red Wifi, por lo que recomendamos que almacene el archivo para su posterior sincronización. Sin embargo, si lo desea puede proceder a enviar el archivo.");
                         alert.SetPositiveButton("Enviar archivo", async (s, ev) =>
                         {
-                            var a = await Webservices.Webservice.UploadImage(base64String, User.getCurrent().login.Guid, adj.NumeroServicio, fotoNameFormat, "0", "0", cuando, tipo, ext, adj.IdPerceptor);
-                            Util.showDialog(adl, TagName, a.Resultado == 0 ? "El archivo se ha subido correctamente. Será procesado en breves momentos." : a.Descripcion);
+                            try
+                            {
+                                var a = await Webservices.Webservice.UploadImage(base64String, User.getCurrent().login.Guid, adj.NumeroServicio, fotoNameFormat, "0", "0", cuando, tipo, ext, adj.IdPerceptor);
+                                Util.showDialog(adl, TagName, a.Resultado == 0 ? "El archivo se ha subido correctamente. Será procesado en breves momentos." : a.Descripcion);
+                            }
+                            catch (Exception)
+                            {
+                                Util.showDialog(adl, TagName, "Se ha producido un error subiendo el archivo");
+                            }
                         });
 
 
