@@ -93,11 +93,18 @@ namespace Altelio
             // is used in its own order.
             if (this.motivosAnulacion.Count == 0)
             {
-                var detalle = await Webservice.DetalleDeUnServicio(User.getCurrent().login.Guid, this.servicio_seleccionado.NumeroServicio);
+                try
+                {
+                    var detalle = await Webservice.DetalleDeUnServicio(User.getCurrent().login.Guid, this.servicio_seleccionado.NumeroServicio);
 
-                User.getCurrent().selected_Servicio = detalle.servicio;
+                    User.getCurrent().selected_Servicio = detalle.servicio;
 
-                this.motivosAnulacion = detalle.servicio.ListaMotivosAnulacion.OrderBy(x => x.CodigoMotivoAnulacion).ToList();
+                    this.motivosAnulacion = detalle.servicio.ListaMotivosAnulacion.OrderBy(x => x.CodigoMotivoAnulacion).ToList();
+                }
+                catch (Exception ex)
+                {
+                    Util.showDialog(this.Activity, "Error", ex.Message);
+                }
             }
 
             AsignarData();
@@ -113,6 +120,7 @@ namespace Altelio
             // Selecting the position equal to Count shows the adapter's prompt entry, so nothing
             // is chosen at first.
             spNuevoEstado.SetSelection(adapterMotivos.Count);
+            check = 0;
             // The handler is attached after SetSelection, so the spinner's first automatic
             // callback still reaches it; the check counter drops that one.
             spNuevoEstado.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(SpinnerItemSelected);
