@@ -82,6 +82,7 @@ namespace Altelio
             base.OnViewCreated(view, savedInstanceState);
 
             ctx = Activity;
+            AdapterCalendario = null;
 
             progress = view.FindViewById<ProgressBar>(Resource.Id.progress);
             lvCalendario = view.FindViewById<ListView>(Resource.Id.lvCalendario);
@@ -133,10 +134,13 @@ namespace Altelio
                 else {
                     Util.showDialog(ctx, "Calendario", resultado.Descripcion);
                 }
-                // Any exception skips this line and leaves the progress bar visible.
+                // Any exception skips this line; the catch below hides the progress bar instead.
                 progress.Visibility = ViewStates.Invisible;
             }
-            catch (Exception) { }
+            catch (Exception ex) {
+                progress.Visibility = ViewStates.Invisible;
+                Util.showDialog(ctx, "Calendario", ex.Message);
+            }
         }
 
         void AsignarData() {
@@ -194,7 +198,14 @@ namespace Altelio
                 builder.SetMessage("¿Esta seguro de querer guardar estos cambios?");
                 builder.SetCancelable(false);
                 builder.SetNegativeButton("Cancelar", (j, k) => { });
-                builder.SetPositiveButton("Si, guardar cambios", async (j, k) => {await MarcarDatosCalendario();});
+                builder.SetPositiveButton("Si, guardar cambios", async (j, k) => {
+                    try { await MarcarDatosCalendario(); }
+                    catch (Exception ex) {
+                        bloqueado = false;
+                        progress.Visibility = ViewStates.Invisible;
+                        Util.showDialog(ctx, "Guardar calendario", ex.Message);
+                    }
+                });
                 builder.Show();
                 // The flag is released as soon as the dialog opens. The save path takes the flag
                 // again on its own when the user confirms.
