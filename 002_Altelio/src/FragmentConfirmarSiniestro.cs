@@ -54,6 +54,7 @@ namespace Altelio
         private List<TorvaRix.Garantia> listaGarantias;
 
         private static string CausaSeleccionadaParam = "CausaSeleccionada";
+        private static string CausaSeleccionadaOrigenParam = "CausaSeleccionadaOrigen";
         private static string ListaCausasParam = "ListaCausas";
         private static string PuedeModificarCausaParam = "PuedeModificarCausa";
         private static string NeedDataFromWSParam = "NeedDataFromWs";
@@ -62,6 +63,7 @@ namespace Altelio
         private TorvaRix.Causa CausaSeleccionada { get; set; }
         private TorvaRix.Causa CausaSeleccionadaOrigen { get; set; }
         private bool NeedDataFromWS = true;
+        private bool datosCargados;
 
         public FragmentConfirmarSiniestro() : base("Confirmar siniestro", true)
         {
@@ -80,6 +82,7 @@ namespace Altelio
         public override void OnViewCreated(View view, Bundle savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
+            datosCargados = false;
             adl = Activity;
             tvAyuda = view.FindViewById<TextView>(Resource.Id.ayudaConfirmarSiniestro);
             spCausa = view.FindViewById<Spinner>(Resource.Id.spCausaConfirmarSiniestro);
@@ -407,7 +410,7 @@ namespace Altelio
             base.OnResume();
             // The reload is skipped while another screen is navigating, so returning from it does
             // not overwrite state that is still in progress.
-            if (!User.getCurrent().Navegando)
+            if (!User.getCurrent().Navegando && !datosCargados)
             {
                 Util.showMemoryLog(Tag);
                 LoadData();
@@ -484,6 +487,7 @@ namespace Altelio
 
                     // Poner en args para posible orientacion
                     Arguments.PutString(CausaSeleccionadaParam, siniestro.causa);
+                    Arguments.PutString(CausaSeleccionadaOrigenParam, siniestro.causa);
                     Arguments.PutBoolean(PuedeModificarCausaParam, PuedeModificarCausa);
                     // The cause list is stored as JSON because a Bundle cannot hold the model list
                     // directly.
@@ -496,6 +500,8 @@ namespace Altelio
                     // The limit is parsed with the invariant culture, so the server string must
                     // use "." as its decimal separator. For example, "1500.50" becomes 1500.5.
                     datosConfirmarSiniestro.LimiteAutonomiaCia = Convert.ToDouble(res.LimiteAutonomia, System.Globalization.CultureInfo.InvariantCulture);
+                    user.SiniestroEnConfirmacion = siniestro;
+                    user.DatosConfirmacionSiniestro = datosConfirmarSiniestro;
                     AsignarData();
 
                     if (user.selected_Servicio.EsVideoPerito.Equals(1))
@@ -511,8 +517,8 @@ namespace Altelio
             }
             else
             {
-                // The saved path depends on RecibirRespuesta having stored the claim and its data
-                // in the user state earlier. CausaSeleccionadaOrigen is not restored here.
+                // The saved path depends on the claim and its data having been stored in the
+                // user state earlier.
                 siniestro = User.getCurrent().SiniestroEnConfirmacion;
                 datosConfirmarSiniestro = User.getCurrent().DatosConfirmacionSiniestro;
                 string listacausasdeserializado = Arguments.GetString(ListaCausasParam);
@@ -535,6 +541,7 @@ namespace Altelio
                         break;
                     }
                 }
+                CausaSeleccionadaOrigen = ListaCausas.FirstOrDefault(c => c.CausaDes.Equals(Arguments.GetString(CausaSeleccionadaOrigenParam)));
                 PuedeModificarCausa = Arguments.GetBoolean(PuedeModificarCausaParam);
                 AsignarData();
             }
@@ -618,6 +625,7 @@ namespace Altelio
         /// </summary>
         private void AsignarData()
         {
+            datosCargados = true;
 
             string garantias = string.Empty;
             foreach (TorvaRix.Garantia g in siniestro.LstaGarantia)
@@ -806,7 +814,7 @@ namespace Altelio
 
                     // If the cause is unchanged, the first-step dialog opens, which answers
                     // through RecibirRespuesta. If the cause changed, the code moves on directly.
-                    if (CausaSeleccionada.Equals(CausaSeleccionadaOrigen))
+                    if (Equals(CausaSeleccionada, CausaSeleccionadaOrigen))
                     {
                         var trans = Activity.FragmentManager.BeginTransaction();
                         ConfirmarSiniestroUnoFragmentDialog diag = new ConfirmarSiniestroUnoFragmentDialog();
@@ -852,7 +860,7 @@ namespace Altelio
             }
             else
             {
-                if (CausaSeleccionada.Equals(CausaSeleccionadaOrigen))
+                if (Equals(CausaSeleccionada, CausaSeleccionadaOrigen))
                 {
                     Util.showDialog(adl, TagName, "Puede realizar un cambio de causa, pulsando en el campo causa.");
                 }
