@@ -419,7 +419,20 @@ namespace Altelio
         private async Task ObtenerGremiosAutomaticos()
         {
             this.pb.Visibility = ViewStates.Visible;
-            GremiosAutomaticosResponse content = await Webservice.ListarGremiosAutomaticos(User.getCurrent().login.Guid, User.getCurrent().selected_Servicio.NumeroServicio, this.siniestro);
+            GremiosAutomaticosResponse content;
+            try
+            {
+                content = await Webservice.ListarGremiosAutomaticos(User.getCurrent().login.Guid, User.getCurrent().selected_Servicio.NumeroServicio, this.siniestro);
+            }
+            catch (Exception)
+            {
+                this.pb.Visibility = ViewStates.Invisible;
+                if (this.IsResumed)
+                {
+                    this.AsignarEventos();
+                }
+                throw;
+            }
             if (content.Resultado == 0)
             {
                 if (content.LstGremAutomatico != null && content.LstGremAutomatico.Count > 0)
@@ -455,6 +468,10 @@ namespace Altelio
             else
             {
                 Util.showDialog(this.activity, "Confirmar siniestro", content.Descripcion);
+                if (this.IsResumed)
+                {
+                    this.AsignarEventos();
+                }
             }
 
             this.pb.Visibility = ViewStates.Invisible;
@@ -476,8 +493,12 @@ namespace Altelio
 
         private void AñadirCajasAConfirmacion(Spinner spinner, MultipleSpinner multipleSpinner, CajaText cajaText, OpcionesCajaText opcionesCajaText)
         {
-            opcionesCajaText.idCajaText = cajaText.idCajaTexto;
+            opcionesCajaText.idCajaText = cajaText?.idCajaTexto;
             opcionesCajaText.listaOpcionesConfirmacion = new List<OpcionConfirmacion>();
+            if (cajaText == null)
+            {
+                return;
+            }
 
             // A single-choice box stores one option taken by the selected position. A
             // multiple-choice box stores every ticked option, in the order they are configured.
@@ -666,7 +687,7 @@ namespace Altelio
                     this.rbTercero.Enabled = true;
                     this.siniestro.Confirmacion.existePerjudicado = 0;
                     this.siniestro.CambioPerjudicado = "1";
-                    this.siniestro.datosPerjudicados = "1";
+                    this.siniestro.datosPerjudicados = "0";
                     this.rbPerjudicadoNo.Checked = true;
                 }
             }

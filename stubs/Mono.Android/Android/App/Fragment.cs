@@ -23,6 +23,7 @@ namespace Android.App
         public bool RetainInstance { get; set; }
         public bool IsAdded => FragmentManager != null && FragmentManager.Fragments.Contains(this);
         public bool IsVisible => IsAdded && View != null && View.IsShown;
+        public bool IsResumed => State == Resumed;
         public Content.Res.Resources Resources => Activity.Resources;
 
         public virtual void OnAttach(Context context) { if (context is Activity a) OnAttach(a); }
