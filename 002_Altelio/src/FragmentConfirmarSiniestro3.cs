@@ -49,6 +49,8 @@ namespace Altelio
 
 		List<Gremio> listaGremiosDisponibles;
 		List<Gremio> listaGremiosAnadidos;
+		List<Gremio> listaGremiosTodos = new List<Gremio>();
+		bool eventosAsignados;
 		Gremio gremioActual;
 		public const string COD_GREMIO_ACTUAL = "Confirmacion";
 		bool gemioAgregado;
@@ -113,6 +115,7 @@ namespace Altelio
 			btAnadirPartida = view.FindViewById<Button>(Resource.Id.btAnadirPartida);
 			btContinuar = view.FindViewById<Button>(Resource.Id.btContinuar);
 			btCancelar = view.FindViewById<Button>(Resource.Id.btCancelar);
+			eventosAsignados = false;
 
 			llVideoPeritacion = view.FindViewById<LinearLayout>(Resource.Id.llSolicitarVideoPeritacion);
 
@@ -164,6 +167,7 @@ namespace Altelio
 			if (resp.Resultado == 0)
 			{
 				listaGremiosDisponibles = resp.ListaGremios;
+				listaGremiosTodos = resp.ListaGremios;
 
 				siniestro = User.getCurrent().SiniestroEnConfirmacion;
 				datosConfirmarSiniestro = User.getCurrent().DatosConfirmacionSiniestro;
@@ -257,6 +261,10 @@ namespace Altelio
 			lvGremiosAdapter = new ListarGremiosConfirmacionSiniestroPaso3(actividad, listaGremiosAnadidos);
 			lvGremiosAdapter.SelectedItem += SelectedGremioEvent;
 			lvGremios.Adapter = lvGremiosAdapter;
+
+			if (eventosAsignados)
+				return;
+			eventosAsignados = true;
 
 			btVerPartidas.Click += (object sender, EventArgs e) =>
 			{
@@ -407,7 +415,7 @@ namespace Altelio
 
 		void ActualizarListadoGremiosDisponibles()
 		{
-			listaGremiosDisponibles = listaGremiosDisponibles.OrderBy(x => x.Codigo).ToList();
+			listaGremiosDisponibles = listaGremiosTodos.OrderBy(x => x.Codigo).ToList();
 			int i = 0;
 			// Matching is by Codigo, so added trades are removed even when they are different
 			// instances.
@@ -519,7 +527,8 @@ namespace Altelio
 
 		async void ObtenerPerceptores(List<Perceptor> selected)
 		{
-			gremioCreacion.perceptores = selected;
+			if (gremioCreacion != null)
+				gremioCreacion.perceptores = selected;
 			await AnadirGremio(selected, false);
 		}
 
