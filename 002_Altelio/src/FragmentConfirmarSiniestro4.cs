@@ -99,9 +99,8 @@ namespace Altelio
                         siniestro.SeSuperaLimiteAutonomia = "0";
                     }
 
-                    // This check runs after the limit check and overwrites buzonConfirmacion, so
-                    // with fewer than five trades the flag ends up false even when the limit was
-                    // exceeded.
+                    // This check runs after the limit check; with fewer than five trades the
+                    // flag keeps the value set by the limit check.
                     if (siniestro.listaGremios.Count >= 5)//comprobar limiteGremios aqui
                     {
                         siniestro.buzonConfirmacion = true;
@@ -109,7 +108,7 @@ namespace Altelio
                     }
                     else
                     {
-                        siniestro.buzonConfirmacion = false;
+                        siniestro.buzonConfirmacion = siniestro.SeSuperaLimiteAutonomia == "1";
                         siniestro.mas3Gremios = "0";
                     }
 
