@@ -106,21 +106,30 @@ namespace Altelio
 			// data is in.
 			cargandoDatos = true;
 			progress.Visibility = ViewStates.Visible;
-			ListarSiniestroConfirmacionResponse a = await Altelio.Webservices.Webservice.ListarSiniestroConfirmacion(User.getCurrent().login.Guid, servicio.NumeroServicio);
-			if (a.Resultado == 0)
+			try
 			{
-				siniestro = a.Siniestro;
-				listaGremios = a.ListaGremios;
+				ListarSiniestroConfirmacionResponse a = await Altelio.Webservices.Webservice.ListarSiniestroConfirmacion(User.getCurrent().login.Guid, servicio.NumeroServicio);
+				if (a.Resultado == 0)
+				{
+					siniestro = a.Siniestro;
+					listaGremios = a.ListaGremios;
 
-				await this.AsignarData();
+					await this.AsignarData();
+				}
+				else
+				{
+					Util.showDialog(adl, TagName, a.Descripcion);
+				}
 			}
-			else
+			catch (Exception ex)
 			{
-				Util.showDialog(adl, TagName, a.Descripcion);
+				Util.showDialog(adl, TagName, ex.Message);
 			}
-
-			progress.Visibility = ViewStates.Invisible;
-			cargandoDatos = false;
+			finally
+			{
+				progress.Visibility = ViewStates.Invisible;
+				cargandoDatos = false;
+			}
 		}
 
 		private async Task AsignarData()
