@@ -275,8 +275,10 @@ namespace Altelio
                 AlertDialog.Builder alert = new AlertDialog.Builder(Activity);
                 alert.SetTitle(this.TagName);
                 alert.SetMessage("No se han encontrado coordenadas válidas para la dirección del servicio actual. ¿Confirma que está en la dirección de la visita?");
+                bool confirmando = false;
                 alert.SetPositiveButton("Si, confirmar la visita", async (s, e) =>
                 {
+                    confirmando = true;
                     LlamarConfirmarVisita();
                 });
                 alert.SetNegativeButton("No, volver a Detalles de servicio", (s, e) =>
@@ -284,9 +286,9 @@ namespace Altelio
                     this.NavigationCallback.VolverAEstadoAnterior("Detalle servicio", false);
                 });
 
-                // Releases the lock however the dialog closes, including a back press or a tap
-                // outside it.
-                alert.SetOnDismissListener(new OnDismissListener(() => bloquedo = false));
+                // Releases the lock however the dialog closes without confirming, including a back
+                // press or a tap outside it.
+                alert.SetOnDismissListener(new OnDismissListener(() => { if (!confirmando) bloquedo = false; }));
 
                 alert.Show();
             }
@@ -301,8 +303,10 @@ namespace Altelio
                 AlertDialog.Builder alert = new AlertDialog.Builder(Activity);
                 alert.SetTitle(this.TagName);
                 alert.SetMessage(this.adj.MensajePopUp);
+                bool confirmando = false;
                 alert.SetPositiveButton("Confirmar con mi posición actual", async (s, e) =>
                 {
+                    confirmando = true;
                     LlamarConfirmarVisita();
                 });
                 alert.SetNegativeButton("Volver a Detalles de servicio", (s, e) =>
@@ -310,7 +314,7 @@ namespace Altelio
                     this.NavigationCallback.VolverAEstadoAnterior("Detalle servicio",false);
                 });
 
-                alert.SetOnDismissListener(new OnDismissListener(() => bloquedo = false));
+                alert.SetOnDismissListener(new OnDismissListener(() => { if (!confirmando) bloquedo = false; }));
 
                 alert.Show();
             }
@@ -516,6 +520,12 @@ namespace Altelio
             base.OnPause();
         }
 
+        public override void OnDestroyView()
+        {
+            _locationManager?.RemoveUpdates(this);
+            base.OnDestroyView();
+        }
+
         async Task SetPosiciones()
         {
             if (map != null)
@@ -589,8 +599,8 @@ namespace Altelio
                 // The circle has a fixed radius of 500 m. This is independent of DistanciaPopUp,
                 // which decides inside or outside.
                 o.InvokeRadius(500);
-                o.InvokeFillColor(Resource.Color.transparenteAzul);
-                o.InvokeStrokeColor(Resource.Color.azul);
+                o.InvokeFillColor(ContextCompat.GetColor(Context, Resource.Color.transparenteAzul));
+                o.InvokeStrokeColor(ContextCompat.GetColor(Context, Resource.Color.azul));
                 this.map.AddCircle(o);
 
                 if (this.currentLocation != null)
