@@ -127,7 +127,7 @@ namespace Altelio
             if (check > 0) {
 
                 var spinner = (Spinner)sender;
-                if (this.motivos.Count > 0)
+                if (this.motivos.Count > 0 && e.Position < this.motivos.Count)
                 {
                     this.motivoSeleccionado = this.motivos[e.Position];
                 }
