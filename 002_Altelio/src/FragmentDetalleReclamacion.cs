@@ -71,7 +71,14 @@ namespace Altelio
 
 		private void QuitarHandlers()
 		{
+			btAnadirNota.Click -= AnadirNota;
+		}
 
+		private void AnadirNota(object sender, EventArgs e)
+		{
+			var transaccion = this.Activity.FragmentManager.BeginTransaction();
+			AnadirNotaDialogFragment customDialog = new AnadirNotaDialogFragment("Detalle reclamación", null);
+			customDialog.Show(transaccion, customDialog.Tag);
 		}
 
 		public override void OnResume()
@@ -95,16 +102,11 @@ namespace Altelio
 		   "\n");
 			tvNotas.Text = notas;
 
-			// The handlers are attached on every resume and QuitarHandlers removes none, so each
-			// resume adds another subscription to both buttons.
+			// The handlers are attached on every resume and QuitarHandlers removes only the note
+			// handler, so each resume adds another subscription to the photo button.
 			btAnadirFoto.Click += TakeAPicture;
 
-			btAnadirNota.Click += (object sender, EventArgs e) =>
-			{
-				var transaccion = this.Activity.FragmentManager.BeginTransaction();
-				AnadirNotaDialogFragment customDialog = new AnadirNotaDialogFragment("Detalle reclamación", null);
-				customDialog.Show(transaccion, customDialog.Tag);
-			};
+			btAnadirNota.Click += AnadirNota;
 
 			btAnadirFoto.Click += TakeAPicture;
 
