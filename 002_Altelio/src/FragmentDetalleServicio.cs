@@ -72,7 +72,17 @@ namespace Altelio {
                 LimpiarDatos();
                 // This call is not awaited. OnResume returns at the first await, and the rest runs
                 // later on the UI context, after AddListeners.
-                GetDetalleServicio();
+                GetDetalleServicio().ContinueWith(t => {
+                    try
+                    {
+                        NavigationCallback.HideProgressDialog();
+                    }
+                    catch (Exception)
+                    {
+                        // do nothing
+                    }
+                    Log.Error(TagName, t.Exception?.ToString());
+                }, System.Threading.CancellationToken.None, TaskContinuationOptions.OnlyOnFaulted, TaskScheduler.FromCurrentSynchronizationContext());
                 AddListeners();
             }
         }
@@ -210,12 +220,12 @@ namespace Altelio {
             }
             // This runs on both branches. When Resultado is not 0, adj still holds whatever was
             // assigned before, which is null on a first load.
-            if (adj.MostrarNuevaAsistencia == "1") {
+            if (adj?.MostrarNuevaAsistencia == "1") {
                 SetNuevaAperturaEnable();
             }
             // EsVideoPerito is compared with the boxed integer 1, so a string "1" would not match
             // and would hide the panel.
-            llVideoPeritacion.Visibility = r.servicio.EsVideoPerito.Equals(1) ? ViewStates.Visible : ViewStates.Gone;
+            llVideoPeritacion.Visibility = r.servicio?.EsVideoPerito.Equals(1) == true ? ViewStates.Visible : ViewStates.Gone;
         }
 
         private void MostrarDatos() {
