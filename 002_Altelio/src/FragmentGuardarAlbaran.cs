@@ -161,10 +161,18 @@ namespace Altelio
         {
             progress.Visibility = ViewStates.Visible;
 
-            await SetPosiciones();
-            DentroDelRadio();
+            try
+            {
+                await SetPosiciones();
+                DentroDelRadio();
 
-            await LlamarImprimirAlbaran();
+                await LlamarImprimirAlbaran();
+            }
+            catch (System.Exception)
+            {
+                progress.Visibility = ViewStates.Invisible;
+                Util.showDialog(ctx, tagName, "Ha ocurrido un error al cargar el albarán, por favor, inténtelo de nuevo");
+            }
         }
 
         async Task LlamarImprimirAlbaran()
@@ -223,13 +231,14 @@ namespace Altelio
                 }
 
                 albaranBase64StringList = ws.base64Binary;
-                // Decoded pages are appended to any already in the list, so running this twice on
-                // the same instance doubles the pages. albaranBase64StringList, by contrast, is
-                // replaced.
+                // Decoded pages replace any already in the list, so running this twice on the same
+                // instance does not double the pages. albaranBase64StringList is replaced too.
                 if (listaImagenes == null)
                 {
                     listaImagenes = new List<Bitmap>();
                 }
+                listaImagenes.Clear();
+                imagenPos = 0;
                 foreach (string splited in ws.base64Binary)
                 {
                     byte[] ba = Convert.FromBase64String(splited);
@@ -297,6 +306,12 @@ namespace Altelio
         {
             base.OnAttach(activity);
             MainActivity = activity as MainActivity;
+        }
+
+        public override void OnDestroy()
+        {
+            _locationManager?.RemoveUpdates(this);
+            base.OnDestroy();
         }
 
         async Task EnviarAlbaraFirmado()
@@ -563,22 +578,30 @@ namespace Altelio
                     // The customer signature is painted onto a white canvas of the same size, so
                     // transparent pixels print as white rather than black. It is then written to
                     // temp.png in external storage and read back for the Zebra image.
-                    Bitmap compressedFirma = Bitmap.CreateBitmap(firmaClienteBitmap.Width, firmaClienteBitmap.Height, firmaClienteBitmap.GetConfig());
-                    Canvas canvas = new Canvas(compressedFirma);
-                    canvas.DrawColor(Color.White);
-                    canvas.DrawBitmap(firmaClienteBitmap, 0, 0, null);
-                    byte[] imageBytes = ImageToByte(compressedFirma);
+                    byte[] imageBytes = null;
+                    if (firmaClienteBitmap != null)
+                    {
+                        Bitmap compressedFirma = Bitmap.CreateBitmap(firmaClienteBitmap.Width, firmaClienteBitmap.Height, firmaClienteBitmap.GetConfig());
+                        Canvas canvas = new Canvas(compressedFirma);
+                        canvas.DrawColor(Color.White);
+                        canvas.DrawBitmap(firmaClienteBitmap, 0, 0, null);
+                        imageBytes = ImageToByte(compressedFirma);
+                    }
 
                     File file = new File(Android.OS.Environment.ExternalStorageDirectory?.ToString() + File.Separator + "temp.png");
 
                     try
                     {
-                        file.CreateNewFile();
-                        FileOutputStream outputStrem = new FileOutputStream(file);
-                        outputStrem.Write(imageBytes);
-                        outputStrem.Close();
-                        var bitmap = BitmapFactory.DecodeFile(file.AbsolutePath);
-                        ZebraImageAndroid zebraImage = new ZebraImageAndroid(bitmap);
+                        ZebraImageAndroid zebraImage = null;
+                        if (imageBytes != null)
+                        {
+                            file.CreateNewFile();
+                            FileOutputStream outputStrem = new FileOutputStream(file);
+                            outputStrem.Write(imageBytes);
+                            outputStrem.Close();
+                            var bitmap = BitmapFactory.DecodeFile(file.AbsolutePath);
+                            zebraImage = new ZebraImageAndroid(bitmap);
+                        }
 
                         var tf = new TicketFactory(response.valoraciones, servicio, DescripcionTrabajos);
 
@@ -600,7 +623,10 @@ namespace Altelio
                         // 200x150 as a separate job (last argument false).
                         con.Write(printer);
                         await Task.Delay(100);
-                        ZebraPrinterFactory.GetInstance(con).PrintImage(zebraImage, 120, 0, 200, 150, false);
+                        if (zebraImage != null)
+                        {
+                            ZebraPrinterFactory.GetInstance(con).PrintImage(zebraImage, 120, 0, 200, 150, false);
+                        }
 
                         con.Close();
 
