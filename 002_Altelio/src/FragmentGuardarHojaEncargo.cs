@@ -203,6 +203,11 @@ namespace Altelio
                     {
                         this.listaImagenes = new List<Bitmap>();
                     }
+                    else
+                    {
+                        this.listaImagenes.Clear();
+                        imagenPos = 0;
+                    }
 
                     // Each entry is one base64-encoded page image. The list order gives the page
                     // order shown in the pager.
@@ -247,6 +252,11 @@ namespace Altelio
                     if (this.listaImagenes == null)
                     {
                         this.listaImagenes = new List<Bitmap>();
+                    }
+                    else
+                    {
+                        this.listaImagenes.Clear();
+                        imagenPos = 0;
                     }
 
                     foreach (string stringImage in result.contenido)
