@@ -154,7 +154,21 @@ namespace Altelio
             llVideoPeritacion.Visibility = User.getCurrent().selected_Servicio.EsVideoPerito.Equals(1) ? ViewStates.Visible : ViewStates.Gone;
             // Not awaited; views are ready before the request starts and the progress bar covers
             // the wait.
-            LoadData();
+            CargarDatos();
+        }
+
+        private async void CargarDatos()
+        {
+            try
+            {
+                await LoadData();
+            }
+            catch (Exception ex)
+            {
+                Android.Util.Log.Error("Error", ex.StackTrace);
+                progress.Visibility = ViewStates.Invisible;
+                Util.showDialog(ctx, tagName, "No se ha podido cargar el presupuesto.");
+            }
         }
 
         /// <summary>
@@ -191,13 +205,15 @@ namespace Altelio
                 if (res.Resultado == 0)
                 {
                     this.idHojaEncargo = res.idHojaDeEncargo;
+                    listaImagenes?.Clear();
+                    imagenPos = 0;
                     this.albaranBase64StringList = res.contenido;
                     if (listaImagenes == null)
                     {
                         listaImagenes = new List<Bitmap>();
                     }
-                    // Pages are appended, so the list grows if this runs again on the same
-                    // instance; an invalid Base64 string throws FormatException.
+                    // Pages are appended after the list is cleared; an invalid Base64 string
+                    // throws FormatException.
                     foreach (string albaranBase64String in res.contenido)
                     {
                         byte[] decodedString = Convert.FromBase64String(albaranBase64String);
@@ -222,6 +238,8 @@ namespace Altelio
                     string nombreFichero = servicio.RutaPresupuestoEncargoSinFirmas.Substring(servicio.RutaPresupuestoEncargoSinFirmas.LastIndexOf("\\") + 1);
                     nombreFichero = nombreFichero.Substring(0, nombreFichero.LastIndexOf(".jpg"));
                     this.idHojaEncargo = nombreFichero;
+                    listaImagenes?.Clear();
+                    imagenPos = 0;
                     this.albaranBase64StringList = res.contenido;
                     if (listaImagenes == null)
                     {
@@ -248,6 +266,8 @@ namespace Altelio
                 if (res.Resultado == 0)
                 {
                     this.idHojaEncargo = res.idPrespuesto;
+                    listaImagenes?.Clear();
+                    imagenPos = 0;
                     this.albaranBase64StringList = res.contenido;
                     if (listaImagenes == null)
                     {
@@ -357,8 +377,7 @@ namespace Altelio
                                                                               idHojaEncargo, declaro, acepto, consiento,
                                                                               strFirmaCliente, strFirmaProfesional,
                                                                               enviarMail, etMail.Text, enviarPostal, etPostal.Text);
-                    // A null result skips this branch and then reaches result.Descripcion in the
-                    // else.
+                    // A null result skips this branch and shows a generic message in the else.
                     if (result != null && result.Resultado == 0)
                     {
                         User.getCurrent().selected_Servicio.IdPresupuetoEncargo = idHojaEncargo;
@@ -373,13 +392,16 @@ namespace Altelio
                         {
                             var res = await Webservice.DetalleDeUnServicio(
                             User.getCurrent().login.Guid, User.getCurrent().selected_Servicio.NumeroServicio);
-                            User.getCurrent().selected_Servicio = res.servicio;
+                            if (res != null && res.Resultado == 0)
+                            {
+                                User.getCurrent().selected_Servicio = res.servicio;
+                            }
                             NavigationCallback.VolverAEstadoAnterior();
                         }
                     }
                     else
                     {
-                        Util.showDialog(ctx, tagName, result.Descripcion);
+                        Util.showDialog(ctx, tagName, result != null ? result.Descripcion : "No se ha podido enviar el presupuesto.");
                     }
 
                     // Not reached if an awaited call throws, so the progress bar can stay visible.
