@@ -193,9 +193,17 @@ namespace Altelio
         {
             progress.Visibility = ViewStates.Visible;
 
-            await SetPosiciones();
-            DentroDelRadio();
-            await LlamarImprimirAlbaranParteRevision();
+            try
+            {
+                await SetPosiciones();
+                DentroDelRadio();
+                await LlamarImprimirAlbaranParteRevision();
+            }
+            catch (Exception)
+            {
+                progress.Visibility = ViewStates.Invisible;
+                Util.showDialog(ctx, tagName, GetString(Resource.String.ERROR));
+            }
         }
 
         private async Task LlamarImprimirAlbaranParteRevision()
@@ -235,10 +243,10 @@ namespace Altelio
                 listaFormasPago = request.ListaFormasPago;
                 idParteRevision = request.idAlbaran;
                 parteRevisionBase64StringList = request.base64Binary;
-                // New pages are appended to any existing list. The pager index assumes this list
+                // Each load replaces any existing list. The pager index assumes this list
                 // matches what is shown.
-                if (listaImagenes == null)
-                    listaImagenes = new List<Bitmap>();
+                listaImagenes = new List<Bitmap>();
+                imagenPos = 0;
                 foreach (var item in request.base64Binary)
                 {
                     var imageData = Convert.FromBase64String(item);
@@ -287,6 +295,12 @@ namespace Altelio
         {
             base.OnAttach(activity);
             this.MainActivity = activity as MainActivity;
+        }
+
+        public override void OnDestroy()
+        {
+            _locationManager?.RemoveUpdates(this);
+            base.OnDestroy();
         }
 
         private async Task EnviarParteRevisionFirmado()
@@ -597,8 +611,8 @@ namespace Altelio
             }
         }
         /// <summary>
-        /// An empty MAC does nothing. Printing uses the customer signature, so that bitmap must
-        /// already exist.
+        /// An empty MAC does nothing. The customer signature is printed after the ticket when
+        /// there is one.
         /// </summary>
         public async Task SetMacAdress(string mac)
         {
@@ -611,17 +625,22 @@ namespace Altelio
                 {
                     // Drawing onto a white canvas turns transparent pixels white, so the signature
                     // prints on a blank background.
-                    Bitmap finalImage = Bitmap.CreateBitmap(firmaClienteBitmap.Width, firmaClienteBitmap.Height, firmaClienteBitmap.GetConfig());
-                    Canvas canvas = new Canvas(finalImage);
-                    canvas.DrawColor(Color.White);
-                    canvas.DrawBitmap(firmaClienteBitmap, 0f, 0f, null);
+                    Bitmap finalImage = null;
+                    if (firmaClienteBitmap != null)
+                    {
+                        finalImage = Bitmap.CreateBitmap(firmaClienteBitmap.Width, firmaClienteBitmap.Height, firmaClienteBitmap.GetConfig());
+                        Canvas canvas = new Canvas(finalImage);
+                        canvas.DrawColor(Color.White);
+                        canvas.DrawBitmap(firmaClienteBitmap, 0f, 0f, null);
+                    }
 
 
                     #region Bitmap a Bytes
                     byte[] byteArray = new byte[0];
                     using (MemoryStream stream = new MemoryStream())
                     {
-                        finalImage.Compress(Bitmap.CompressFormat.Png, 100, stream);
+                        if (finalImage != null)
+                            finalImage.Compress(Bitmap.CompressFormat.Png, 100, stream);
                         stream.Close();
                         byteArray = stream.ToArray();
                     }
@@ -642,7 +661,7 @@ namespace Altelio
                         fos.Close();
                         #endregion
 
-                        var zebraImage = new ZebraImageAndroid(Android.Graphics.BitmapFactory.DecodeFile(file.AbsolutePath));
+                        var zebraImage = finalImage != null ? new ZebraImageAndroid(Android.Graphics.BitmapFactory.DecodeFile(file.AbsolutePath)) : null;
                         TicketFactory tf = new TicketFactory(listarPartidasresponse.valoraciones, servicio, DescripcionTrabajos);
                         var zebraImagen = tf.GeneraTicket();
                         // Line breaks are stripped from the MAC before the Bluetooth connection is
@@ -656,7 +675,8 @@ namespace Altelio
                         // printed at x 120, y 0, at 200x150.
                         con.Write(zebraImagen);
                         await Task.Delay(100);
-                        Com.Zebra.Sdk.Printer.ZebraPrinterFactory.GetInstance(con).PrintImage(zebraImage, 120, 0, 200, 150, false);
+                        if (zebraImage != null)
+                            Com.Zebra.Sdk.Printer.ZebraPrinterFactory.GetInstance(con).PrintImage(zebraImage, 120, 0, 200, 150, false);
                         con.Close();
 
                         file.Delete();
