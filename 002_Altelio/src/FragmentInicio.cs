@@ -43,6 +43,7 @@ namespace Altelio
         private ProgressBar progress;
 
         private bool bloqueado;
+        private bool handlersAsignados;
         private MainActivity MainActivity;
 
         public override void OnActivityCreated(Bundle savedInstanceState)
@@ -67,13 +68,19 @@ namespace Altelio
             progress = view.FindViewById<ProgressBar>(Resource.Id.progress);
             etSetvicio = view.FindViewById<EditText>(Resource.Id.etBuscar);
             btBuscar = view.FindViewById<Button>(Resource.Id.btBuscar);
+            handlersAsignados = false;
         }
 
         private void AsignarData()
         {
             
-            // These handlers are attached on every OnResume that is not navigating, so returning
-            // to this screen adds another subscription to the same views.
+            // These handlers are attached once per created view, on the first OnResume that is
+            // not navigating.
+            if (handlersAsignados)
+            {
+                return;
+            }
+            handlersAsignados = true;
             etSetvicio.EditorAction += async (sender, e) =>
             {
                 // bloqueado stops a second search from starting while one is awaiting. It is a
