@@ -71,9 +71,8 @@ namespace Altelio
 		{
 			base.OnPause();
 			
-			// The list is dropped here and rebuilt by GetData on the next resume; every handler
+			// The list is kept here and rebuilt by GetData on the next resume; every handler
 			// added in AsignarData is removed so a later resume does not attach it twice.
-			servicios = null;
 
 			btnServiciosOfrecidos.Click -= BtnServiciosOfrecidos_OnClik;
 			bt_map.Click -= BtnMapa_OnCLick;
@@ -221,14 +220,10 @@ namespace Altelio
 
 			await GetData();
 
-			AsignarData();
+			adapter = new ExpandableListAdapter(ctx, servicios);
+			list.SetAdapter(adapter);
 
 			bloqueado = false;
-
-			// AsignarData has just attached these handlers again, so one copy of each is removed
-			// here.
-			btnFiltrarPorFecha.Click -= BtFiltrarPorFechaOnClick;
-			bt_refrescar.Click -= BtnRefrescar_OnClick;
 
 			if (isFiltroActivo)
 			{
