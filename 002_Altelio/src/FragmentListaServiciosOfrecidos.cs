@@ -69,6 +69,9 @@ namespace Altelio
             // The view may be recreated while the fragment lives on, so the new buttons need their
             // handlers again.
             _listenersAssigned = false;
+            if (_dataLoaded && servicios != null) {
+                MostrarServicios();
+            }
         }
 
         public override async void OnResume()
