@@ -312,7 +312,7 @@ namespace Altelio
             servicios = (detalle.LstServicios.OrderByDescending(x => x.FechaCaducidad)).ToList();
             // GetPositions geocodes the user's list, ServiciosCurso. The sorted copy is used only
             // for looking up job numbers in Busqueda.
-            GetPositions();
+            await GetPositions();
         }
 
         #region FRAGMENTOS
@@ -321,6 +321,20 @@ namespace Altelio
         {
             base.OnAttach(activity);
             this.MainActivity = activity as MainActivity;
+        }
+
+        public override void OnPause()
+        {
+            base.OnPause();
+            if (_locationManager != null)
+                _locationManager.RemoveUpdates(this);
+        }
+
+        public override void OnResume()
+        {
+            base.OnResume();
+            if (_locationManager != null)
+                GetLocation();
         }
 
         #endregion
@@ -334,7 +348,7 @@ namespace Altelio
                 progress.Visibility = ViewStates.Visible;
                 // The job is looked up in the loaded list first. The web service is asked only for
                 // numbers not in that list.
-                Servicio clickedService = servicios.FirstOrDefault(x => x.NumeroServicio.Equals(cadena));
+                Servicio clickedService = servicios?.FirstOrDefault(x => x.NumeroServicio.Equals(cadena));
                 if (clickedService != null)
                 {
                     User.getCurrent().selected_Servicio = clickedService;
@@ -374,7 +388,13 @@ namespace Altelio
         public void OnGlobalLayout()
         {
             // A single global layout pass is enough to request the map. The listener is removed
-            // inside the callback so the map is set up only once.
+            // before the map is requested so the map is set up only once.
+            // Before API 16 only the older, deprecated name for removing the listener exists.
+            if ((int)Build.VERSION.SdkInt < 16)
+                frame.ViewTreeObserver.RemoveGlobalOnLayoutListener(this);
+            else
+                frame.ViewTreeObserver.RemoveOnGlobalLayoutListener(this);
+
             MyOnMapReady onMapReady = new MyOnMapReady();
             onMapReady.MapReady += (object sender, GoogleMap googleMap) =>
             {
@@ -401,14 +421,6 @@ namespace Altelio
                     // MostrarPois does nothing while myInfoWindow is null.
                     RefrescarListaServicios();
                 }
-
-                // Before API 16 only the older, deprecated name for removing the listener exists.
-                if ((int)Build.VERSION.SdkInt < 16)
-                {
-                    frame.ViewTreeObserver.RemoveGlobalOnLayoutListener(this);
-                    return;
-                }
-                frame.ViewTreeObserver.RemoveOnGlobalLayoutListener(this);
             };
 
             mapFragment.GetMapAsync(onMapReady);
@@ -419,8 +431,8 @@ namespace Altelio
         async Task GetPositions()
         {
             // If no provider has a last known fix, currentLocation stays as it was, which may be
-            // null, and DistanceTo then throws.
-            currentLocation = GetLocation();
+            // null; then the last Spanish result is taken without comparing distances.
+            currentLocation = GetLocation() ?? currentLocation;
 
             try
             {
@@ -443,7 +455,7 @@ namespace Altelio
                             // The first result's distance is the starting bound, so a later
                             // Spanish result only wins if it is at least as close. When two are
                             // equally close, the later one is kept because the test uses <=.
-                            mindistance = currentLocation.DistanceTo(destino);
+                            mindistance = currentLocation != null ? currentLocation.DistanceTo(destino) : float.MaxValue;
                             foreach (Address ad in address) //Buscamos la posicion mas cercana dentro del pais
                             {
                                 // Only results whose country code is "ES" can set the job's
@@ -454,9 +466,10 @@ namespace Altelio
                                     destino.Longitude = ad.Longitude;
                                     destino.Latitude = ad.Latitude;
 
-                                    if (currentLocation.DistanceTo(destino) <= mindistance)
+                                    float distancia = currentLocation != null ? currentLocation.DistanceTo(destino) : 0;
+                                    if (distancia <= mindistance)
                                     {
-                                        mindistance = currentLocation.DistanceTo(destino);
+                                        mindistance = distancia;
                                         s.localizado = true;
                                         s.latitude = ad.Latitude;
                                         s.longitude = ad.Longitude;
@@ -477,7 +490,7 @@ namespace Altelio
         public string AddressFormater(string address)
         {
             // The longest run of zeros is checked first so that a shorter run does not match
-            // inside a longer one. Four characters are removed from where the run starts. For
+            // inside a longer one. Up to four zeros are removed from where the run starts. For
             // example, "Calle 00005" becomes "Calle 5", and a five-zero run keeps one zero.
             if (address.Contains("00000"))
             {
@@ -492,7 +505,7 @@ namespace Altelio
             else if (address.Contains("000"))
             {
                 int pos = address.IndexOf("000");
-                return address.Remove(pos, 4);
+                return address.Remove(pos, 3);
             }
             return address;
         }
