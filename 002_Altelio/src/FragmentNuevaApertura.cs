@@ -73,19 +73,19 @@ namespace Altelio
 
             }
             // The value "1" shows the button even in the hidden cases. If the first branch already
-            // attached a handler, a second one is added too; the bloquedo flag lets only the first
-            // one navigate.
+            // attached a handler, no second one is added.
             if (this.servicio_seleccionado.MostrarNuevaAsistencia=="1")
             {
                 btAperturaServicio.Visibility = ViewStates.Visible;
-                btAperturaServicio.Click += delegate (object sender, EventArgs e) {
-                    if (!bloquedo)
-                    {
-                        bloquedo = true;
-                        NavigationCallback.IrAEstado(Pantallas.Nueva_Apertura_servicio, true);
-                        bloquedo = false;
-                    }
-                };
+                if (this.servicio_seleccionado.EstadoReparacion == 2 || !this.servicio_seleccionado.PuedeAbrirServicio)
+                    btAperturaServicio.Click += delegate (object sender, EventArgs e) {
+                        if (!bloquedo)
+                        {
+                            bloquedo = true;
+                            NavigationCallback.IrAEstado(Pantallas.Nueva_Apertura_servicio, true);
+                            bloquedo = false;
+                        }
+                    };
             }
 
             llVideoPeritacion.Visibility = User.getCurrent().selected_Servicio.EsVideoPerito.Equals (1) ? ViewStates.Visible : ViewStates.Gone;
