@@ -117,6 +117,7 @@ namespace Altelio
         {
             spGremios.Adapter = new SimpleSpinnerAdapter(context, listarGremios.Select(x => x.Codigo + " - " + x.Literal).ToList(), string.Empty);
             // Selects the position one past the last trade, which leaves no trade chosen at first.
+            gremioAux = 0;
             spGremios.SetSelection(spGremios.Adapter.Count);
             spGremios.ItemSelected += GremioSelected;
             spFecha.SetOnTouchListener(this);
@@ -278,7 +279,13 @@ namespace Altelio
                 // Tells the server whether the job was opened from a closed service
                 // (EstadoReparacion 2).
                 requestParams.invocadoDesdeCierre = servicio.EstadoReparacion == 2 ? "1" : "0";
-                await Webservice.NuevaAperturaAsistencia(User.getCurrent().login.Guid, servicio.NumeroServicio, requestParams);
+                var resultado = await Webservice.NuevaAperturaAsistencia(User.getCurrent().login.Guid, servicio.NumeroServicio, requestParams);
+                if (resultado.Resultado != 0)
+                {
+                    Util.showDialog(context, TagName, resultado.Descripcion);
+                    loading.Visibility = ViewStates.Invisible;
+                    return;
+                }
 
                 var builder = new Android.App.AlertDialog.Builder(context);
                 builder.SetTitle(TagName);
