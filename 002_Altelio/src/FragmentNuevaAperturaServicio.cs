@@ -199,14 +199,14 @@ namespace Altelio
 
                         dialogFragment.Dismissed += async (s,c) =>
                         {
+                            bloquedo = false;
                             if (c.resultado == 0) // cancelar apertura
                             {
                                 NavigationCallback.VolverAEstadoAnterior("Presupuesto y cierre", false);
                             }
                         };
-                        // Returns while bloquedo is still true, so after this path the Cancel
-                        // button and the spinners ignore touches until bloquedo is reset
-                        // elsewhere.
+                        // Returns while bloquedo is still true; the dialog's Dismissed handler
+                        // clears it.
                         return;
                     }
                     else // si venimos del listado de servicios abiertos
@@ -401,7 +401,7 @@ namespace Altelio
 
                 // A value of "3" means the affected parties must be confirmed by the user before
                 // sending; any other value is sent as it is, with null sent as an empty string.
-                if (adj.AfectadosSiniestro.Equals("3"))
+                if ("3".Equals(adj.AfectadosSiniestro))
                 {
                     FragmentTransaction transaction = FragmentManager.BeginTransaction();
                     
