@@ -250,6 +250,24 @@ namespace Altelio
             catch (Exception ex)
             {
                 Android.Util.Log.Error("Error", ex.StackTrace);
+                if (this.verificacionDatosInstalacion == null && this.Activity != null)
+                {
+                    Android.App.AlertDialog.Builder dialog = new Android.App.AlertDialog.Builder(this.Activity);
+                    dialog.SetTitle(TagName);
+                    dialog.SetMessage(ex.Message);
+                    dialog.SetPositiveButton(actividad.GetString(Resource.String.common_signin_button_text), delegate { });
+                    dialog.SetOnDismissListener(new OnDismissListener(() =>
+                    {
+                        //detalle servicio
+                        if (User.getCurrent().selected_Servicio.EstadoReparacion != 2)
+                            NavigationCallback.VolverAEstadoAnterior("Detalle servicio", false);
+                        //detalle servicio cerrado
+                        else
+                            NavigationCallback.VolverAEstadoAnterior("Detalle servicio cerrado", false);
+                    }
+                    ));
+                    dialog.Show();
+                }
             }
 
             // Posted to the UI thread so the spinner is hidden after the awaited call, whichever
