@@ -762,16 +762,23 @@ namespace Altelio
 
                         builderSingle.SetPositiveButton(actividad.GetString(Resource.String.accept), async (s, ev) =>
                         {
-                            var res = await Altelio.Webservices.Webservice.UploadImage(base64String, User.getCurrent().login.Guid, detalleServicio.NumeroServicio, fotoNameFormat, "0", "0", cuando, tipo, ext, "");
-                            var dialogMsg = res.Descripcion;
-
-                            if (res.Resultado == 0)
+                            try
                             {
-                                dialogMsg = actividad.GetString(Resource.String.ifc_uploadimage_ok);
-                                urlFoto = String.IsNullOrEmpty(res.URLImagen) ? urlFoto : res.URLImagen;
-                            }
+                                var res = await Altelio.Webservices.Webservice.UploadImage(base64String, User.getCurrent().login.Guid, detalleServicio.NumeroServicio, fotoNameFormat, "0", "0", cuando, tipo, ext, "");
+                                var dialogMsg = res.Descripcion;
 
-                            Util.showDialog(actividad, TagName, dialogMsg);
+                                if (res.Resultado == 0)
+                                {
+                                    dialogMsg = actividad.GetString(Resource.String.ifc_uploadimage_ok);
+                                    urlFoto = String.IsNullOrEmpty(res.URLImagen) ? urlFoto : res.URLImagen;
+                                }
+
+                                Util.showDialog(actividad, TagName, dialogMsg);
+                            }
+                            catch (Exception)
+                            {
+                                Util.showDialog(actividad, TagName, actividad.GetString(Resource.String.correo_form_error_red));
+                            }
                         });
 
                         builderSingle.SetNeutralButton(actividad.GetString(Resource.String.ae_fragment_activity_position_guardar_servicio), (s, ev) =>
