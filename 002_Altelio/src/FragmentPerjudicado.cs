@@ -246,7 +246,7 @@ namespace Altelio
 		{
 			if (spPerjudicadoAux > 0)
 			{
-				SelectedTipoPerjudicado = ListaTipoPerjudicados[e.Position];
+				SelectedTipoPerjudicado = e.Position < spPerjudicado.Adapter.Count ? ListaTipoPerjudicados[e.Position] : null;
 			}
 			spPerjudicadoAux++;
 		}
@@ -383,6 +383,7 @@ namespace Altelio
 				// The save works on a copy, so the service's own list changes only when the server
 				// accepts the save (replaced at line 373).
 				var perjudicados = new List<Perjudicado>(User.getCurrent().selected_Servicio.ListaPerjudicados);
+				int position = -1;
 
 				if (EsNuevoPerjudicado)
 				{
@@ -396,8 +397,8 @@ namespace Altelio
 					newPerjudicado.tipoComunicar = Perjudicado.tipoComunicar;
 					newPerjudicado.codigoPerjudicadoCIAr = Perjudicado.codigoPerjudicadoCIAr;
 					// The position is looked up in the copied list by matching the Perjudicado
-					// loaded in the constructor.
-					var position = perjudicados.IndexOf (Perjudicado);
+					// being edited.
+					position = perjudicados.IndexOf (Perjudicado);
 					perjudicados [position] = newPerjudicado;
 				}
 
@@ -447,6 +448,11 @@ namespace Altelio
                         }
                         else {
                             builder.SetNegativeButton("Volver al listado", (o, args) => NavigationCallback.VolverAEstadoAnterior());
+                        }
+                        var listaActual = User.getCurrent().selected_Servicio.ListaPerjudicados;
+                        if (position < listaActual.Count)
+                        {
+                            Perjudicado = listaActual[position];
                         }
 						
 					}
