@@ -235,6 +235,7 @@ namespace Altelio
                         }
                         break;
                     case Resource.Id.rbModificar:
+                        guardarDatosCreacion();
                         btCrearPedido.Visibility = ViewStates.Gone;
                         btEditarPedido.Visibility = ViewStates.Visible;
                         if (pedidoSeleccionado != null)
