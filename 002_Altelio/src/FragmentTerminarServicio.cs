@@ -29,8 +29,8 @@ namespace Altelio
         public event EventHandler SelectedItemEvent;
 
         /// <summary>
-        /// The "manitas e" prefix also matches "manitas gama blanca", not just "manitas e..."
-        /// variants. Throws if adj.Gremio is null.
+        /// The "manitas e" prefix matches "manitas e..." variants, and "manitas gama blanca" is
+        /// matched by its own literal. Throws if adj.Gremio is null.
         /// </summary>
         bool esManitas()
         {
@@ -38,7 +38,8 @@ namespace Altelio
 
             return miServicio.Equals(LITERAL_MANITAS) ||
                    miServicio.StartsWith(LITERAL_MANITAS_E) ||
-                   miServicio.Equals(LITERAL_MANITAS_F);
+                   miServicio.Equals(LITERAL_MANITAS_F) ||
+                   miServicio.Equals(LITERAL_MANITAS_GB);
         }
 
         string motivoFinalizacion = "";
