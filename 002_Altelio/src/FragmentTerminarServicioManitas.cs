@@ -178,8 +178,12 @@ namespace Altelio
                         NavigationCallback.IrAEstado("Detalle servicio", true, false);
                     }
                 }
+                else
+                {
+                    Util.showDialog(actividad, TagName, res.Descripcion);
+                }
 
-                // Runs whether or not the save succeeded; a failed result shows no message here.
+                // Runs whether or not the save succeeded.
                 pbLoading.Visibility = ViewStates.Invisible;
                 bloquedo = false;
             }
