@@ -71,7 +71,7 @@ namespace Altelio.Fragments
 			{
 				LoadAndDisplayPDF(res.contenido.base64Binary);
 			}
-			else if(res.Descripcion.Contains("No hay documento de condiciones") || res.contenido.base64Binary.Equals(""))
+			else
 			{
 				Android.App.AlertDialog.Builder alert = new Android.App.AlertDialog.Builder(Activity);
 				alert.SetTitle(TagName);
