@@ -166,6 +166,7 @@ namespace Altelio.Fragments
 				tvFirmaClienteIPR.Visibility = ViewStates.Visible;
 				ivFirmaclienteIPR.SetImageBitmap(null);
 				firmaClienteBitmap = null;
+				parteVisita.firmaCliente = null;
 				btFirmaClienteIPR.Enabled = false;
 				cbConfirmarCita.Checked = false;
 			}
