@@ -49,6 +49,8 @@ namespace Altelio.Fragments
         public override void OnDestroy()
         {
             ctx = null;
+            // The list is released here; while the fragment lives it is rebuilt by each successful load.
+            services = null;
             base.OnDestroy();
         }
 
@@ -56,8 +58,6 @@ namespace Altelio.Fragments
         {
             base.OnPause();
 
-            // The list is cleared on pause and rebuilt by the next successful load.
-            services = null;
             // Matches the subscription made in AssignData so that resuming does not add a
             // duplicate click handler.
             btnRefresh.Click -= BtnRefresh_OnClick;
