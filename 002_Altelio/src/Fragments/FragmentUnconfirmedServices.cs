@@ -55,9 +55,7 @@ namespace Altelio.Fragments
         {
             base.OnPause();
 
-            // Dropping the list here means a resume with the user navigating rebuilds the adapter
-            // over a null list if the refresh button is used.
-            services = null;
+            // The list is kept, so a failed reload after resume leaves the previous list in place.
             // Unsubscribing here pairs with the subscription in AssignData, so one pause-resume
             // cycle never leaves two click handlers on the button.
             btnRefresh.Click -= BtnRefresh_OnClick;
