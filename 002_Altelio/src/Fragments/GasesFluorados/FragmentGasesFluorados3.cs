@@ -110,9 +110,9 @@ namespace Altelio.Fragments.GasesFluorados
             ParteRevisionGasesFluoradosResponse response =  await Webservice.GuardarParteGasesFluorados(user.login.Guid, adj.NumeroServicio, user.parteGasesFluorados);
             NavigationCallback.HideProgressDialog();
 
-            // Only result code 120 counts as a failure here. Every other value, including ones
-            // that are not 0, moves on to step 4.
-            if (response.Resultado != 120)
+            // Only result code 0 counts as success here and moves on to step 4. Every other
+            // value is treated as a failure.
+            if (response.Resultado == 0)
             {
                 // The backend response replaces the local report, so later steps work on the data
                 // as the server returned it.
