@@ -101,9 +101,9 @@ namespace Altelio.Fragments.GasesFluorados
             ParteRevisionGasesFluoradosResponse response =  await Webservice.GuardarParteGasesFluorados(user.login.Guid, adj.NumeroServicio, user.parteGasesFluorados);
             NavigationCallback.HideProgressDialog();
 
-            // Only 120 is treated as an error. Any other code continues to step 5, unlike the
-            // signature submission in step 5, which requires 0.
-            if (response.Resultado != 120)
+            // Only result code 0 counts as success here and moves on to step 5, as in the
+            // signature submission in step 5. Every other value is treated as a failure.
+            if (response.Resultado == 0)
             {
                 // This overwrites the report with the server's version, including the PDF content
                 // that step 5 displays.
