@@ -115,8 +115,8 @@ namespace Altelio.Fragments.GasesFluorados
                 ParteRevisionGasesFluoradosResponse response = await Webservice.GuardarParteGasesFluorados(user.login.Guid, adj.NumeroServicio, user.parteGasesFluorados);
                 NavigationCallback.HideProgressDialog();
 
-                // Unlike steps 3 and 4, only result code 0 counts as success here, and the
-                // backend's Descripcion is shown on failure.
+                // As in steps 3 and 4, only result code 0 counts as success here; unlike them,
+                // the backend's Descripcion is shown on failure.
                 if (response.Resultado == 0)
                 {
                     var builder = new AlertDialog.Builder(adl);
