@@ -67,6 +67,9 @@ namespace Altelio.Fragments.TerminarServicio
             this.Visibility = ViewStates.Visible;
             this.callback = callback;
             this.codigoGremio = codigoGremio;
+            fechaSeleccionadaSelector = null;
+            horaSeleccionadaSelector = null;
+            listaFranjasHorarias = null;
 
             // Both spinners start empty each time the selector is shown.
             spHoraGremios.Adapter = new SimpleSpinnerAdapter(ctx, string.Empty);
