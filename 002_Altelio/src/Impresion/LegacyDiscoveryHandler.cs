@@ -27,7 +27,7 @@ namespace Altelio.Impresion
       {
       }
 
-      public new IntPtr Handle { get; private set; }
+      public new IntPtr Handle { get { return base.Handle; } }
 
       public List<DiscoveredPrinter> GetPrinters()
       {
