@@ -48,6 +48,6 @@ namespace Altelio.Impresion
       {
       }
 
-      public new IntPtr Handle { get; private set; }
+      public new IntPtr Handle { get { return base.Handle; } }
    }
 }
