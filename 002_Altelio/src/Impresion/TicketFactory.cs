@@ -286,12 +286,12 @@ namespace Altelio.Impresion
             {
                builder.Append(string.Format("T 0 2 20 {0} {1} \r\n", ejeHorizontal, partida.CodigoBaremo));
                builder.Append(string.Format("T 0 2 320 {0} {1} \r\n", ejeHorizontal, partida.UnidadesHoras));
-               // Descriptions wrap at 25 characters. In the wrapped case the row advances after
-               // every chunk, but in the short case it does not, so the next line starts on the
-               // same row.
+               // Descriptions wrap at 25 characters, and the row advances after every printed
+               // chunk.
                if (partida.DescripcionPartida.Length < 25)
                {
                   builder.Append(string.Format("T 0 2 90 {0} {1} \r\n", ejeHorizontal, partida.DescripcionPartida));
+                  ejeHorizontal += 25;
                }
                else
                {
@@ -404,7 +404,7 @@ namespace Altelio.Impresion
             ejeHorizontal += 50;
             builder.Append("T 0 2 10 " + ejeHorizontal.ToString() + " CODIGO \r\n");
             builder.Append("T 0 2 80 " + ejeHorizontal.ToString() + " UNIDADES \r\n");
-            builder.Append("T 0 2 170 " + ejeHorizontal.ToString() + "PRECIO UN. \r\n");
+            builder.Append("T 0 2 170 " + ejeHorizontal.ToString() + " PRECIO UN. \r\n");
             builder.Append("T 0 2 270 " + ejeHorizontal.ToString() + " TOTAL PARTIDA \r\n");
 
 
@@ -430,9 +430,8 @@ namespace Altelio.Impresion
                   int ejeVerticalOrigen = 0;
                   if (partida.DescripcionPartida.Length < LONGITUD_ETIQUETA)
                   {
-                     // Uses length-1 when the description is short. For example a 10-character
-                     // text prints only its first 9 characters.
-                     LONGITUD_LINEA = partida.DescripcionPartida.Length - 1;
+                     // Uses the full length when the description is short.
+                     LONGITUD_LINEA = partida.DescripcionPartida.Length;
                   }
                   string importeCalculado = partida.ImporteCalculado;
                   for (int i = 0; i <= BUCLE_LOOP; i++)
@@ -471,9 +470,8 @@ namespace Altelio.Impresion
                      ejeHorizontal += 25;
                      if (i == BUCLE_LOOP - 1)
                      {
-                        // On the last chunk the end is length-1, so the final character of long
-                        // descriptions is cut off.
-                        LONGITUD_LINEA = partida.DescripcionPartida.Length - 1;
+                        // On the last chunk the end is the full length of the description.
+                        LONGITUD_LINEA = partida.DescripcionPartida.Length;
                      }
                      if (i == BUCLE_LOOP)
                      {
@@ -494,23 +492,22 @@ namespace Altelio.Impresion
                   }
                   // Tax is recalculated on the running subtotal each time. For example a subtotal
                   // of 100.00 at 0.21 gives 21.
-                  impIva = (Math.Round((costeTotal * IMPORTE_IVA) * 100, 2) / 100);
+                  impIva = (Math.Round((costeTotal * IMPORTE_IVA) * 100) / 100);
                   ejeHorizontal += 30;
                   ejeHorizontalFinal = ejeHorizontal;
                }
             }
 
-            // Multiplying by 100 and then rounding to 2 places leaves the result unrounded to
-            // cents. For example 121.005 stays 121.005.
-            var totalServicio = (Math.Round((costeTotal + impIva) * 100, 2) / 100).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            // The total is rounded to cents.
+            var totalServicio = (Math.Round((costeTotal + impIva) * 100) / 100).ToString(System.Globalization.CultureInfo.InvariantCulture);
             ejeHorizontalFinal += 10;
             // The subtotal and tax use the current culture when converted to text, unlike the
             // total, so decimal separators may differ between them.
-            builder.Append("T 0 2 160 " + ejeHorizontalFinal.ToString() + "Subtotal: " + costeTotal.ToString() + " \r\n");
+            builder.Append("T 0 2 160 " + ejeHorizontalFinal.ToString() + " Subtotal: " + costeTotal.ToString() + " \r\n");
             ejeHorizontalFinal += 25;
-            builder.Append("T 0 2 160 " + ejeHorizontalFinal.ToString() + "IVA: " + (IMPORTE_IVA * 100).ToString() + "%\r\n");
+            builder.Append("T 0 2 160 " + ejeHorizontalFinal.ToString() + " IVA: " + (IMPORTE_IVA * 100).ToString() + "%\r\n");
             ejeHorizontalFinal += 25;
-            builder.Append("T 0 2 160 " + ejeHorizontalFinal.ToString() + "Imp. IVA: " + impIva.ToString() + " \r\n");
+            builder.Append("T 0 2 160 " + ejeHorizontalFinal.ToString() + " Imp. IVA: " + impIva.ToString() + " \r\n");
             ejeHorizontalFinal += 25;
             builder.Append("T 0 2 160 " + ejeHorizontalFinal.ToString() + " Tot. Servicio: " + totalServicio + " \r\n");
             ejeHorizontalFinal += 40;
