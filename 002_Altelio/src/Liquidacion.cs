@@ -8,6 +8,7 @@ namespace Altelio
 		public string fechaLiquidacion;
 		public string eventosLiquidacion;
 		public double importeAutoFactConta;
+		public double importeAutoFactBanco;
 		public double saldo;
 		public string rutaFichero;
 	}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Altelio
 {
@@ -51,9 +52,9 @@ namespace Altelio
 					}
 					if (localName.Equals("saldo"))
 					{
-						// double.Parse uses the current culture, so the decimal separator must
-						// match the device locale or parsing throws or misreads.
-						liquidacion.saldo = double.Parse(value);
+						// Parsed with the invariant culture, so the dot decimal separator
+						// sent by the service is read the same on every device locale.
+						liquidacion.saldo = double.Parse(value, CultureInfo.InvariantCulture);
 						return;
 					}
 					if (localName.Equals("rutaFichero"))
@@ -66,16 +67,15 @@ namespace Altelio
 						liquidacion.eventosLiquidacion = value;
 						return;
 					}
-					// importeAutoFactBanco writes to this same field, so whichever of the two
-					// comes later wins.
+					// importeAutoFactConta and importeAutoFactBanco are stored in their own fields.
 					if (localName.Equals("importeAutoFactConta"))
 					{
-						liquidacion.importeAutoFactConta = double.Parse(value);
+						liquidacion.importeAutoFactConta = double.Parse(value, CultureInfo.InvariantCulture);
 						return;
 					}
 					if (localName.Equals("importeAutoFactBanco"))
 					{
-						liquidacion.importeAutoFactConta = double.Parse(value);
+						liquidacion.importeAutoFactBanco = double.Parse(value, CultureInfo.InvariantCulture);
 						return;
 					}
 					// Commits the settlement built since its opening tag.
