@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Altelio
 {
@@ -152,17 +153,17 @@ namespace Altelio
                     {
                         if (localName.Equals("objetivo"))
                         {
-                            // Double.Parse uses the current culture, so "1.5" and "1,5" read
-                            // differently by device locale; empty or non-numeric text throws.
-                            ranking.objetivo = Double.Parse(value);
+                            // Double.Parse uses the invariant culture, so "1.5" reads the same
+                            // whatever the device locale; empty or non-numeric text throws.
+                            ranking.objetivo = Double.Parse(value, CultureInfo.InvariantCulture);
                         }
                         else if (localName.Equals("promedio"))
                         {
-                            ranking.promedio = Double.Parse(value);
+                            ranking.promedio = Double.Parse(value, CultureInfo.InvariantCulture);
                         }
                         else if (localName.Equals("desviacion"))
                         {
-                            ranking.desviacion = Double.Parse(value);
+                            ranking.desviacion = Double.Parse(value, CultureInfo.InvariantCulture);
                         }
                         else if (localName.Equals("Ranking"))
                         {
@@ -175,9 +176,9 @@ namespace Altelio
                 }
                 else if (localName.Equals("Resultado"))
                 {
-                    // Unlike the supplier handler there is no empty check: an empty Resultado
-                    // throws FormatException.
-                    response.Resultado = Int32.Parse(value);
+                    // As in the supplier handler, an empty Resultado is skipped.
+                    if (!String.IsNullOrEmpty(value))
+                        response.Resultado = Int32.Parse(value);
                 }
                 else if (localName.Equals("Descripcion"))
                 {
