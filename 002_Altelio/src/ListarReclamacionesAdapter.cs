@@ -95,10 +95,9 @@ namespace Altelio
             if (row == null)
             {
                 row = (_context.GetSystemService(Context.LayoutInflaterService) as LayoutInflater).Inflate(Resource.Layout.ReclamacionesItem, null);
-                // lyTelefonos is looked up only when a row is inflated, so a recycled row gets its
-                // phone buttons in the container of the last inflated row.
-                lyTelefonos = row.FindViewById<LinearLayout>(Resource.Id.llTelefonos);
             }
+            // lyTelefonos is looked up on every bind, so the phone buttons go in this row's container.
+            lyTelefonos = row.FindViewById<LinearLayout>(Resource.Id.llTelefonos);
 
             var item = ReclamacionesList[groupPosition];
 
@@ -111,14 +110,18 @@ namespace Altelio
             row.FindViewById<TextView>(Resource.Id.tbOrigen).Text = item.origen;
 
             var btVerFicha = row.FindViewById<Button>(Resource.Id.btVerFicha);
-            // A handler is added on every bind, so recycled rows pile up handlers. Each handler
-            // still selects the complaint from the group it was bound to.
-            btVerFicha.Click += (sender, e) =>
+            // A handler is added only when the row is inflated; it selects the complaint from the
+            // group stored in the button's Tag on the latest bind.
+            btVerFicha.Tag = groupPosition;
+            if (convertView == null)
             {
-                User.getCurrent().ReclamacionSeleccionada = ReclamacionesList[groupPosition];
-                (_context as MainActivity).IrAEstado("Detalle reclamación", true, false);
+                btVerFicha.Click += (sender, e) =>
+                {
+                    User.getCurrent().ReclamacionSeleccionada = ReclamacionesList[(int)btVerFicha.Tag];
+                    (_context as MainActivity).IrAEstado("Detalle reclamación", true, false);
 
-            };
+                };
+            }
 
             return row;
         }
