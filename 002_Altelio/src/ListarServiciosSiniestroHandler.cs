@@ -36,6 +36,7 @@ private ListarServiciosSiniestroResponse response;
             response = new ListarServiciosSiniestroResponse();
         }
         public override void startElement(string uri, string localName, string name, List<HandlerAttribute> attributes){
+            value = string.Empty;
             if(localName.Equals(this.Tag)){
 				buffering = true;
                 
@@ -56,17 +57,16 @@ private ListarServiciosSiniestroResponse response;
             }
         } 
         public override void elementValue(string value){
-            // Only the last text seen is kept; an end tag reads whatever text came before it,
-            // which can be a sibling's text if this element had none.
+            // Only the last text seen is kept; it is cleared when an element starts, so an end
+            // tag of an element with no text reads an empty string.
             this.value = value;
         }
         public override void endElement(string uri, string localName, string name){
 			if(buffering){
                 if(enServicio){
-                    if(localName.Equals("Servicio")){
-                        // The closing "Servicio" tag gives the service number; this branch is
-                        // tested before enPartida, so a "Servicio" ending inside a partida also
-                        // lands here.
+                    if(localName.Equals("Servicio") && !enPartida){
+                        // The closing "Servicio" tag gives the service number; a "Servicio"
+                        // ending inside a partida does not land here.
                         servicio.NumServicio = value;
                     }else if(localName.Equals("Gremio")){
                         servicio.Gremio = value;
