@@ -35,8 +35,8 @@ namespace Altelio
         {
             ParteRevision retorno = new ParteRevision();
 
-            // Installation rows are rebuilt only when all four column strings are present and
-            // split to the same count; otherwise the list stays empty.
+            // Installation rows are rebuilt only when any of the four column strings holds text
+            // and all split to the same count; otherwise the list stays empty.
             retorno.DatosInstalacion = getDatosInstalacion(separador);
             retorno.VerificacionDatosInstalacion.MedicionCOAmbiente = this.MedicionCOAmbienteppm;
             retorno.VerificacionDatosInstalacion.TemperaturaMaximaACS = this.TemperaturaMaximaACS;
@@ -146,15 +146,14 @@ namespace Altelio
         private List<DatosInstalacion> getDatosInstalacion(String separador)
         {
             List<DatosInstalacion> retorno = new List<DatosInstalacion>();
-            // A single empty column drops every row. This is also why a report with no
-            // installations, whose columns are written as empty strings, reads back as an empty
-            // list.
-            if (!String.IsNullOrEmpty(this.CodigoInstalacion) && !String.IsNullOrEmpty(this.MarcaModelo) && !String.IsNullOrEmpty(this.Potencia) && !String.IsNullOrEmpty(this.CO))
+            // Rows are read whenever any column holds text. A report with no installations,
+            // whose columns are written as empty strings, reads back as an empty list.
+            if (!String.IsNullOrEmpty(this.CodigoInstalacion) || !String.IsNullOrEmpty(this.MarcaModelo) || !String.IsNullOrEmpty(this.Potencia) || !String.IsNullOrEmpty(this.CO))
             {
-                String[] listaCodigos = this.CodigoInstalacion.Split(separador.ToCharArray());
-                String[] listaMarcasModelos = this.MarcaModelo.Split(separador.ToCharArray());
-                String[] listaPotencias = this.Potencia.Split(separador.ToCharArray());
-                String[] listaCOs = this.CO.Split(separador.ToCharArray());
+                String[] listaCodigos = (this.CodigoInstalacion ?? String.Empty).Split(separador.ToCharArray());
+                String[] listaMarcasModelos = (this.MarcaModelo ?? String.Empty).Split(separador.ToCharArray());
+                String[] listaPotencias = (this.Potencia ?? String.Empty).Split(separador.ToCharArray());
+                String[] listaCOs = (this.CO ?? String.Empty).Split(separador.ToCharArray());
                 // Mismatched counts mean the columns cannot be paired by index, so nothing is
                 // returned rather than misaligned rows; only a log line records it.
                 if (listaCodigos.Length == listaMarcasModelos.Length && listaCodigos.Length == listaPotencias.Length && listaCodigos.Length == listaCOs.Length)
@@ -185,15 +184,16 @@ namespace Altelio
             this.MarcaModelo = String.Empty;
             this.Potencia = String.Empty;
             this.CO = String.Empty;
+            bool primero = true;
             foreach (DatosInstalacion datosInst in items)
             {
-                // The separator is added only once the column already holds text. If an earlier
-                // value was empty, no separator goes before the next one, which shifts that column
-                // out of step with the others and makes the counts disagree on read-back.
-                this.CodigoInstalacion += (String.IsNullOrEmpty(CodigoInstalacion)) ? String.Empty : separador;
-                this.MarcaModelo += (String.IsNullOrEmpty(MarcaModelo)) ? String.Empty : separador;
-                this.Potencia += (String.IsNullOrEmpty(Potencia)) ? String.Empty : separador;
-                this.CO += (String.IsNullOrEmpty(CO)) ? String.Empty : separador;
+                // The separator goes before every value except the first row's, so every column
+                // keeps the same count even when some values are empty.
+                this.CodigoInstalacion += (primero) ? String.Empty : separador;
+                this.MarcaModelo += (primero) ? String.Empty : separador;
+                this.Potencia += (primero) ? String.Empty : separador;
+                this.CO += (primero) ? String.Empty : separador;
+                primero = false;
                 this.CodigoInstalacion += datosInst.Codigo;
                 this.MarcaModelo += datosInst.MarcaModelo;
                 this.Potencia += datosInst.Potencia;
