@@ -57,15 +57,15 @@ namespace Altelio
 						{
 						attributes1.Add(new HandlerAttribute(reader.Name, reader.Value));
 						}
+					reader.MoveToElement();
 					handler.startElement(elementNamespace, elementName, fullElementName, attributes1);
 					// A self-closing element has no EndElement node. Sending "" and then the end
 					// event here means handlers clear the text and close that element.
 					if (reader.IsEmptyElement)
 						{ 
 						handler.elementValue("");
-						// After MoveToNextAttribute the reader is still on the last attribute, so
-						// these names can be that attribute's and not the element's; the handler's
-						// check against the local name may then fail.
+						// MoveToElement has put the reader back on the element, so these names
+						// are the element's.
 						handler.endElement(reader.NamespaceURI, reader.LocalName, reader.Name);
 						}
 
