@@ -20,9 +20,8 @@ namespace TorvaRix
 		/// </summary>
 		private bool buffering=false;
 		/// <summary>
-		/// Text of the most recent element value. It is never cleared when an element starts. If
-		/// elementValue is not called for an element, its end tag still sees the previous element's
-		/// text.
+		/// Text of the most recent element value. It is cleared when an element starts, so an
+		/// element with no text event reads an empty string at its end tag.
 		/// </summary>
 		private String value;
 		
@@ -114,9 +113,8 @@ namespace TorvaRix
 				enIcono = true;
 				return;
 			}
-			// Opens on the plural group tag but closes on the singular PersonaRelacionada end tag.
-			// Only the first person in each group is added; later ones reach the general branch,
-			// which has no case for them.
+			// Opens on the plural group tag and closes on the plural group end tag. Each
+			// PersonaRelacionada inside the group is added.
 			if (localName.Equals("PersonasRelacionadas")) {
 				personaRelacionada = "";	
 				enPersonaRelacionada = true;
@@ -234,10 +232,13 @@ namespace TorvaRix
 					}
 					//if EnPErsonaRElacionada
 					else if (enPersonaRelacionada) {
-						// Adds the value and closes the group in one step.
+						// Adds each person; the group closes on its own end tag.
 						if (localName.Equals("PersonaRelacionada")) {
 							personaRelacionada = value;
 							servicio.ListaPersonasRelacionadas.Add(personaRelacionada);
+							return;
+						}
+						if (localName.Equals("PersonasRelacionadas")) {
 							enPersonaRelacionada = false;
 							return;
 						}
