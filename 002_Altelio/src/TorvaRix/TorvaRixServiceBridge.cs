@@ -21,8 +21,8 @@ namespace TorvaRix
         private FinalizarServicioResponse response;
         private bool buffering = false;
         /// <summary>
-        /// Holds the text of the most recent element. endElement reads it when the tag closes, so a
-        /// tag with no text event of its own gets whatever text came before it.
+        /// Holds the text of the most recent element. endElement reads it when the tag closes; it is
+        /// cleared when an element starts, so a tag with no text event of its own reads an empty string.
         /// </summary>
         private string value;
 
@@ -334,6 +334,10 @@ namespace TorvaRix
                         response.Resultado = int.Parse (value);
                     else if (localName.Equals ("Descripcion"))
                         response.Descripcion = value;
+                    else if (localName.Equals ("listaGremiosAbiertos"))
+                        enGremiosAbiertos = false;
+                    else if (localName.Equals ("listaGremiosDisponibles"))
+                        enGremiosDisponibles = false;
                     else if (localName.Equals ("FinalizarServicioResponse"))
                         buffering = false;
                 }
@@ -547,8 +551,10 @@ namespace TorvaRix
                                 partida.CodigoUbicacion = int.Parse (value);
                         } else if (localName.Equals ("LiteralUbicacion"))
                             partida.LiteralUbicacion = value;
-                        else if (localName.Equals ("PisoDanado"))
+                        else if (localName.Equals ("PisoDanado")) {
                             partida.PisoDanado = value;
+                            enPisoDanado = false;
+                        }
                         else if (localName.Equals ("LiteralPisoDanado"))
                             partida.LiteralPisoDanado = value;
                         else if (localName.Equals ("DescripcionDificultad"))
