@@ -30,6 +30,7 @@ namespace Altelio.Webservices {
         }
 
         public override void startElement(string uri, string localName, string name, List<HandlerAttribute> attributes) {
+            value = "";
             if (localName.Equals(Tag)) {
                 buffering = true;
             } else if (localName.Equals("datosPerjudicado")) {
@@ -44,7 +45,7 @@ namespace Altelio.Webservices {
 
         /// <summary>
         /// Element names are compared exactly and are case-sensitive. The value used is the last
-        /// text that was reported.
+        /// text that was reported since the latest element started.
         /// </summary>
         public override void endElement(string uri, string localName, string name) {
             if (buffering) {
