@@ -33,23 +33,23 @@ namespace Altelio.Webservices
                 {
                     string datosPerjudicado = "<sch:datosPerjudicado>" +
                                                    "<sch:tipo>" + p.tipo + "</sch:tipo>" +
-                                                   "<sch:nombre>" + p.nombre + "</sch:nombre>" +
-                                                   "<sch:apellido1>" + p.apellido1 + "</sch:apellido1>" +
-                                                   "<sch:apellido2>" + p.apellido2 + "</sch:apellido2>" +
-                                                   "<sch:direccion>" + p.direccion + "</sch:direccion>" +
-                                                   "<sch:codPostal>" + p.codPostal + "</sch:codPostal>" +
-                                                   "<sch:poblacion>" + p.poblacion + "</sch:poblacion>" +
-                                                   "<sch:provincia>" + p.provincia + "</sch:provincia>" +
-                                                   "<sch:dni>" + p.dni + "</sch:dni>" +
-                                                   "<sch:telefono1>" + p.telefono1 + "</sch:telefono1>" +
-                                                   "<sch:telefono2>" + p.telefono2 + "</sch:telefono2>" +
-                                                   "<sch:descripcion>" + p.descripcion + "</sch:descripcion>" +
+                                                   "<sch:nombre>" + EscaparXml(p.nombre) + "</sch:nombre>" +
+                                                   "<sch:apellido1>" + EscaparXml(p.apellido1) + "</sch:apellido1>" +
+                                                   "<sch:apellido2>" + EscaparXml(p.apellido2) + "</sch:apellido2>" +
+                                                   "<sch:direccion>" + EscaparXml(p.direccion) + "</sch:direccion>" +
+                                                   "<sch:codPostal>" + EscaparXml(p.codPostal) + "</sch:codPostal>" +
+                                                   "<sch:poblacion>" + EscaparXml(p.poblacion) + "</sch:poblacion>" +
+                                                   "<sch:provincia>" + EscaparXml(p.provincia) + "</sch:provincia>" +
+                                                   "<sch:dni>" + EscaparXml(p.dni) + "</sch:dni>" +
+                                                   "<sch:telefono1>" + EscaparXml(p.telefono1) + "</sch:telefono1>" +
+                                                   "<sch:telefono2>" + EscaparXml(p.telefono2) + "</sch:telefono2>" +
+                                                   "<sch:descripcion>" + EscaparXml(p.descripcion) + "</sch:descripcion>" +
                                                    "<sch:codigoPORr>" + p.codigoPORr + "</sch:codigoPORr>" +
                                                    "<sch:tipoComunicar>" + p.tipoComunicar + "</sch:tipoComunicar>" +
                                                    "<sch:codigoPerjudicadoCIAr>" + p.codigoPerjudicadoCIAr + "</sch:codigoPerjudicadoCIAr>";
                     if(HojaEncargoMM != 0)
                     {
-                        datosPerjudicado += "<sch:email>" + p.email + "</sch:email>";
+                        datosPerjudicado += "<sch:email>" + EscaparXml(p.email) + "</sch:email>";
                     }
 
                     datosPerjudicado +="</sch:datosPerjudicado>";
@@ -97,12 +97,12 @@ namespace Altelio.Webservices
                                 + "  <sch:identificadorGUID>" + guid + "</sch:identificadorGUID>"
                                 + "  <sch:servicio>" + nServicio + "</sch:servicio>"
                                 + "  <sch:FechaEmision>" + modelPDF.fechaEmision + "</sch:FechaEmision>"
-                                + "  <sch:NombreCliente>" + modelPDF.nombreCliente + "</sch:NombreCliente>"
-                                + "  <sch:NIFCliente>" + modelPDF.NIFCliente + "</sch:NIFCliente>"
-                                + "  <sch:Direccion>" + modelPDF.dirección + "</sch:Direccion>"
-                                + "  <sch:Localidad>" + modelPDF.localidad + "</sch:Localidad>"
-                                + "  <sch:CodigoPostal>" + modelPDF.codigoPostal + "</sch:CodigoPostal>"
-                                + "  <sch:Provincia>" + modelPDF.provincia + "</sch:Provincia>"
+                                + "  <sch:NombreCliente>" + EscaparXml(modelPDF.nombreCliente) + "</sch:NombreCliente>"
+                                + "  <sch:NIFCliente>" + EscaparXml(modelPDF.NIFCliente) + "</sch:NIFCliente>"
+                                + "  <sch:Direccion>" + EscaparXml(modelPDF.dirección) + "</sch:Direccion>"
+                                + "  <sch:Localidad>" + EscaparXml(modelPDF.localidad) + "</sch:Localidad>"
+                                + "  <sch:CodigoPostal>" + EscaparXml(modelPDF.codigoPostal) + "</sch:CodigoPostal>"
+                                + "  <sch:Provincia>" + EscaparXml(modelPDF.provincia) + "</sch:Provincia>"
                                 + "  <sch:Telefono>" + modelPDF.telefono + "</sch:Telefono>"
                                 + "  <sch:ListaPartidas>";
 
@@ -110,8 +110,8 @@ namespace Altelio.Webservices
                 foreach (var item in modelPDF.lstPartidas)
                 {
                     string partida = "<sch:datosPartida><sch:LiteralBaremo>"
-                        + item.LiteralBaremo + "</sch:LiteralBaremo>"
-                        + "<sch:DescripcionPartida>" + item.DescripcionPartida + "</sch:DescripcionPartida>"
+                        + EscaparXml(item.LiteralBaremo) + "</sch:LiteralBaremo>"
+                        + "<sch:DescripcionPartida>" + EscaparXml(item.DescripcionPartida) + "</sch:DescripcionPartida>"
                         + "<sch:Unidades>" + item.UnidadesHoras + "</sch:Unidades>"
                         + "<sch:Importe>" + item.ImporteCalculado + "</sch:Importe></sch:datosPartida>";
                     lstPartidas += partida;
@@ -124,8 +124,8 @@ namespace Altelio.Webservices
                                 + "  <sch:BaseImponible>" + modelPDF.baseImponible + "</sch:BaseImponible>"
                                 + "  <sch:PorcentajeIVA>" + modelPDF.porcentajeIVA + "</sch:PorcentajeIVA>"
                                 + "  <sch:ImporteFinal>" + modelPDF.importeFinal + "</sch:ImporteFinal>"
-                                + "  <sch:EmailProfesional>" + modelPDF.emailProfesional + "</sch:EmailProfesional>"
-                                + "  <sch:EmailCliente>" + modelPDF.emailCliente + "</sch:EmailCliente>"
+                                + "  <sch:EmailProfesional>" + EscaparXml(modelPDF.emailProfesional) + "</sch:EmailProfesional>"
+                                + "  <sch:EmailCliente>" + EscaparXml(modelPDF.emailCliente) + "</sch:EmailCliente>"
                                 + "   </sch:EnvioPresupuestoPDF>"
                                 + "</soapenv:Body>"
                                 + "</soapenv:Envelope>";
@@ -165,12 +165,12 @@ namespace Altelio.Webservices
                                 + "  <sch:servicio>" + nServicio + "</sch:servicio>"
                                 + "  <sch:FechaEmision>" + modelPDF.fechaEmision + "</sch:FechaEmision>"
                                 + "  <sch:TelefonoTiendaNorriVio>" + TelefonoTiendaNorriVio + "</sch:TelefonoTiendaNorriVio>"
-                                + "  <sch:NombreCliente>" + modelPDF.nombreCliente + "</sch:NombreCliente>"
-                                + "  <sch:NIFCliente>" + modelPDF.NIFCliente + "</sch:NIFCliente>"
-                                + "  <sch:Direccion>" + modelPDF.dirección + "</sch:Direccion>"
-                                + "  <sch:Localidad>" + modelPDF.localidad + "</sch:Localidad>"
-                                + "  <sch:CodigoPostal>" + modelPDF.codigoPostal + "</sch:CodigoPostal>"
-                                + "  <sch:Provincia>" + modelPDF.provincia + "</sch:Provincia>"
+                                + "  <sch:NombreCliente>" + EscaparXml(modelPDF.nombreCliente) + "</sch:NombreCliente>"
+                                + "  <sch:NIFCliente>" + EscaparXml(modelPDF.NIFCliente) + "</sch:NIFCliente>"
+                                + "  <sch:Direccion>" + EscaparXml(modelPDF.dirección) + "</sch:Direccion>"
+                                + "  <sch:Localidad>" + EscaparXml(modelPDF.localidad) + "</sch:Localidad>"
+                                + "  <sch:CodigoPostal>" + EscaparXml(modelPDF.codigoPostal) + "</sch:CodigoPostal>"
+                                + "  <sch:Provincia>" + EscaparXml(modelPDF.provincia) + "</sch:Provincia>"
                                 + "  <sch:Telefono>" + modelPDF.telefono + "</sch:Telefono>"
                                 + "  <sch:ListaPartidas>";
 
@@ -179,8 +179,8 @@ namespace Altelio.Webservices
                 {
                     string partida = "<sch:datosPartida>"
                         + "<sch:CodigoBaremo>" + item.CodigoBaremo + "</sch:CodigoBaremo>"
-                        + "<sch:LiteralBaremo>" + item.LiteralBaremo + "</sch:LiteralBaremo>"
-                        + "<sch:DescripcionPartida>" + item.DescripcionPartida + "</sch:DescripcionPartida>"
+                        + "<sch:LiteralBaremo>" + EscaparXml(item.LiteralBaremo) + "</sch:LiteralBaremo>"
+                        + "<sch:DescripcionPartida>" + EscaparXml(item.DescripcionPartida) + "</sch:DescripcionPartida>"
                         + "<sch:Unidades>" + item.UnidadesHoras + "</sch:Unidades>"
                         + "<sch:Importe>" + item.ImporteCalculado + "</sch:Importe></sch:datosPartida>";
                     lstPartidas += partida;
@@ -194,8 +194,8 @@ namespace Altelio.Webservices
                                 + "  <sch:BaseImponible>" + modelPDF.baseImponible + "</sch:BaseImponible>"
                                 + "  <sch:PorcentajeIVA>" + modelPDF.porcentajeIVA + "</sch:PorcentajeIVA>"
                                 + "  <sch:ImporteFinal>" + modelPDF.importeFinal + "</sch:ImporteFinal>"
-                                + "  <sch:EmailProfesional>" + modelPDF.emailProfesional + "</sch:EmailProfesional>"
-                                + "  <sch:EmailCliente>" + modelPDF.emailCliente + "</sch:EmailCliente>"
+                                + "  <sch:EmailProfesional>" + EscaparXml(modelPDF.emailProfesional) + "</sch:EmailProfesional>"
+                                + "  <sch:EmailCliente>" + EscaparXml(modelPDF.emailCliente) + "</sch:EmailCliente>"
                                 + "  <sch:EnvioPresupuestoAsistenciaACompañia>" + envioPresupuestoACompania + "</sch:EnvioPresupuestoAsistenciaACompañia>"
                                 + "   </sch:EnvioPresupuestoPDFBanco>"
                                 + " </soapenv:Body> "
@@ -328,22 +328,22 @@ namespace Altelio.Webservices
                               "          <sch:NumeroServicio>" + servicio.NumeroServicio + "</sch:NumeroServicio>";
                 if (perjudicado != null)
                 {
-                    body += "          <sch:NombreCliente>" + perjudicado.nombre + " " + perjudicado.apellido1 + " " + perjudicado.apellido2 + "</sch:NombreCliente>" +
-                   "          <sch:NIFCliente>" + perjudicado.dni + "</sch:NIFCliente>" +
-                   "          <sch:Direccion>" + perjudicado.direccion + "</sch:Direccion>" +
-                   "          <sch:Localidad>" + perjudicado.poblacion + "</sch:Localidad>" +
-                   "          <sch:CodigoPostal>" + perjudicado.codPostal + "</sch:CodigoPostal>" +
-                   "          <sch:Provincia>" + perjudicado.provincia + "</sch:Provincia>" +
+                    body += "          <sch:NombreCliente>" + EscaparXml(perjudicado.nombre + " " + perjudicado.apellido1 + " " + perjudicado.apellido2) + "</sch:NombreCliente>" +
+                   "          <sch:NIFCliente>" + EscaparXml(perjudicado.dni) + "</sch:NIFCliente>" +
+                   "          <sch:Direccion>" + EscaparXml(perjudicado.direccion) + "</sch:Direccion>" +
+                   "          <sch:Localidad>" + EscaparXml(perjudicado.poblacion) + "</sch:Localidad>" +
+                   "          <sch:CodigoPostal>" + EscaparXml(perjudicado.codPostal) + "</sch:CodigoPostal>" +
+                   "          <sch:Provincia>" + EscaparXml(perjudicado.provincia) + "</sch:Provincia>" +
                    "          <sch:Telefono>" + telefono + "</sch:Telefono>" ;
                 }
                 else
                 {
-                    body += "          <sch:NombreCliente>" + servicio.NombreCliente + "</sch:NombreCliente>" +
-                  "          <sch:NIFCliente>" + servicio.NIF + "</sch:NIFCliente>" +
-                  "          <sch:Direccion>" + servicio.Direccion + "</sch:Direccion>" +
-                  "          <sch:Localidad>" + servicio.Localidad + "</sch:Localidad>" +
-                  "          <sch:CodigoPostal>" + servicio.CodigoPostal + "</sch:CodigoPostal>" +
-                  "          <sch:Provincia>" + servicio.Provincia + "</sch:Provincia>" +
+                    body += "          <sch:NombreCliente>" + EscaparXml(servicio.NombreCliente) + "</sch:NombreCliente>" +
+                  "          <sch:NIFCliente>" + EscaparXml(servicio.NIF) + "</sch:NIFCliente>" +
+                  "          <sch:Direccion>" + EscaparXml(servicio.Direccion) + "</sch:Direccion>" +
+                  "          <sch:Localidad>" + EscaparXml(servicio.Localidad) + "</sch:Localidad>" +
+                  "          <sch:CodigoPostal>" + EscaparXml(servicio.CodigoPostal) + "</sch:CodigoPostal>" +
+                  "          <sch:Provincia>" + EscaparXml(servicio.Provincia) + "</sch:Provincia>" +
                   "          <sch:Telefono>" + telefono + "</sch:Telefono>" ;
                 }
                 body +="          <sch:IdProcedencia>" + servicio.IdProcedencia + "</sch:IdProcedencia>" +
@@ -357,9 +357,9 @@ namespace Altelio.Webservices
 
                         string gremio = "<sch:Gremio>" +
                             "<sch:Id>" + g.Codigo + "</sch:Id>" +
-                            "<sch:literal>" + g.Literal + "</sch:literal>" +
-                            "<sch:Comentarios>" + g.Comentarios + "</sch:Comentarios>" +
-                            "<sch:Esteticos>" + g.Esteticos + "</sch:Esteticos>" +
+                            "<sch:literal>" + EscaparXml(g.Literal) + "</sch:literal>" +
+                            "<sch:Comentarios>" + EscaparXml(g.Comentarios) + "</sch:Comentarios>" +
+                            "<sch:Esteticos>" + EscaparXml(g.Esteticos) + "</sch:Esteticos>" +
                              "\t\t<sch:LstPartidas>";
                         foreach (var p in g.LstPartidas)
                         {
@@ -370,7 +370,7 @@ namespace Altelio.Webservices
                                         "<sch:NumeroPartida>" + p.NumeroPartida + "</sch:NumeroPartida>" +
                                         "<sch:PartidaModificable>" + p.PartidaModificable + "</sch:PartidaModificable>" +
                                         "<sch:CodigoBaremo>" + p.CodigoBaremo + "</sch:CodigoBaremo>" +
-                                        "<sch:LiteralBaremo>" + p.LiteralBaremo + "</sch:LiteralBaremo>" +
+                                        "<sch:LiteralBaremo>" + EscaparXml(p.LiteralBaremo) + "</sch:LiteralBaremo>" +
                                         "<sch:PorcentajeDificultad>" + p.PorcentajeDificultad + "</sch:PorcentajeDificultad>" +
                                         "<sch:UnidadesHoras>" + p.UnidadesHoras + "</sch:UnidadesHoras>" +
                                         "<sch:AltoCm>" + p.AltoCm + "</sch:AltoCm>" +
@@ -379,16 +379,16 @@ namespace Altelio.Webservices
                                         "<sch:ImporteCalculado>" + p.ImporteCalculado + "</sch:ImporteCalculado>" +
                                         "<sch:ImporteManual>" + p.ImporteManual + "</sch:ImporteManual>" +
                                         "<sch:CodEstadoPartida>" + p.CodEstadoPartida + "</sch:CodEstadoPartida>" +
-                                        "<sch:LiteralEstadoPartida>" + p.LiteralEstadoPartida + "</sch:LiteralEstadoPartida>" +
-                                        "<sch:DescripcionPartida>" + p.DescripcionPartida + "</sch:DescripcionPartida>" +
+                                        "<sch:LiteralEstadoPartida>" + EscaparXml(p.LiteralEstadoPartida) + "</sch:LiteralEstadoPartida>" +
+                                        "<sch:DescripcionPartida>" + EscaparXml(p.DescripcionPartida) + "</sch:DescripcionPartida>" +
                                         "<sch:CodigoUbicacion>" + p.CodigoUbicacion + "</sch:CodigoUbicacion>" +
-                                        "<sch:LiteralUbicacion>" + p.LiteralUbicacion + "</sch:LiteralUbicacion>" +
+                                        "<sch:LiteralUbicacion>" + EscaparXml(p.LiteralUbicacion) + "</sch:LiteralUbicacion>" +
                                         "<sch:PisoDanado>" + p.PisoDanado + "</sch:PisoDanado>" +
-                                        "<sch:LiteralPisoDanado>" + p.LiteralPisoDanado + "</sch:LiteralPisoDanado>" +
-                                        "<sch:DescripcionDificultad>" + p.DescripcionDificultad + "</sch:DescripcionDificultad>" +
+                                        "<sch:LiteralPisoDanado>" + EscaparXml(p.LiteralPisoDanado) + "</sch:LiteralPisoDanado>" +
+                                        "<sch:DescripcionDificultad>" + EscaparXml(p.DescripcionDificultad) + "</sch:DescripcionDificultad>" +
                                         "<sch:AccionPartida>" + p.AccionPartida + "</sch:AccionPartida>" +
                                         "<sch:MotivoEdicion>" + p.MotivoEdicion + "</sch:MotivoEdicion>" +
-                                        "<sch:DesMotivoEdicion>" + p.DesMotivoEdicion + "</sch:DesMotivoEdicion>" +
+                                        "<sch:DesMotivoEdicion>" + EscaparXml(p.DesMotivoEdicion) + "</sch:DesMotivoEdicion>" +
                                         "<sch:EsEdicion>" + p.EsEdicion + "</sch:EsEdicion>" +
                                        "</sch:Partida>";
 
@@ -438,12 +438,12 @@ namespace Altelio.Webservices
                               "          <sch:FechaEmision>" + fechaDeEmision + "</sch:FechaEmision>" +
                               "          <sch:NumeroServicio>" + servicio.NumeroServicio + "</sch:NumeroServicio>" +
  "   <sch:GremioServicio>" + servicio.Gremio + "</sch:GremioServicio>"+
-                              "          <sch:NombreCliente>" + servicio.NombreCliente + "</sch:NombreCliente>" +
-                              "          <sch:NIFCliente>" + servicio.NIF + "</sch:NIFCliente>" +
-                              "          <sch:Direccion>" + servicio.Direccion + "</sch:Direccion>" +
-                              "          <sch:Localidad>" + servicio.Localidad + "</sch:Localidad>" +
-                              "          <sch:CodigoPostal>" + servicio.CodigoPostal + "</sch:CodigoPostal>" +
-                              "          <sch:Provincia>" + servicio.Provincia + "</sch:Provincia>" +
+                              "          <sch:NombreCliente>" + EscaparXml(servicio.NombreCliente) + "</sch:NombreCliente>" +
+                              "          <sch:NIFCliente>" + EscaparXml(servicio.NIF) + "</sch:NIFCliente>" +
+                              "          <sch:Direccion>" + EscaparXml(servicio.Direccion) + "</sch:Direccion>" +
+                              "          <sch:Localidad>" + EscaparXml(servicio.Localidad) + "</sch:Localidad>" +
+                              "          <sch:CodigoPostal>" + EscaparXml(servicio.CodigoPostal) + "</sch:CodigoPostal>" +
+                              "          <sch:Provincia>" + EscaparXml(servicio.Provincia) + "</sch:Provincia>" +
                               "          <sch:Telefono>" + telefono + "</sch:Telefono>" +
                               "  <sch:LstGremios>";
 
@@ -454,9 +454,9 @@ namespace Altelio.Webservices
 
                         string gremio = "<sch:Gremio>" +
                             "<sch:Id>" + g.Codigo + "</sch:Id>" +
-                            "<sch:literal>" + g.Literal + "</sch:literal>" +
-                            "<sch:Comentarios>" + g.Comentarios + "</sch:Comentarios>" +
-                            "<sch:Esteticos>" + g.Esteticos + "</sch:Esteticos>" +
+                            "<sch:literal>" + EscaparXml(g.Literal) + "</sch:literal>" +
+                            "<sch:Comentarios>" + EscaparXml(g.Comentarios) + "</sch:Comentarios>" +
+                            "<sch:Esteticos>" + EscaparXml(g.Esteticos) + "</sch:Esteticos>" +
                             "  <sch:LstPartidas>";
                              
 
@@ -469,7 +469,7 @@ namespace Altelio.Webservices
                                         "<sch:NumeroPartida>" + p.NumeroPartida + "</sch:NumeroPartida>" +
                                         "<sch:PartidaModificable>" + p.PartidaModificable + "</sch:PartidaModificable>" +
                                         "<sch:CodigoBaremo>" + p.CodigoBaremo + "</sch:CodigoBaremo>" +
-                                        "<sch:LiteralBaremo>" + p.LiteralBaremo + "</sch:LiteralBaremo>" +
+                                        "<sch:LiteralBaremo>" + EscaparXml(p.LiteralBaremo) + "</sch:LiteralBaremo>" +
                                         "<sch:PorcentajeDificultad>" + p.PorcentajeDificultad + "</sch:PorcentajeDificultad>" +
                                         "<sch:UnidadesHoras>" + p.UnidadesHoras + "</sch:UnidadesHoras>" +
                                         "<sch:AltoCm>" + p.AltoCm + "</sch:AltoCm>" +
@@ -478,16 +478,16 @@ namespace Altelio.Webservices
                                         "<sch:ImporteCalculado>" + p.ImporteCalculado + "</sch:ImporteCalculado>" +
                                         "<sch:ImporteManual>" + p.ImporteManual + "</sch:ImporteManual>" +
                                         "<sch:CodEstadoPartida>" + p.CodEstadoPartida + "</sch:CodEstadoPartida>" +
-                                        "<sch:LiteralEstadoPartida>" + p.LiteralEstadoPartida + "</sch:LiteralEstadoPartida>" +
-                                        "<sch:DescripcionPartida>" + p.DescripcionPartida + "</sch:DescripcionPartida>" +
+                                        "<sch:LiteralEstadoPartida>" + EscaparXml(p.LiteralEstadoPartida) + "</sch:LiteralEstadoPartida>" +
+                                        "<sch:DescripcionPartida>" + EscaparXml(p.DescripcionPartida) + "</sch:DescripcionPartida>" +
                                         "<sch:CodigoUbicacion>" + p.CodigoUbicacion + "</sch:CodigoUbicacion>" +
-                                        "<sch:LiteralUbicacion>" + p.LiteralUbicacion + "</sch:LiteralUbicacion>" +
+                                        "<sch:LiteralUbicacion>" + EscaparXml(p.LiteralUbicacion) + "</sch:LiteralUbicacion>" +
                                         "<sch:PisoDanado>" + p.PisoDanado + "</sch:PisoDanado>" +
-                                        "<sch:LiteralPisoDanado>" + p.LiteralPisoDanado + "</sch:LiteralPisoDanado>" +
-                                        "<sch:DescripcionDificultad>" + p.DescripcionDificultad + "</sch:DescripcionDificultad>" +
+                                        "<sch:LiteralPisoDanado>" + EscaparXml(p.LiteralPisoDanado) + "</sch:LiteralPisoDanado>" +
+                                        "<sch:DescripcionDificultad>" + EscaparXml(p.DescripcionDificultad) + "</sch:DescripcionDificultad>" +
                                         "<sch:AccionPartida>" + p.AccionPartida + "</sch:AccionPartida>" +
                                         "<sch:MotivoEdicion>" + p.MotivoEdicion + "</sch:MotivoEdicion>" +
-                                        "<sch:DesMotivoEdicion>" + p.DesMotivoEdicion + "</sch:DesMotivoEdicion>" +
+                                        "<sch:DesMotivoEdicion>" + EscaparXml(p.DesMotivoEdicion) + "</sch:DesMotivoEdicion>" +
                                         "<sch:EsEdicion>" + p.EsEdicion + "</sch:EsEdicion>" +
                                        "</sch:Partida>";
 
@@ -554,9 +554,9 @@ namespace Altelio.Webservices
                                 "         <sch:FirmaCliente>"+firmaCliente+"</sch:FirmaCliente>" +
                                 "         <sch:FirmaProfesional>"+firmaProfesional+"</sch:FirmaProfesional>" +
                                 "         <sch:EnviarMailCliente>"+enviarMailCliente+"</sch:EnviarMailCliente>" +
-                                "         <sch:DireccionMailCliente>"+ direccionMailCliente +"</sch:DireccionMailCliente>" +
+                                "         <sch:DireccionMailCliente>"+ EscaparXml(direccionMailCliente) +"</sch:DireccionMailCliente>" +
                                 "         <sch:EnviarCorreoPostalCliente>"+enviarCorreoPostalCliente+"</sch:EnviarCorreoPostalCliente>" +
-                                "         <sch:DireccionCorreoPostal>"+direccionCorreoPostal+"</sch:DireccionCorreoPostal>" +
+                                "         <sch:DireccionCorreoPostal>"+EscaparXml(direccionCorreoPostal)+"</sch:DireccionCorreoPostal>" +
                                 "         <sch:idPerceptor>"+idPerceptor+"</sch:idPerceptor>" +
                                 "         <sch:IdProcedencia>"+idProcedencia+"</sch:IdProcedencia>" +
                               "      </sch:RecepcionHojaEncargoFirmada>" +
