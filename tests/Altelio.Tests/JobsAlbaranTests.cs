@@ -95,6 +95,18 @@ namespace Altelio.Tests
             Assert.Contains("T 0 2 185 50 1000115", Imprimir());
         }
 
+        // A second printer picker, after the first one printed the delivery note: its scan lists the printer once.
+        [Fact]
+        public void J2_AlbaranRevision_ImpresoraListadaUnaVez()
+        {
+            AlbaranFirmado();
+            Imprimir();
+            t.Run("tap bottonMenu", "tap botonInicio", "type etBuscar 1000115", "tap btBuscar", "tap btnImprimirParteRevisionDSC");
+            Firmas("btFirmaClienteIPR", "btFirmaProfesionalIPR");
+            var s = t.Run("tap btImprimirIPR", "tap button1", "tap buttonFind");
+            Assert.Single(Regex.Matches(s, "info_nombre TextView \"ZQ520"));
+        }
+
         [Fact]
         public void J3_GasesFluorados_CincoPasosYFirmado()
         {
