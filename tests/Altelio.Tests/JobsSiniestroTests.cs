@@ -1,4 +1,5 @@
 using System.Linq;
+using Android.App;
 using Android.Webkit;
 using Xunit;
 
@@ -57,6 +58,15 @@ namespace Altelio.Tests
                 "type etTelefono1 976112233", "tap btAceptar", "tap button2");
             Assert.Contains("textViewNombreCompletoPerjudicado TextView \"Comunidad Libertad 14 \"", s);
             Assert.Contains(Siniestro("2024001480").Perjudicados, p => p["nombre"] == "Comunidad Libertad 14" && p["codigoPerjudicadoCIAr"] != "");
+        }
+
+        [Fact]
+        public void G5_ConfirmarSiniestro_AlVolverALaAppContinuarAbreElPasoUnoUnaVez()
+        {
+            t.Abrir("1000130", "tap nav_confirmar_siniestro");
+            t.Host.Idle(ActivityThread.Away);
+            var s = t.Run("tap btContinuarConfirmarSiniestro");
+            Assert.Single(s.Split('\n'), l => l.Contains("btAceptar Button \"ACEPTAR\""));
         }
 
         [Fact]
