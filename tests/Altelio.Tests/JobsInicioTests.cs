@@ -127,6 +127,15 @@ namespace Altelio.Tests
         }
 
         [Fact]
+        public void B1_Refrescar_BuscarSinNumeroAvisaUnaVez()
+        {
+            t.Entrar();
+            t.Run("tap botonLista", "tap button1", "tap btn_refrescarLlamadas");
+            Assert.Contains("Debe introducir un código válido de entre 1 y 10 dígitos", t.Run("tap btn_buscarLlamadas"));
+            Assert.DoesNotContain("== dialog", t.Run("tap button1"));
+        }
+
+        [Fact]
         public void B2_PlanCalidad_SoloLosDelPlan()
         {
             t.Entrar();
@@ -141,6 +150,13 @@ namespace Altelio.Tests
             var s = t.Run("gps 39.4699 -0.3763", "tap botonLista", "tap button1", "tap bt_mapaLlamadas");
             Assert.Contains("#0 marker \"1000102\"", s);
             Assert.Contains("headerText TextView \"1000102 ", t.Run("pick MapView 0", "tap MapView"));
+        }
+
+        [Fact]
+        public void B3_MapaSinPosicion_MuestraLosServicios()
+        {
+            t.Entrar();
+            Assert.Contains("#0 marker \"1000102\"", t.Run("tap botonLista", "tap button1", "tap bt_mapaLlamadas"));
         }
 
         [Fact]
