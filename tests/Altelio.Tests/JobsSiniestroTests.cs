@@ -70,6 +70,15 @@ namespace Altelio.Tests
         }
 
         [Fact]
+        public void G5_EditarPerjudicado_SeGuardaDosVeces()
+        {
+            var s = t.Abrir("1000130", "tap nav_listado_perjudicados", "pick lvPerjudicados 0", "tap btEditarPerjudicado", "type etTelefono2 976112233",
+                "tap btAceptar", "back", "type etTelefono2 976445566", "tap btAceptar");
+            Assert.Contains("Los datos se han guardado correctamente.", s);
+            Assert.Contains(Siniestro("2024001480").Perjudicados, p => p["nombre"] == "Andrés" && p["telefono2"] == "976445566");
+        }
+
+        [Fact]
         public void M1_Reclamaciones_SusExpedientesYElDetalleDeLaFila()
         {
             t.Entrar();
