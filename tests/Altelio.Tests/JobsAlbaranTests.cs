@@ -65,6 +65,17 @@ namespace Altelio.Tests
         }
 
         [Fact]
+        public void I3_Albaran_TicketConDescripcionEnteraYTotales()
+        {
+            AlbaranFirmado();
+            var ticket = Imprimir();
+            // "Sustitución de latiguillo del lavabo" has 36 characters: the second chunk prints the last one.
+            Assert.Contains(" Cod.Desc: o \r\n", ticket);
+            // Each totals line is a text command: coordinates, then a space, then its label.
+            Assert.Matches("T 0 2 160 [0-9]+ Subtotal: .*\r\nT 0 2 160 [0-9]+ IVA: .*\r\nT 0 2 160 [0-9]+ Imp. IVA: ", ticket);
+        }
+
+        [Fact]
         public void I4_Factura_PedidaPorCorreo()
         {
             var s = t.Abrir("1000113", "tap frag_detalleserv_btfactura", "check rbMail", "type etMail fdiaz@correo.example", "tap btEnviarFactura");

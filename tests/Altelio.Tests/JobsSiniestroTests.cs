@@ -61,7 +61,7 @@ namespace Altelio.Tests
         }
 
         [Fact]
-        public void G5_ConfirmarSiniestro_AlVolverALaAppContinuarAbreElPasoUnoUnaVez()
+        public void G1_ConfirmarSiniestro_AlVolverALaAppContinuarAbreElPasoUnoUnaVez()
         {
             t.Abrir("1000130", "tap nav_confirmar_siniestro");
             t.Host.Idle(ActivityThread.Away);
@@ -70,12 +70,20 @@ namespace Altelio.Tests
         }
 
         [Fact]
-        public void G5_EditarPerjudicado_SeGuardaDosVeces()
+        public void G4_EditarPerjudicado_SeGuardaDosVeces()
         {
             var s = t.Abrir("1000130", "tap nav_listado_perjudicados", "pick lvPerjudicados 0", "tap btEditarPerjudicado", "type etTelefono2 976112233",
                 "tap btAceptar", "back", "type etTelefono2 976445566", "tap btAceptar");
             Assert.Contains("Los datos se han guardado correctamente.", s);
             Assert.Contains(Siniestro("2024001480").Perjudicados, p => p["nombre"] == "Andrés" && p["telefono2"] == "976445566");
+        }
+
+        [Fact]
+        public void G4_Perjudicado_DescripcionConMenorQueGuardada()
+        {
+            t.Abrir("1000130", "tap nav_listado_perjudicados", "tap btNuevoPerjudicado", "pick spPerjudicado 2", "type etNombre Comunidad Libertad 14",
+                "type etTelefono1 976112233", "type etDescripcion Mancha de humedad <1 m² en el techo", "tap btAceptar", "tap button2");
+            Assert.Contains(Siniestro("2024001480").Perjudicados, p => p["nombre"] == "Comunidad Libertad 14" && p["descripcion"] == "Mancha de humedad <1 m² en el techo");
         }
 
         [Fact]
