@@ -39,8 +39,7 @@ namespace Altelio
 		{
 			if (buffering) {
 				if (localName.Equals ("base64Binary")) {
-					// Uses whatever text was last buffered, so an empty chunk may repeat the
-					// previous value.
+					// An empty chunk adds an empty string.
 					response.contenido.Add (value);
 				} else if (localName.Equals ("Resultado")) {
 					// int.Parse throws on an empty or non-numeric Resultado.

@@ -56,8 +56,7 @@ namespace Altelio
         }
 
         /// <summary>
-        /// Only the latest text is kept, so an element with no text of its own closes holding the
-        /// previous element's value.
+        /// Only the latest text is kept; an element with no text of its own closes holding "".
         /// </summary>
         public override void elementValue(string value)
         {

@@ -59,11 +59,12 @@ namespace Altelio
 						}
 					reader.MoveToElement();
 					handler.startElement(elementNamespace, elementName, fullElementName, attributes1);
-					// A self-closing element has no EndElement node. Sending "" and then the end
-					// event here means handlers clear the text and close that element.
+					// Every element starts with empty text, so one without text, <X/> or <X></X>,
+					// ends with "" rather than the previous element's text.
+					handler.elementValue("");
+					// A self-closing element has no EndElement node, so its end event is sent here.
 					if (reader.IsEmptyElement)
 						{ 
-						handler.elementValue("");
 						// MoveToElement has put the reader back on the element, so these names
 						// are the element's.
 						handler.endElement(reader.NamespaceURI, reader.LocalName, reader.Name);

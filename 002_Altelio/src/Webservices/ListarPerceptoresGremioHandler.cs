@@ -72,7 +72,7 @@ namespace Altelio.Webservices
 
         /// <summary>
         /// Holds only the last text value. endElement reads it, so a field without a text node
-        /// reuses the previous value.
+        /// reads "".
         /// </summary>
         public override void elementValue(String value)
         {
