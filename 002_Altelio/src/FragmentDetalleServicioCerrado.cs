@@ -75,6 +75,12 @@ namespace Altelio
             return inflater.Inflate(Resource.Layout.frag_detalle_servicio_cerrado, container, false);
         }
 
+        public override void OnDestroy()
+        {
+            _locationManager?.RemoveUpdates(this);
+            base.OnDestroy();
+        }
+
         public override void OnViewCreated(View view, Bundle savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
@@ -572,8 +578,8 @@ namespace Altelio
                     {
                         if (resp == null)
                         {
-                            // Registers this fragment for updates every 100 ms or 10 m. Each call
-                            // registers again, and nothing here removes the listener.
+                            // Registers this fragment for updates every 100 ms or 10 m; the
+                            // listener is removed when the screen is destroyed.
                             _locationManager.RequestLocationUpdates(LocationManager.GpsProvider, 100L, 10f, this);
                             if (_locationManager != null)
                             {

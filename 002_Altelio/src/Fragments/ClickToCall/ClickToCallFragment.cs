@@ -42,8 +42,6 @@ namespace Altelio.Fragments.ClickToCall
 
         private bool _enable = false;
 
-        private bool IsTrackingLocationUpdates = true;
-
         // <summary>
         // Topologias Detalle Servicio
         // </summary>
@@ -176,15 +174,13 @@ namespace Altelio.Fragments.ClickToCall
                     LocationManager.RequestLocationUpdates(locationProviderGPS, 2000, 1, this);
                 }
 
-                // If the network provider is off, updates are still requested from GPS, but
-                // IsTrackingLocationUpdates is cleared, so OnPause will not call RemoveUpdates.
+                // If the network provider is off, updates are still requested from GPS.
                 if (LocationManager.IsProviderEnabled(locationProviderNetwork))
                 {
                     LocationManager.RequestLocationUpdates(locationProviderNetwork, 2000, 1, this);
                 }
                 else
                 {
-                    IsTrackingLocationUpdates = false;
                     Toast.MakeText(this.Context, "No será posible determinar su ubicación, por favor, verifique la configuración de su dispositivo", ToastLength.Short).Show();
                     LocationManager.RequestLocationUpdates(locationProviderGPS, 2000, 1, this);
                 }
@@ -229,12 +225,7 @@ namespace Altelio.Fragments.ClickToCall
         {
             base.OnPause();
 
-            // Only removes updates when tracking was left on; getLocalizacion clears the flag when
-            // the network provider is disabled.
-            if (IsTrackingLocationUpdates)
-            {
-                LocationManager.RemoveUpdates(this);
-            }
+            LocationManager.RemoveUpdates(this);
 
             C2cBtn.Click -= C2CBtnOnClick;
         }
