@@ -44,7 +44,7 @@ namespace Altelio.Webservices
                 HttpWebResponse response = await sendRequest(server, request, destinationUrl);
                 // Any status other than 200 returns a default response and skips parsing.
                 // Exceptions raised while sending or reading end in the catch block below.
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // ListarPartidasHandler is shared by several operations. The string names the
                     // reply element to read, so it must match the operation:
@@ -93,7 +93,7 @@ namespace Altelio.Webservices
                 string destinationUrl = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/FinalizarServicio";
 
                 HttpWebResponse response = await sendRequest(server, request, destinationUrl);
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new TorvaRix.FinalizarServicioHandler();
                     return (TorvaRix.FinalizarServicioResponse)await GetResponseAsync(response, handler, false);
@@ -160,7 +160,7 @@ namespace Altelio.Webservices
 
                 // The update host is used here. Most other operations go to server.
                 HttpWebResponse response = await sendRequest(server2Update, request, destinationUrl);
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new GuardarGremioConfirmacionHandler();
                     return (GuardarGremioConfirmacionRespose)await GetResponseAsync(response, handler, false);
@@ -237,7 +237,7 @@ namespace Altelio.Webservices
                 string destinationUrl = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/GuardarActivacionGremios";
 
                 HttpWebResponse response = await sendRequest(server, request, destinationUrl);
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new TorvaRix.ListarPartidasHandler("GuardarActivacionGremiosResponse");
                     return (TorvaRix.ListarPartidasResponse)await GetResponseAsync(response, handler, false);
@@ -294,7 +294,7 @@ namespace Altelio.Webservices
                 string destinationUrl = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/GuardarActivacionGremios2";
 
                 HttpWebResponse response = await sendRequest(server, request, destinationUrl);
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // The reply element name passed to the handler must match what this endpoint
                     // returns: GuardarActivacionGremiosV2Response.
@@ -334,7 +334,7 @@ namespace Altelio.Webservices
 
                 // server2List goes with the MovilidadListWSDL path. The two must stay paired.
                 HttpWebResponse response = await sendRequest(server2List, request, destinationUrl);
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new ListarGremiosHandler("ListarGremiosResponse");
                     return (ListarGremiosResponse)await GetResponseAsync(response, handler, true);
@@ -371,7 +371,7 @@ namespace Altelio.Webservices
                 string destinationUrl = "/BusinessProcesses/Services/MovilidadUpdateWSDL.serviceagent//BorrarGremios";
 
                 HttpWebResponse response = await sendRequest(server2Update, request, destinationUrl);
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new BorrarGremioHandler();
                     // true is passed here, as in most reads. FinalizarPresupuesto,
@@ -464,7 +464,7 @@ namespace Altelio.Webservices
                 string destinationUrl = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/GuardarCalendario";
 
                 HttpWebResponse response = await sendRequest(server, request, destinationUrl);
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // The reply to GuardarCalendario is read with the calendar-listing handler.
                     // The root element is named explicitly as GuardarCalendarioResponse.
@@ -504,7 +504,7 @@ namespace Altelio.Webservices
                 string destinationUrl = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/GuardarFormaPago";
 
                 HttpWebResponse response = await sendRequest(server, request, destinationUrl);
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new GuardarFormaPagoHandler();
                     return (GuardarFormaPagoResponse)await GetResponseAsync(response, handler, true);
@@ -540,7 +540,7 @@ namespace Altelio.Webservices
                 string destinationUrl = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/GuardarNotaDelServicio";
 
                 HttpWebResponse response = await sendRequest(server, request, destinationUrl);
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new TorvaRix.DetalleDeUnServicioHandler("GuardarNotaDelServicioResponse");
                     return (TorvaRix.DetalleDeUnServicioResponse)await GetResponseAsync(response, handler,true);
@@ -586,7 +586,7 @@ namespace Altelio.Webservices
                 string destinationUrl = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/ImprimirAlbaran";
 
                 HttpWebResponse response = await sendRequest(server, request, destinationUrl);
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new ImprimirAlbaranHandler();
                     return (ImprimirAlbaranResponse)await GetResponseAsync(response, handler, true);
@@ -630,7 +630,7 @@ namespace Altelio.Webservices
                 string destinationUrl = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/IncluirMultimedia";
 
                 HttpWebResponse response = await sendRequest(server, request, destinationUrl);
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // The reply is parsed as service detail under the root
                     // IncluirMultimediaResponse, the same handler type that GuardarNotaDelServicio
@@ -677,7 +677,7 @@ namespace Altelio.Webservices
 
                 // server2Update goes with the MovilidadUpdateWSDL path.
                 HttpWebResponse response = await sendRequest(server2Update, request, destinationUrl);
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new ListarPedidosProveedorHandler("CerrarPedidoProveedorResponse");
                     return (ListarPedidosProveedorResponse)await GetResponseAsync(response, handler, true);
@@ -716,7 +716,7 @@ namespace Altelio.Webservices
 
                 // server2Notify goes with the MovilidadNotifyWSDL path.
                 HttpWebResponse response = await sendRequest(server2Notify, request, destinationUrl);
-                if (((int)response.StatusCode == 200))
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new ListarServiciosHandler("ConfirmarServiciosOfrecidosResponse");
                     return (ListarServiciosResponse)await GetResponseAsync(response, handler, false);

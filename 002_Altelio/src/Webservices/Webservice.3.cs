@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Globalization;
 using System.Threading.Tasks;
 using Android.Net;
@@ -310,7 +311,7 @@ namespace Altelio.Webservices
 				// Only HTTP 200 is parsed. Any other status, and any exception including parse
 				// failures, returns a freshly constructed response. Callers therefore cannot tell
 				// a transport failure from an empty result without checking that object's fields.
-				if ((int)response.StatusCode == 200)
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					ConfirmarSiniestroHandler myParser = new ConfirmarSiniestroHandler();
 					// Unlike most calls here, this GetResponseAsync call omits the third argument,
@@ -358,7 +359,7 @@ namespace Altelio.Webservices
 				var response = await sendRequest(server2Update, mensaje, operacion);
 
 
-				if ((int)response.StatusCode == 200)
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					DesAsignarServicioHandler myParser = new DesAsignarServicioHandler();
 					return (DesAsignarServicioResponse)await GetResponseAsync(response, myParser, true);
@@ -396,7 +397,7 @@ namespace Altelio.Webservices
 
 				var response = await sendRequest(server2Notify, mensaje, operacion);
 
-				if ((int)response.StatusCode == 200)
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					EnviarSugerenciasHandler myParser = new EnviarSugerenciasHandler();
 					return (EnviarSugerenciasResponse)await GetResponseAsync(response, myParser, true);
@@ -436,7 +437,7 @@ namespace Altelio.Webservices
 
 				var response = await sendRequest(server2Update, mensaje, operacion);
 
-				if ((int)response.StatusCode == 200)
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					GuardarComentarioReclamacionHandler myParser = new GuardarComentarioReclamacionHandler();
 					return (GuardarComentarioReclamacionResponse)await GetResponseAsync(response, myParser, true);
@@ -470,7 +471,7 @@ namespace Altelio.Webservices
 
 				var response = await sendRequest(server2List, mensaje, operacion);
 
-				if ((int)response.StatusCode == 200)
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					// The handler takes the name of the response element it should look for. Here
 					// it is "ListarAlertasResponse", matching the operation.
@@ -506,7 +507,7 @@ namespace Altelio.Webservices
 
 				var response = await sendRequest(server2List, mensaje, operacion);
 
-				if ((int)response.StatusCode == 200)
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					ListarLiquidacionesHandler myParser = new ListarLiquidacionesHandler();
 					return (ListarLiquidacionesResponse)await GetResponseAsync(response, myParser, true);
@@ -541,7 +542,7 @@ namespace Altelio.Webservices
 
 				var response = await sendRequest(server2List, mensaje, operacion);
 
-				if ((int)response.StatusCode == 200)
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					ListarMultimediaHandler myParser = new ListarMultimediaHandler();
 					return (ListarMultimediaResponse)await GetResponseAsync(response, myParser, true);
@@ -575,7 +576,7 @@ namespace Altelio.Webservices
 
 				var response = await sendRequest(server2List, mensaje, operacion);
 
-				if ((int)response.StatusCode == 200)
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					// The request element and handler tag use the singular "PedidoProveedor",
 					// while the operation path uses the plural "PedidosProveedor". Both spellings
@@ -617,7 +618,7 @@ namespace Altelio.Webservices
 
 				var response = await sendRequest(server2List, mensaje, operacion);
 
-				if ((int)response.StatusCode == 200)
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					ListarPedidosProveedorHandler myParser = new ListarPedidosProveedorHandler("ListarPedidoProveedorResponse");
 					return (ListarPedidosProveedorResponse)await GetResponseAsync(response, myParser, true);
@@ -651,7 +652,7 @@ namespace Altelio.Webservices
 
 				var response = await sendRequest(server2List, mensaje, operacion);
 
-				if ((int)response.StatusCode == 200)
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					ListarRankingHandler myParser = new ListarRankingHandler();
 					return (ListarRankingResponse)await GetResponseAsync(response, myParser, true);
@@ -688,7 +689,7 @@ namespace Altelio.Webservices
 
 				var response = await sendRequest(server2List, mensaje, operacion);
 
-				if ((int)response.StatusCode == 200)
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					ListarReclamacionesHandler myParser = new ListarReclamacionesHandler("ListarReclamacionesResponse");
 					return (ListarReclamacionesResponse)await GetResponseAsync(response, myParser, true);
@@ -723,7 +724,7 @@ namespace Altelio.Webservices
 
 				var response = await sendRequest(server2List, mensaje, operacion);
 
-				if ((int)response.StatusCode == 200)
+				if (response.StatusCode == HttpStatusCode.OK)
 				{
 					// The map listing reuses ListarServiciosHandler and ListarServiciosResponse,
 					// but tells the handler to match the ListarServiciosMapaResponse element.

@@ -3,6 +3,7 @@ using Java.Lang;
 using Java.Util;
 using TorvaRix;
 using System;
+using System.Net;
 using System.Threading.Tasks;
 using Exception = System.Exception;
 using Object = System.Object;
@@ -46,7 +47,7 @@ namespace Altelio.Webservices
                 // through to an empty response object. The same empty object is returned when an
                 // exception is caught, so callers cannot tell a rejected request from a network
                 // failure by the result alone.
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new ListarServiciosOfrecidosHandler();
                     // The third argument to GetResponseAsync differs between operations in this
@@ -88,7 +89,7 @@ namespace Altelio.Webservices
 
                 var response = await sendRequest(server2List, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new ListarServiciosSiniestroHandler();
                     ListarServiciosSiniestroResponse responseObj = (ListarServiciosSiniestroResponse)(await GetResponseAsync(response, handler, true));
@@ -126,7 +127,7 @@ namespace Altelio.Webservices
 
                 var response = await sendRequest(server2List, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // This handler is given the name of the response element to look for. Handlers
                     // built without an argument rely on their own default.
@@ -162,7 +163,7 @@ namespace Altelio.Webservices
 
                 var response = await sendRequest(server2Notify, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // Alerts are parsed with the list-alerts handler, pointed at the
                     // "NotificarAlertaResponse" element. That is why this method returns
@@ -199,7 +200,7 @@ namespace Altelio.Webservices
                 // Unlike the list calls, this one is sent to the plain server endpoint.
                 var response = await sendRequest(server, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // The list-services handler is reused with the
                     // "NotificarServiciosOfrecidosResponse" element name, so the result type is
@@ -283,7 +284,7 @@ namespace Altelio.Webservices
 
                 var response = await sendRequest(server, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new NuevaAperturaGremioHandler();
                     NuevaAperturaGremioResponse responseObj = (NuevaAperturaGremioResponse)(await GetResponseAsync(response, handler, true));
@@ -334,7 +335,7 @@ namespace Altelio.Webservices
 
                 var response = await sendRequest(server2Update, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new NuevaAperturaServicioAsistenciaHandler();
                     NuevaAperturaServicioAsistenciaResponse responseObj = (NuevaAperturaServicioAsistenciaResponse)(await GetResponseAsync(response, handler, false));
@@ -383,7 +384,7 @@ namespace Altelio.Webservices
 
                 var response = await sendRequest(server2Update, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // Both opening variants share this handler and response type.
                     var handler = new NuevaAperturaServicioAsistenciaHandler();
@@ -433,7 +434,7 @@ namespace Altelio.Webservices
 
                 var response = await sendRequest(server2Update, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new NuevoPedidoProveedorHandler();
                     NuevoPedidoProveedorResponse responseObj = (NuevoPedidoProveedorResponse)(await GetResponseAsync(response, handler, true));
@@ -484,7 +485,7 @@ namespace Altelio.Webservices
 
                 var response = await sendRequest(server2Update, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // Creating and changing an order both return NuevoPedidoProveedorResponse.
                     var handler = new NuevoPedidoProveedorHandler();
@@ -524,7 +525,7 @@ namespace Altelio.Webservices
 
                 var response = await sendRequest(server2List, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new ListarFranjasHorariasHandler();
                     ListarFranjasHorariasResponse responseObj = (ListarFranjasHorariasResponse)(await GetResponseAsync(response, handler, false));
@@ -566,11 +567,10 @@ namespace Altelio.Webservices
                 // click-to-call methods go to update.
                 var response = await sendRequest(server2Notify, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new AltelioResponseHandler();
-                    AltelioResponse responseObj = (AltelioResponse)(await GetResponseAsync(response, handler, false));
-                    return responseObj;
+                    return await GetResponseAsync(response, handler, false);
                 }
 
                 return new AltelioResponse();
@@ -610,11 +610,10 @@ namespace Altelio.Webservices
                 // video-expert and network-management calls.
                 var response = await sendRequest(server2Update, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new AltelioResponseHandler();
-                    AltelioResponse responseObj = (AltelioResponse)(await GetResponseAsync(response, handler, true));
-                    return responseObj;
+                    return await GetResponseAsync(response, handler, true);
                 }
 
                 return new AltelioResponse();
@@ -653,11 +652,10 @@ namespace Altelio.Webservices
 
                 var response = await sendRequest(server2Update, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new AltelioResponseHandler();
-                    AltelioResponse responseObj = (AltelioResponse)(await GetResponseAsync(response, handler, true));
-                    return responseObj;
+                    return await GetResponseAsync(response, handler, true);
                 }
 
                 return new AltelioResponse();
@@ -696,11 +694,10 @@ namespace Altelio.Webservices
 
                 var response = await sendRequest(server2Update, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new AltelioResponseHandler();
-                    AltelioResponse responseObj = (AltelioResponse)(await GetResponseAsync(response, handler, true));
-                    return responseObj;
+                    return await GetResponseAsync(response, handler, true);
                 }
 
                 return new AltelioResponse();
@@ -735,11 +732,10 @@ namespace Altelio.Webservices
 
                 var response = await sendRequest(server2Notify, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     var handler = new AltelioResponseHandler();
-                    AltelioResponse responseObj = (AltelioResponse)(await GetResponseAsync(response, handler, false));
-                    return responseObj;
+                    return await GetResponseAsync(response, handler, false);
                 }
 
                 return new AltelioResponse();
@@ -781,7 +777,7 @@ namespace Altelio.Webservices
 
                 var response = await sendRequest(server2List, Body, soapAction);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // The handler is pointed at the "ListarPerceptoresGremioResponse" element.
                     var handler = new ListarPerceptoresGremioHandler("ListarPerceptoresGremioResponse");

@@ -88,7 +88,7 @@ namespace Altelio.Webservices
 
                 // Only status 200 is parsed. Any other status that reaches this check returns an
                 // empty response.
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // The handler is given the element name GuardarParteRevisionResponse. That
                     // name must match the root element of the reply body.
@@ -135,7 +135,7 @@ namespace Altelio.Webservices
 
                 HttpWebResponse response = await sendRequest(server2List, soapRequest, nombreMetodo);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     AnomaliasHandler handler =
                         new AnomaliasHandler("AnomaliasResponse");
@@ -189,7 +189,7 @@ namespace Altelio.Webservices
 
                 HttpWebResponse response = await sendRequest(server2List, soapRequest, nombreMetodo);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // The reply is read with the root name ImprimirAlbaranParteRevisionResponse.
                     ImprimirAlbaranParteRevisionHandler handler =
@@ -262,7 +262,7 @@ namespace Altelio.Webservices
 
                 HttpWebResponse response = await sendRequest(server2List, soapRequest, nombreMetodo);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // This call uses the generic AltelioResponseHandler with no element name.
                     // GetResponseAsync returns a AltelioResponse directly, so no cast is needed.
@@ -307,7 +307,7 @@ namespace Altelio.Webservices
 
                 HttpWebResponse response = await sendRequest(server2List, soapRequest, nombreMetodo);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     CrearAsistenciaHandler handler =
                         new CrearAsistenciaHandler("CrearAsistenciaResponse");
@@ -351,7 +351,7 @@ namespace Altelio.Webservices
 
                 HttpWebResponse response = await sendRequest(server, soapRequest, nombreMetodo);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     CoberturasCondicionesDelServicioHandler handler =
                         new CoberturasCondicionesDelServicioHandler("CoberturasCondicionesDelServicioResponse");
@@ -432,7 +432,7 @@ namespace Altelio.Webservices
 
                 HttpWebResponse response = await sendRequest(server2List, soapRequest, nombreMetodo);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // The reply is read with the root name GuardarParteGasesFluoradosResponse,
                     // which follows the body element rather than the action path.
@@ -488,7 +488,7 @@ namespace Altelio.Webservices
 
                 HttpWebResponse response = await sendRequest(server2Notify, soapRequest, nombreMetodo);
                 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // The root name is ConfirmacionResponse, taken from the Confirmacion body
                     // element, not from the method name ConfirmarSegmentado.
@@ -532,7 +532,7 @@ namespace Altelio.Webservices
 
                 HttpWebResponse response = await sendRequest(server2List, soapRequest, nombreMetodo);
 
-                if ((int)response.StatusCode == 200) 
+                if (response.StatusCode == HttpStatusCode.OK) 
                 {
                     // The handler looks for ListarServiciosResponse, not
                     // ListarServiciosSegPlusResponse. The root element of the reply must carry
@@ -579,7 +579,7 @@ namespace Altelio.Webservices
 
                 HttpWebResponse response = await sendRequest(server2List, soapRequest, nombreMetodo);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     ListarElectrodomesticosHandler handler =
                         new ListarElectrodomesticosHandler("ListarElectrodomesticosResponse");
@@ -648,7 +648,7 @@ namespace Altelio.Webservices
 
                 HttpWebResponse response = await sendRequest(server2Update, soapRequest, nombreMetodo);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     AltelioResponseHandler handler =
                         new AltelioResponseHandler();
@@ -691,7 +691,7 @@ namespace Altelio.Webservices
 
                 HttpWebResponse response = await sendRequest(server2List, soapRequest, nombreMetodo);
 
-                if ((int)response.StatusCode == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     // The handler looks for the root element OperativayProcedimientoResponse,
                     // which follows the body element name.

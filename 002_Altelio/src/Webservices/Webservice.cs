@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Net.Http;
 using System.Security;
 using System.Threading.Tasks;
@@ -25,7 +26,7 @@ namespace Altelio.Webservices
                               "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/Login";                
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     LoginHandler loadHandler = new LoginHandler();
                     LoginResponse data = (LoginResponse)await GetResponseAsync(resultado, loadHandler, true);
@@ -72,7 +73,7 @@ namespace Altelio.Webservices
                               "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/Login2";
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     LoginHandler loadHandler = new LoginHandler();
                     LoginResponse data = (LoginResponse)await GetResponseAsync(resultado, loadHandler, true);
@@ -104,7 +105,7 @@ namespace Altelio.Webservices
                "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/ListarServicios";
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     ListarServiciosHandler loadHandler = new ListarServiciosHandler("ListarServiciosResponse");
 
@@ -139,7 +140,7 @@ namespace Altelio.Webservices
                "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/DetalleDeUnServicio";
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     DetalleDeUnServicioHandler loadHandler = new DetalleDeUnServicioHandler("DetalleDeUnServicioResponse");
                     DetalleDeUnServicioResponse data = (DetalleDeUnServicioResponse)await GetResponseAsync(resultado, loadHandler, true);
@@ -172,7 +173,7 @@ namespace Altelio.Webservices
               "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/ListarPartidas";
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     ListarPartidasHandler loadHandler = new ListarPartidasHandler("ListarPartidasResponse");
                     ListarPartidasResponse data = (ListarPartidasResponse)await GetResponseAsync(resultado, loadHandler, false);
@@ -206,7 +207,7 @@ namespace Altelio.Webservices
                      "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/ListarCalendario";
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     ListarCalendarioHandler loadHandler = new ListarCalendarioHandler("ListarCalendarioResponse");
 
@@ -243,7 +244,7 @@ namespace Altelio.Webservices
                                "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/ListarTrabajosManitas";
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     ListarTrabajosManitasHandler loadHandler = new ListarTrabajosManitasHandler();
 
@@ -297,7 +298,7 @@ namespace Altelio.Webservices
                               "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/RecepcionAlbaranFirmado1";
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     DetalleDeUnServicioHandler loadHandler = new DetalleDeUnServicioHandler("RecepcionAlbaranFirmadoResponse");
 
@@ -334,7 +335,7 @@ namespace Altelio.Webservices
                "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/SolicitarFactura";
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     DetalleDeUnServicioHandler loadHandler = new DetalleDeUnServicioHandler("SolicitarFacturaResponse");
 
@@ -378,7 +379,7 @@ namespace Altelio.Webservices
                 var soapaction = "/BusinessProcesses/Services/MovilidadUpdateWSDL.serviceagent/MovilidadUpdateMgrEndpoint/UploadImage";
                 var resultado = await sendRequest(server2Update, body, soapaction);
                 
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     DetalleDeUnServicioHandler loadHandler = new DetalleDeUnServicioHandler("UploadImageResponse");
 
@@ -439,7 +440,7 @@ namespace Altelio.Webservices
             "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/AccionPartida";
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     ListarPartidasHandler loadHandler = new ListarPartidasHandler("AccionPartidaResponse");
                     ListarPartidasResponse data = (ListarPartidasResponse)await GetResponseAsync(resultado, loadHandler, false);
@@ -474,7 +475,7 @@ namespace Altelio.Webservices
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/AnularServicio";
 
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     DetalleDeUnServicioHandler loadHandler = new DetalleDeUnServicioHandler("AnularServicioResponse");
 
@@ -509,7 +510,7 @@ namespace Altelio.Webservices
                "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/BusquedadeunServicio";
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     DetalleDeUnServicioHandler loadHandler = new DetalleDeUnServicioHandler("BusquedaDeServicioResponse");
 
@@ -548,7 +549,7 @@ namespace Altelio.Webservices
                "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/CambiarEstado";
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     DetalleDeUnServicioHandler loadHandler = new DetalleDeUnServicioHandler("CambiarEstadoResponse");
                     DetalleDeUnServicioResponse data = (DetalleDeUnServicioResponse)await GetResponseAsync(resultado, loadHandler, false);
@@ -586,7 +587,7 @@ namespace Altelio.Webservices
                "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/ConfirmarVisita";
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     DetalleDeUnServicioHandler loadHandler = new DetalleDeUnServicioHandler("ConfirmarVisitaResponse");
 
@@ -621,7 +622,7 @@ namespace Altelio.Webservices
                "</soapenv:Envelope>";
                 var soapaction = "/BusinessProcesses/Services/MovilidadWSDL.serviceagent/MovilidadMgrEndpoint/EstadosTransitablesParaServicio";
                 var resultado = await sendRequest(server, body, soapaction);
-                if ((Int32)resultado.StatusCode == 200)
+                if (resultado.StatusCode == HttpStatusCode.OK)
                 {
                     EstadosTransitablesParaServicioHandler loadHandler = new EstadosTransitablesParaServicioHandler();
 
