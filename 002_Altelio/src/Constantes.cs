@@ -19,7 +19,7 @@ namespace Altelio
         /// Recomputed on each read, so it always matches the current limits; with 15 and 500 it
         /// yields "El comentario debe contener entre 15 y 500 caracteres.".
         /// </summary>
-        public static string MinMaxCharacterErrorString => string.Format(Constantes.MinCharacterErrorStringFormat, (object)Constantes.MinCharactersInput, (object)Constantes.MaxCharactersInput);
+        public static string MinMaxCharacterErrorString => string.Format(Constantes.MinCharacterErrorStringFormat, Constantes.MinCharactersInput, Constantes.MaxCharactersInput);
         /// <summary>
         /// Declared after its use above, which is fine because const order does not matter in C#;
         /// keep it at or above MinCharactersInput so the message stays sensible.

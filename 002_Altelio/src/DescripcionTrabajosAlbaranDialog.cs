@@ -66,7 +66,7 @@ namespace Altelio
 
 				// Only 15 to 500 characters inclusive are saved. Anything else shows a toast and
 				// keeps the dialog open.
-				if (etComentario.Text.Count () >= 15 && etComentario.Text.Count () <= 500) {
+				if (etComentario.Text.Count () >= Constantes.MinCharactersInput && etComentario.Text.Count () <= Constantes.MaxCharactersInput) {
 					Callback.SaveDescripcion(etComentario.Text);
 					Dismiss ();
                 }

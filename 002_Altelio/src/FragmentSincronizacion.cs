@@ -47,9 +47,9 @@ namespace Altelio
             bt_sincronizar.Click += async (sender, e) =>
             {
 
-                // A status of 0 is treated as being on WiFi and syncs without asking; any other
+                // On WiFi it syncs without asking; any other
                 // status asks for confirmation first.
-                if ((int)ConnectivityChangeReceiver.status_connection == 0)
+                if (ConnectivityChangeReceiver.status_connection == ConexionType.WIFI)
                 {
                     progress.Visibility = ViewStates.Visible;
                     // forzar true waits for a sync already in progress instead of skipping, so the

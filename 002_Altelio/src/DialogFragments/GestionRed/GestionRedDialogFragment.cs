@@ -108,7 +108,7 @@ namespace Altelio.DialogFragments.GestionRed {
                     InputMethodManager imm = (InputMethodManager)ctx.GetSystemService(Context.InputMethodService); imm.HideSoftInputFromWindow(etComentario.WindowToken, HideSoftInputFlags.NotAlways);
                     // Comments must be from 15 to 500 characters inclusive; anything outside that
                     // only shows a toast.
-                    if (etComentario.Text.Length >= 15 && etComentario.Text.Length <= 500)
+                    if (etComentario.Text.Length >= Constantes.MinCharactersInput && etComentario.Text.Length <= Constantes.MaxCharactersInput)
                         await EnviarComentarioGestionRed();
                     else
                         Toast.MakeText(ctx, Constantes.MinMaxCharacterErrorString, ToastLength.Short).Show();
@@ -122,7 +122,7 @@ namespace Altelio.DialogFragments.GestionRed {
                 bloqueado = true;
                 InputMethodManager imm = (InputMethodManager)ctx.GetSystemService(Context.InputMethodService);
                 imm.HideSoftInputFromWindow(etComentario.WindowToken, HideSoftInputFlags.NotAlways);
-                if (etComentario.Text.Length >= 15 && etComentario.Text.Length <= 500)
+                if (etComentario.Text.Length >= Constantes.MinCharactersInput && etComentario.Text.Length <= Constantes.MaxCharactersInput)
                     await EnviarComentarioGestionRed();
                 else
                     Toast.MakeText(ctx, Constantes.MinMaxCharacterErrorString, ToastLength.Short).Show();
