@@ -1104,8 +1104,8 @@ namespace Altelio
         public List<double> GetCoordinates()
         {
             List<double> coordinates = new List<double>();
-            coordinates.Add((double)(adj.latitude));
-            coordinates.Add((double)(adj.longitude));
+            coordinates.Add(adj.latitude);
+            coordinates.Add(adj.longitude);
             return coordinates;
         }
 

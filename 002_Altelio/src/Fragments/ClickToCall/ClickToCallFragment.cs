@@ -193,7 +193,7 @@ namespace Altelio.Fragments.ClickToCall
 
         async Task GetLocationPermissionAsync()
         {
-            if ((int)ContextCompat.CheckSelfPermission(Context, Manifest.Permission.AccessFineLocation) == (int)Permission.Granted)
+            if (ContextCompat.CheckSelfPermission(Context, Manifest.Permission.AccessFineLocation) == Permission.Granted)
             {
                 getLocalizacion();
             }
