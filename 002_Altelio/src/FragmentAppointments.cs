@@ -40,12 +40,12 @@ namespace Altelio
 		async Task LoadData()
 		{
 			adk.Visibility = ViewStates.Visible;
-			var r = await Webservice.ListarCitasDeServicio(User.getCurrent().login.Guid, adj.NumeroServicio);
+			var citas = await Webservice.ListarCitasDeServicio(User.getCurrent().login.Guid, adj.NumeroServicio);
 			adk.Visibility = ViewStates.Invisible;
-			if (r.Resultado == 0)
-				lvCitas.Adapter = new ListarCitasAdapter(adl, r.ListaCitas, this);
+			if (citas.Resultado == 0)
+				lvCitas.Adapter = new ListarCitasAdapter(adl, citas.ListaCitas, this);
 			else
-				Util.showDialog(adl, TagName, r.Descripcion);
+				Util.showDialog(adl, TagName, citas.Descripcion);
 		}
 
 		public void OnActionClicked(int mode, Cita cita)

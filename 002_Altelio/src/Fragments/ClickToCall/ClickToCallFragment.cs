@@ -578,11 +578,11 @@ namespace Altelio.Fragments.ClickToCall
                     }
                     else
                     {
-                        var a = await new Geocoder(this.Activity).GetFromLocationNameAsync(address + " España", 1);
+                        var direcciones = await new Geocoder(this.Activity).GetFromLocationNameAsync(address + " España", 1);
 
-                        if (a.Count > 0)
+                        if (direcciones.Count > 0)
                         {
-                            var addr = a[0];
+                            var addr = direcciones[0];
                             var lat = addr.Latitude;
                             var lon = addr.Longitude;
 
