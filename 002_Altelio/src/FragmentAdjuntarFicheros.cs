@@ -857,15 +857,15 @@ namespace Altelio
                     // and ReadMediaVideo permissions.
                     if ((int)Build.VERSION.SdkInt < 33)
                     {
-                        havePermissionCamara = Android.Support.V4.Content.ContextCompat.CheckSelfPermission((Android.Content.Context)this.Activity, Android.Manifest.Permission.Camera) == Android.Content.PM.Permission.Granted
-                        && Android.Support.V4.Content.ContextCompat.CheckSelfPermission((Android.Content.Context)this.Activity, Android.Manifest.Permission.ReadExternalStorage) == Android.Content.PM.Permission.Granted
-                        && Android.Support.V4.Content.ContextCompat.CheckSelfPermission((Android.Content.Context)this.Activity, Android.Manifest.Permission.WriteExternalStorage) == Android.Content.PM.Permission.Granted;
+                        havePermissionCamara = Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.Camera) == Android.Content.PM.Permission.Granted
+                        && Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.ReadExternalStorage) == Android.Content.PM.Permission.Granted
+                        && Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.WriteExternalStorage) == Android.Content.PM.Permission.Granted;
                     }
                     else
                     {
-                        havePermissionCamara = Android.Support.V4.Content.ContextCompat.CheckSelfPermission((Android.Content.Context)this.Activity, Android.Manifest.Permission.Camera) == Android.Content.PM.Permission.Granted
-                        && Android.Support.V4.Content.ContextCompat.CheckSelfPermission((Android.Content.Context)this.Activity, Android.Manifest.Permission.ReadMediaImages) == Android.Content.PM.Permission.Granted
-                        && Android.Support.V4.Content.ContextCompat.CheckSelfPermission((Android.Content.Context)this.Activity, Android.Manifest.Permission.ReadMediaVideo) == Android.Content.PM.Permission.Granted;
+                        havePermissionCamara = Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.Camera) == Android.Content.PM.Permission.Granted
+                        && Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.ReadMediaImages) == Android.Content.PM.Permission.Granted
+                        && Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.ReadMediaVideo) == Android.Content.PM.Permission.Granted;
                     }
                     if (havePermissionCamara)
                     {
@@ -1104,9 +1104,8 @@ namespace Altelio
 
                 return cursor.GetString(column_index);
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                var a = e.Message;
                 return string.Empty;
             }
             finally
@@ -1137,10 +1136,10 @@ namespace Altelio
                 // over the network.
                 if (ConnectivityChangeReceiver.status_connection == ConexionType.WIFI || isDNI)
                 {
-                    var b = await Webservices.Webservice.UploadImage(base64String, User.getCurrent().login.Guid, adj.NumeroServicio, fotoNameFormat, "0", "0", cuando, tipo, ext, adj.IdPerceptor);
+                    var respuesta = await Webservices.Webservice.UploadImage(base64String, User.getCurrent().login.Guid, adj.NumeroServicio, fotoNameFormat, "0", "0", cuando, tipo, ext, adj.IdPerceptor);
                     Activity.RunOnUiThread(() =>
                     {
-                        Util.showDialog(adl, TagName, b.Resultado == 0 ? "El archivo se ha subido correctamente. Será procesado en breves momentos." : b.Descripcion);
+                        Util.showDialog(adl, TagName, respuesta.Resultado == 0 ? "El archivo se ha subido correctamente. Será procesado en breves momentos." : respuesta.Descripcion);
                     });
                 }
                 else
@@ -1154,8 +1153,8 @@ namespace Altelio
                         {
                             try
                             {
-                                var a = await Webservices.Webservice.UploadImage(base64String, User.getCurrent().login.Guid, adj.NumeroServicio, fotoNameFormat, "0", "0", cuando, tipo, ext, adj.IdPerceptor);
-                                Util.showDialog(adl, TagName, a.Resultado == 0 ? "El archivo se ha subido correctamente. Será procesado en breves momentos." : a.Descripcion);
+                                var respuesta = await Webservices.Webservice.UploadImage(base64String, User.getCurrent().login.Guid, adj.NumeroServicio, fotoNameFormat, "0", "0", cuando, tipo, ext, adj.IdPerceptor);
+                                Util.showDialog(adl, TagName, respuesta.Resultado == 0 ? "El archivo se ha subido correctamente. Será procesado en breves momentos." : respuesta.Descripcion);
                             }
                             catch (Exception)
                             {
