@@ -1025,7 +1025,7 @@ namespace Altelio
                 this.distanciaServicioProfesional = distanciaServicioProfesional;
                 // The radius is 1000 metres, inclusive. For example, 1000.9 m is truncated to 1000
                 // and counts as inside.
-                if (distanciaServicioProfesional <= (1000))
+                if (distanciaServicioProfesional <= Constantes.DISTANCIA_MINIMA_IMPRIMIR_ALBARAN)
                 {
                     return DENTRO_DEL_RADIO;
                 }

@@ -742,7 +742,7 @@ namespace Altelio
                 {
                     distanciaServicioProfesional = GetDistance(servicio.latitude, servicio.longitude, currentLocation.Latitude, currentLocation.Longitude);
                     // The limit is inclusive: exactly 1000 m still counts as inside the radius.
-                    if (distanciaServicioProfesional <= 1000)
+                    if (distanciaServicioProfesional <= Constantes.DISTANCIA_MINIMA_IMPRIMIR_ALBARAN)
                     {
                         return DENTRO_DEL_RADIO;
                     }

@@ -175,7 +175,7 @@ namespace Altelio
                         try
                         {
                             MemoryStream ms = new MemoryStream();
-                            cogido.Compress(Bitmap.CompressFormat.Jpeg, 100, ms);
+                            cogido.Compress(Bitmap.CompressFormat.Jpeg, Constantes.QUALITY_IMAGE, ms);
                             byte[] b = ms.ToArray();
                             string base64String = Convert.ToBase64String(b, 0, b.Length);
                             await UploadFoto(base64String);
@@ -220,7 +220,7 @@ namespace Altelio
                     try
                     {
                         MemoryStream ms = new MemoryStream();
-                        cogido.Compress(Bitmap.CompressFormat.Jpeg, 100, ms);
+                        cogido.Compress(Bitmap.CompressFormat.Jpeg, Constantes.QUALITY_IMAGE, ms);
                         byte[] b = ms.ToArray();
                         string base64String = Convert.ToBase64String(b, 0, b.Length);
                         await UploadFoto(base64String);
