@@ -137,7 +137,7 @@ namespace Altelio
         {
 
             // Only the fine permission is checked. If fine is granted, coarse is already covered.
-            if ((int)ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessFineLocation) == (int)Permission.Granted)
+            if (ContextCompat.CheckSelfPermission(Context, Android.Manifest.Permission.AccessFineLocation) == Permission.Granted)
             {
                 return;
             }

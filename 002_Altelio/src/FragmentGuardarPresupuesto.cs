@@ -126,7 +126,7 @@ namespace Altelio
             // currently selected service, even when OnCreateView already set it.
             servicio = User.getCurrent().selected_Servicio;
             View header = view.FindViewById<View>(Resource.Id.headerLayout);
-            this.tvServicioTextView = (TextView)header.FindViewById<TextView>(Resource.Id.tvHeaderTextTitle);
+            this.tvServicioTextView = header.FindViewById<TextView>(Resource.Id.tvHeaderTextTitle);
             String sText = servicio.NumeroServicio + " " + servicio.Gremio + "-" + servicio.Direccion;
             this.tvServicioTextView.Text = sText;
 

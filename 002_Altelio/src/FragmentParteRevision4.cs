@@ -344,8 +344,8 @@ namespace Altelio
             bool camera = Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Context, Android.Manifest.Permission.Camera) == Android.Content.PM.Permission.Granted;
             // && binds tighter than ||. Storage counts as granted with ReadExternalStorage, or
             // with both ReadMediaImages and ReadMediaVideo.
-            bool storage = (int)Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Context, Android.Manifest.Permission.ReadExternalStorage) == (int)Android.Content.PM.Permission.Granted ||
-                           (int)Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Context, Android.Manifest.Permission.ReadMediaImages) == (int)Android.Content.PM.Permission.Granted && Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Context, Android.Manifest.Permission.ReadMediaVideo) == Android.Content.PM.Permission.Granted;
+            bool storage = Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Context, Android.Manifest.Permission.ReadExternalStorage) == Android.Content.PM.Permission.Granted ||
+                           Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Context, Android.Manifest.Permission.ReadMediaImages) == Android.Content.PM.Permission.Granted && Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Context, Android.Manifest.Permission.ReadMediaVideo) == Android.Content.PM.Permission.Granted;
 
             if (camera && storage)
             {
@@ -375,7 +375,7 @@ namespace Altelio
 
         async Task getPermisosStorageAsync(bool video)
         {
-            if ((int)Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Context, Android.Manifest.Permission.ReadExternalStorage) == (int)Android.Content.PM.Permission.Granted ||
+            if (Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Context, Android.Manifest.Permission.ReadExternalStorage) == Android.Content.PM.Permission.Granted ||
                  Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Context, Android.Manifest.Permission.ReadMediaImages) == Android.Content.PM.Permission.Granted && Android.Support.V4.Content.ContextCompat.CheckSelfPermission(this.Context, Android.Manifest.Permission.ReadMediaVideo) == Android.Content.PM.Permission.Granted)
             {
                 seleccionarFileStorage(video);
@@ -406,16 +406,16 @@ namespace Altelio
                     // permissions instead of external storage.
                     if ((int)Android.OS.Build.VERSION.SdkInt < 33)
                     {
-                        if ((int)ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.Camera) == (int)Android.Content.PM.Permission.Granted &&
-                           (int)ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.ReadExternalStorage) == (int)Android.Content.PM.Permission.Granted &&
-                           (int)ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.WriteExternalStorage) == (int)Android.Content.PM.Permission.Granted)
+                        if (ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.Camera) == Android.Content.PM.Permission.Granted &&
+                           ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.ReadExternalStorage) == Android.Content.PM.Permission.Granted &&
+                           ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.WriteExternalStorage) == Android.Content.PM.Permission.Granted)
                             conceder = true;
                     }
                     else
                     {
-                        if ((int)ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.Camera) == (int)Android.Content.PM.Permission.Granted &&
-                       (int)ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.ReadMediaImages) == (int)Android.Content.PM.Permission.Granted &&
-                       (int)ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.ReadMediaVideo) == (int)Android.Content.PM.Permission.Granted)
+                        if (ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.Camera) == Android.Content.PM.Permission.Granted &&
+                       ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.ReadMediaImages) == Android.Content.PM.Permission.Granted &&
+                       ContextCompat.CheckSelfPermission(this.Activity, Android.Manifest.Permission.ReadMediaVideo) == Android.Content.PM.Permission.Granted)
                             conceder = true;
                     }
 
@@ -427,7 +427,7 @@ namespace Altelio
                     // The indexes assume the PermissionsStorage order: 0 is ReadExternalStorage, 2
                     // is ReadMediaImages and 3 is ReadMediaVideo. Reordering that array changes
                     // what this check means. The literal 3 equals RequestStorageVideoId.
-                    if ((int)grantResults[0] == (int)Android.Content.PM.Permission.Granted || (int)grantResults[2] == (int)Android.Content.PM.Permission.Granted && (int)grantResults[3] == (int)Android.Content.PM.Permission.Granted) seleccionarFileStorage(requestCode == 3);
+                    if (grantResults[0] == Android.Content.PM.Permission.Granted || grantResults[2] == Android.Content.PM.Permission.Granted && grantResults[3] == Android.Content.PM.Permission.Granted) seleccionarFileStorage(requestCode == 3);
                     else Util.showDialog(Context, GetString(Resource.String.dialog_permiso_denegados_title), GetString(Resource.String.dialog_permiso_denegados_message_storage));
                     break;
             }
