@@ -173,18 +173,18 @@ namespace Altelio {
 
         async Task GetDetalleServicio() {
             NavigationCallback.ShowProgressDialog("Recuperando datos del servicio");
-            var r = await Altelio.Webservices.Webservice.DetalleDeUnServicio(User.getCurrent().login.Guid, User.getCurrent().selected_Servicio.NumeroServicio);
+            var detalle = await Altelio.Webservices.Webservice.DetalleDeUnServicio(User.getCurrent().login.Guid, User.getCurrent().selected_Servicio.NumeroServicio);
             NavigationCallback.HideProgressDialog();
-            if (r.Resultado == 0) {
-                adj = r.servicio;
-                User.getCurrent().selected_Servicio = r.servicio;
+            if (detalle.Resultado == 0) {
+                adj = detalle.servicio;
+                User.getCurrent().selected_Servicio = detalle.servicio;
                 MostrarDatos();
                 if (esServicioBloqueado) {
                     tvAlerta.Visibility = ViewStates.Visible;
                     BlockTabNav();
                 }
                 btCrearCita.Enabled = !esServicioBloqueado;
-                if (r.servicio.ValorComprobacion.Equals("1"))
+                if (detalle.servicio.ValorComprobacion.Equals("1"))
                 {
                     bt_dni_cliente.Visibility = ViewStates.Visible;
                 }
@@ -214,7 +214,7 @@ namespace Altelio {
                 BlockTabNav();
                 // The dialog is shown only while the fragment is visible. This avoids a popup when
                 // the load finishes after the user has moved away.
-                descripcionWebservice = r.Descripcion;
+                descripcionWebservice = detalle.Descripcion;
                 if (IsVisible)
                     Util.showDialog(this.Activity, TagName, descripcionWebservice);
             }
@@ -225,7 +225,7 @@ namespace Altelio {
             }
             // EsVideoPerito is compared with the boxed integer 1, so a string "1" would not match
             // and would hide the panel.
-            llVideoPeritacion.Visibility = r.servicio?.EsVideoPerito.Equals(1) == true ? ViewStates.Visible : ViewStates.Gone;
+            llVideoPeritacion.Visibility = detalle.servicio?.EsVideoPerito.Equals(1) == true ? ViewStates.Visible : ViewStates.Gone;
         }
 
         private void MostrarDatos() {
@@ -283,7 +283,7 @@ namespace Altelio {
             tv_notas.Text = ln;
 
             // Reads the freshly stored selected_Servicio, which GetDetalleServicio has just
-            // replaced with r.servicio.
+            // replaced with detalle.servicio.
             if (User.getCurrent().selected_Servicio.CambioCita.Equals("0")) {
                 btCambiarCita.Visibility = ViewStates.Gone;
             } else {

@@ -44,9 +44,9 @@ namespace Altelio
 				{
 					// The receiver's context is the application's, so the alert goes to the
 					// MainActivity in the foreground, on its UI thread.
-					var r = MainActivity.Actual;
+					var actividad = MainActivity.Actual;
 					//Si se está mostrando show alert
-					r.RunOnUiThread(() => r.ShowPushAlert(message));
+					actividad.RunOnUiThread(() => actividad.ShowPushAlert(message));
 
 				}
 				else
