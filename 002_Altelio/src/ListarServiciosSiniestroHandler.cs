@@ -36,7 +36,6 @@ private ListarServiciosSiniestroResponse response;
             response = new ListarServiciosSiniestroResponse();
         }
         public override void startElement(string uri, string localName, string name, List<HandlerAttribute> attributes){
-            value = string.Empty;
             if(localName.Equals(this.Tag)){
 				buffering = true;
                 

@@ -30,7 +30,6 @@ namespace Altelio.Webservices {
         }
 
         public override void startElement(string uri, string localName, string name, List<HandlerAttribute> attributes) {
-            value = "";
             if (localName.Equals(Tag)) {
                 buffering = true;
             } else if (localName.Equals("datosPerjudicado")) {
