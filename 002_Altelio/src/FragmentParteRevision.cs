@@ -219,25 +219,7 @@ namespace Altelio
                     }
                     else
                     {
-                        Android.App.AlertDialog.Builder dialog = new Android.App.AlertDialog.Builder(this.Activity);
-                        dialog.SetTitle(TagName);
-                        dialog.SetMessage(ParteRevisionData.Descripcion);
-                        dialog.SetPositiveButton(actividad.GetString(Resource.String.common_signin_button_text), delegate { });
-
-                        // Navigation back happens on dismiss rather than on the button, so closing
-                        // the dialog any other way also leaves this screen. EstadoReparacion 2
-                        // selects the closed-service detail screen.
-                        dialog.SetOnDismissListener(new OnDismissListener(() =>
-                        {
-                            //detalle servicio
-                            if (User.getCurrent().selected_Servicio.EstadoReparacion != 2)
-                                NavigationCallback.VolverAEstadoAnterior("Detalle servicio", false);
-                            //detalle servicio cerrado
-                            else
-                                NavigationCallback.VolverAEstadoAnterior("Detalle servicio cerrado", false);
-                        }
-                        ));
-                        dialog.Show();
+                        MostrarErrorYVolver(ParteRevisionData.Descripcion);
                     }
                 }
                 else
@@ -252,21 +234,7 @@ namespace Altelio
                 Android.Util.Log.Error("Error", ex.StackTrace);
                 if (this.verificacionDatosInstalacion == null && this.Activity != null)
                 {
-                    Android.App.AlertDialog.Builder dialog = new Android.App.AlertDialog.Builder(this.Activity);
-                    dialog.SetTitle(TagName);
-                    dialog.SetMessage(ex.Message);
-                    dialog.SetPositiveButton(actividad.GetString(Resource.String.common_signin_button_text), delegate { });
-                    dialog.SetOnDismissListener(new OnDismissListener(() =>
-                    {
-                        //detalle servicio
-                        if (User.getCurrent().selected_Servicio.EstadoReparacion != 2)
-                            NavigationCallback.VolverAEstadoAnterior("Detalle servicio", false);
-                        //detalle servicio cerrado
-                        else
-                            NavigationCallback.VolverAEstadoAnterior("Detalle servicio cerrado", false);
-                    }
-                    ));
-                    dialog.Show();
+                    MostrarErrorYVolver(ex.Message);
                 }
             }
 
@@ -276,6 +244,29 @@ namespace Altelio
             {
                 this.pbLoading.Visibility = ViewStates.Gone;
             });
+        }
+
+        private void MostrarErrorYVolver(string mensaje)
+        {
+            Android.App.AlertDialog.Builder dialog = new Android.App.AlertDialog.Builder(this.Activity);
+            dialog.SetTitle(TagName);
+            dialog.SetMessage(mensaje);
+            dialog.SetPositiveButton(actividad.GetString(Resource.String.common_signin_button_text), delegate { });
+
+            // Navigation back happens on dismiss rather than on the button, so closing
+            // the dialog any other way also leaves this screen. EstadoReparacion 2
+            // selects the closed-service detail screen.
+            dialog.SetOnDismissListener(new OnDismissListener(() =>
+            {
+                //detalle servicio
+                if (User.getCurrent().selected_Servicio.EstadoReparacion != 2)
+                    NavigationCallback.VolverAEstadoAnterior("Detalle servicio", false);
+                //detalle servicio cerrado
+                else
+                    NavigationCallback.VolverAEstadoAnterior("Detalle servicio cerrado", false);
+            }
+            ));
+            dialog.Show();
         }
 
         async Task aniadirDatoInstalacion()
