@@ -67,6 +67,7 @@ namespace Altelio.DialogFragments.GestionRed {
                 Toast.MakeText(ctx, "El comentario se ha enviado correctamente", ToastLength.Short).Show();
                 // Cleared before dismissing so a reused instance starts with an empty field.
                 etComentario.Text = string.Empty;
+                Callback.OnComentarioEnviado(Origin, r.Resultado);
                 Dismiss();
             } else {
                 // On failure the dialog stays open and shows the server message inline, letting
