@@ -126,6 +126,9 @@ namespace Altelio {
             // Selecting position Count shows the hint row, so no state is chosen until the user
             // picks one.
             spNuevoEstado.SetSelection(spinnerAdapter.Count);
+            // Resetting the counter here means the ItemSelected of a new spinner's hint row is
+            // ignored again, while a pause and resume that keep the view count the next pick.
+            check = 0;
             spNuevoEstado.ItemSelected += SpinnerItemSelected;
 
             tvEstadoActual.Text = adj.Estado;
@@ -223,9 +226,6 @@ namespace Altelio {
 
         public override void OnPause() {
             base.OnPause();
-            // Resetting the counter on pause means the first ItemSelected after the view comes
-            // back is ignored again, so a re-attached spinner does not count as a user pick.
-            check = 0;
         }
 
         private async Task EnviarCambio() {

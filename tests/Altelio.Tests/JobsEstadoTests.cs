@@ -39,6 +39,7 @@ namespace Altelio.Tests
         {
             // Only the four states that the office allows after «En reparación» are offered.
             Assert.Contains("spNuevoEstado Spinner 4 rows", t.Abrir("1000150", "tap nav_cambio_estado"));
+            t.Host.Idle(Android.App.ActivityThread.Away); // leaving the app and coming back keeps the screen
             t.Run("pick spNuevoEstado 2", "tap viewCalendar 0", "check rbClienteSi");
             Assert.Contains("al menos 20 caracteres", t.Run("type etObservaciones Terminado", "tap btCambiar"));
             var s = t.Run("tap button1", "type etObservaciones Bajante desatascada, el agua baja bien", "tap btCambiar");
