@@ -549,14 +549,16 @@ namespace Altelio
             };
             // FIN - Pulido fase 3
             lvPartidas.Adapter = adapter;
-            // AsignarValores runs on every load and after every single-line change. The click
-            // handlers added here are only removed in OnPause, so a maintainer adding calls should
-            // keep in mind that += runs each time.
+            // AsignarValores runs on every load and after every single-line change, so each click
+            // handler is removed before it is added and stays attached once until OnPause.
+            btCrearPartida.Click -= BtnCrearPartida_OnClick;
             btCrearPartida.Click += BtnCrearPartida_OnClick;
+            btFinalizarPresupuesto.Click -= BtnFinalizarPresupuesto_OnClick;
             btFinalizarPresupuesto.Click += BtnFinalizarPresupuesto_OnClick;//FIN Fase 2
+            btTerminarServicio.Click -= BtTerminarServicioOnClick;
             btTerminarServicio.Click += BtTerminarServicioOnClick;//Pulido fase 3
-            // btRenovacion is also subscribed in OnViewCreated and is unsubscribed once in
-            // OnPause.
+            // btRenovacion is also subscribed in OnViewCreated; removing it first keeps that one.
+            btRenovacion.Click -= BtnRenovacionClick;
             btRenovacion.Click += BtnRenovacionClick;
 
             // The two totals split the lines by their literal state, not by CodEstadoPartida. Only

@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Android.Widget;
 using Xunit;
 using static Altelio.Tests.Oficina;
@@ -83,6 +84,9 @@ namespace Altelio.Tests
         {
             Presupuesto("1000142");
             t.Run("tap bt_aceptar_partida 0");
+            // The list is rebuilt after the change, and one tap on finishing still warns once.
+            Assert.Single(Regex.Matches(t.Run("tap bt_terminar_servicio"), "== dialog"));
+            t.Run("tap button1");
             var s = t.Run(Firmas.Prepend("tap btnEnviarPresupuesto").Concat(new[] { "check cbAcepto", "check cbConsiento", "tap btEnviar" }).ToArray());
             Assert.Contains("tituloLight TextView \"y cierre \"", s);
             Assert.DoesNotContain("btnEnviarPresupuesto", s);
