@@ -155,9 +155,9 @@ namespace Altelio
         {
             if (requestCode == RequestBluetoothScanId)
             {
-                // Assumes one result per requested permission; only index 0 is checked because one
-                // permission is requested.
-                if (grantResults[0] == Permission.Granted)
+                // One result per requested permission; only index 0 is checked because one
+                // permission is requested, and an interrupted request gives none.
+                if (grantResults.Length > 0 && grantResults[0] == Permission.Granted)
                 {
                     onScan();
                 }

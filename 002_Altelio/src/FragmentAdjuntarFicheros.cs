@@ -881,7 +881,8 @@ namespace Altelio
                 case RequestStorageVideoId:
                     // The indexes assume the PermissionsStorage order: 0 ReadExternalStorage, 2
                     // ReadMediaImages, 3 ReadMediaVideo. Reordering that array changes this test.
-                    if (grantResults[0] == Android.Content.PM.Permission.Granted || (grantResults[2] == Android.Content.PM.Permission.Granted && grantResults[3] == Android.Content.PM.Permission.Granted))
+                    // An interrupted request gives no results.
+                    if (grantResults.Length > 0 && (grantResults[0] == Android.Content.PM.Permission.Granted || (grantResults[2] == Android.Content.PM.Permission.Granted && grantResults[3] == Android.Content.PM.Permission.Granted)))
                     {
                         //Si el permiso es para grabar un video requestCode es 3
                         seleccionarFileStorage(requestCode == RequestStorageVideoId);

@@ -426,8 +426,9 @@ namespace Altelio
                 case RequestStorageVideoId:
                     // The indexes assume the PermissionsStorage order: 0 is ReadExternalStorage, 2
                     // is ReadMediaImages and 3 is ReadMediaVideo. Reordering that array changes
-                    // what this check means. The literal 3 equals RequestStorageVideoId.
-                    if (grantResults[0] == Android.Content.PM.Permission.Granted || grantResults[2] == Android.Content.PM.Permission.Granted && grantResults[3] == Android.Content.PM.Permission.Granted) seleccionarFileStorage(requestCode == 3);
+                    // what this check means. The literal 3 equals RequestStorageVideoId. An
+                    // interrupted request gives no results.
+                    if (grantResults.Length > 0 && (grantResults[0] == Android.Content.PM.Permission.Granted || grantResults[2] == Android.Content.PM.Permission.Granted && grantResults[3] == Android.Content.PM.Permission.Granted)) seleccionarFileStorage(requestCode == 3);
                     else Util.showDialog(Context, GetString(Resource.String.dialog_permiso_denegados_title), GetString(Resource.String.dialog_permiso_denegados_message_storage));
                     break;
             }

@@ -207,10 +207,10 @@ namespace Altelio.Fragments.ClickToCall
         {
             if (requestCode == RequestLocationId)
             {
-                // Only the first result is read, which is the coarse location permission given the
-                // order of PermissionsLocation, while GetLocationPermissionAsync checks the fine
-                // one.
-                if (grantResults[0] == Permission.Granted)
+                // The fine location result is read, as GetLocationPermissionAsync checks; an
+                // interrupted request gives no results and counts as refused.
+                int fina = Array.IndexOf(permissions, Manifest.Permission.AccessFineLocation);
+                if (fina >= 0 && grantResults[fina] == Permission.Granted)
                 {
                     getLocalizacion();
                 }
