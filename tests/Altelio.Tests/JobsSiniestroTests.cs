@@ -114,7 +114,10 @@ namespace Altelio.Tests
         [Fact]
         public void N1_TeLlamamos_OtraConsultaDesdeElDetalle()
         {
-            var s = t.Abrir("1000106", "tap btn_c2c", "tap button1", "pick optionsGridView 6", "type etTelefono 612345678", "tap btTeLlamamos");
+            // At the client's home, as inside the radius, the request is urgent.
+            t.Abrir("1000106", "tap btn_c2c", "tap button1", "type etTelefono 612345678", "tap btTeLlamamos");
+            Assert.Equal(("1", "general"), (Pedido("C2CDetalleServicio", "1000106")?["urgencia"], Pedido("C2CDetalleServicio", "1000106")?["tipologia"]));
+            var s = t.Run("tap button1", "tap btn_c2c", "tap button2", "pick optionsGridView 6", "type etTelefono 612345678", "tap btTeLlamamos");
             Assert.Contains("Solicitud registrada", s);
             Assert.Equal("otra consulta", Pedido("C2CDetalleServicio", "1000106")?["tipologia"]);
         }
@@ -122,7 +125,7 @@ namespace Altelio.Tests
         [Fact]
         public void N2_VideoDeAyuda_NoResuelveYPideLaLlamada()
         {
-            t.Abrir("1000106", "tap btn_c2c", "tap button1", "pick optionsGridView 5");
+            t.Abrir("1000106", "tap btn_c2c", "tap button2", "pick optionsGridView 5");
             Assert.Equal("https://formacion.movilidad.example/videos/gestion-indemnizables", ((WebView)t.Vista("c2c_video")).Url);
             Assert.Contains("Solicitud registrada", t.Run("tap btn_no", "type etTelefono 612345678", "tap btTeLlamamos"));
             Assert.Equal("Gestión Indemnizables", Pedido("C2CDetalleServicio", "1000106")?["tipologia"]);

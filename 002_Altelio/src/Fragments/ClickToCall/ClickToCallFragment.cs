@@ -361,14 +361,15 @@ namespace Altelio.Fragments.ClickToCall
                     builder.SetTitle("Confirmar siniestro");
                     builder.SetMessage("¿Está usted en casa del cliente?");
 
-                    // In this flow, "No" opens an urgent phone input. "Yes" opens the option grid
-                    // only when the claim is confirmed, and otherwise opens a non-urgent input.
-                    builder.SetNegativeButton("No", (sender, e) =>
+                    // As inside the radius, "Yes" opens an urgent phone input. "No" opens the
+                    // option grid only when the claim is confirmed, and otherwise opens a
+                    // non-urgent input.
+                    builder.SetPositiveButton("Si", (sender, e) =>
                     {
                         Callback.ShowC2CTelephoneInput(true, this, null);
                     });
 
-                    builder.SetPositiveButton("Si", (sender, e) =>
+                    builder.SetNegativeButton("No", (sender, e) =>
                     {
                         if (User.getCurrent().selected_Servicio.SiniestroConfirmado == "1")
                         {
