@@ -126,8 +126,7 @@ namespace Altelio
             btComentario.Visibility = ViewStates.Gone;
             btListarCitas.Visibility = ViewStates.Gone;
             // Both calls start without waiting for each other. getPartidas may finish before or
-            // after AsignarData, so btFactura's final visibility depends on which one finishes
-            // last.
+            // after AsignarData, and the button it hides stays hidden either way.
             GetDetalleServicio();
             getPartidas();
         }
@@ -149,15 +148,23 @@ namespace Altelio
                     {
                         // Only runs when the server marks the job as not located. The country name
                         // is appended to narrow the geocoder search, and one match is enough. If
-                        // nothing matches, latitude and longitude stay as received, and
-                        // DentroDelRadio may then report SIN_COORDENADAS_SERVICIO.
-                        IList<Address> address = await new Geocoder(Activity).GetFromLocationNameAsync(servDetalle.Direccion + " España", 1);
-                        if (address.Count > 0)
+                        // nothing matches, or the lookup fails with no network, latitude and
+                        // longitude stay as received, and DentroDelRadio may then report
+                        // SIN_COORDENADAS_SERVICIO.
+                        try
                         {
-                            Address ad = address[0];
-                            servDetalle.localizado = true;
-                            servDetalle.latitude = ad.Latitude;
-                            servDetalle.longitude = ad.Longitude;
+                            IList<Address> address = await new Geocoder(Activity).GetFromLocationNameAsync(servDetalle.Direccion + " España", 1);
+                            if (address.Count > 0)
+                            {
+                                Address ad = address[0];
+                                servDetalle.localizado = true;
+                                servDetalle.latitude = ad.Latitude;
+                                servDetalle.longitude = ad.Longitude;
+                            }
+                        }
+                        catch (Java.IO.IOException ex)
+                        {
+                            Android.Util.Log.Error("Error", ex.StackTrace);
                         }
                     }
                     // Stores the response object, which is the same object as servDetalle, so the
@@ -395,14 +402,16 @@ namespace Altelio
                 btFactura.Visibility = ViewStates.Gone;
                 return;
             }
-            btFactura.Visibility = ViewStates.Visible;
+            // A button that getPartidas already hid stays hidden.
+            if (btFactura.Visibility != ViewStates.Invisible)
+                btFactura.Visibility = ViewStates.Visible;
         }
 
         async void getPartidas()
         {
             TorvaRix.ListarPartidasResponse res = await Webservices.Webservice.ListarPartidas(User.getCurrent().login.Guid, User.getCurrent().selected_Servicio.NumeroServicio);
             // Hides the invoice button but keeps its space (Invisible). If AsignarData runs later,
-            // mostrarBotonFactura can make the button visible again.
+            // mostrarBotonFactura leaves it hidden.
             if (res.Resultado == 0 && res.EnvioPresupuestoAsistenciaACompañia.Equals("1"))
             {
                 btFactura.Visibility = ViewStates.Invisible;

@@ -14,6 +14,7 @@ using Altelio.DialogFragments.ClickToCall;
 using Altelio.Utils;
 using Altelio.Webservices;
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 
 namespace Altelio.Fragments.ClickToCall
@@ -579,7 +580,16 @@ namespace Altelio.Fragments.ClickToCall
                     }
                     else
                     {
-                        var direcciones = await new Geocoder(this.Activity).GetFromLocationNameAsync(address + " España", 1);
+                        IList<Address> direcciones;
+                        try
+                        {
+                            direcciones = await new Geocoder(this.Activity).GetFromLocationNameAsync(address + " España", 1);
+                        }
+                        catch (Java.IO.IOException)
+                        {
+                            // With no network the address cannot be placed, as when nothing matches.
+                            return false;
+                        }
 
                         if (direcciones.Count > 0)
                         {
