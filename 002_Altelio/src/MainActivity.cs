@@ -168,6 +168,10 @@ namespace Altelio
                                     }
                                 };
                             }
+                            else
+                            {
+                                VolverAEstadoAnterior();
+                            }
                         }
                         else
                         {                            
@@ -1140,7 +1144,7 @@ namespace Altelio
 		        {
                     estado = "Pendiente Citar";
 		            FragmentPteCitarServicios fragPteCitarServicios = new FragmentPteCitarServicios();
-		            vPrincipal.setFragment("Sin Confirmar", fragPteCitarServicios, back);
+		            vPrincipal.setFragment("Pendiente Citar", fragPteCitarServicios, back);
 		            vPrincipal.MostrarAtras(true);
                     break;
 		        }

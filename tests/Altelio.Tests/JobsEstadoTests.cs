@@ -117,8 +117,10 @@ namespace Altelio.Tests
         public void K1_NuevoServicio_DeOtroGremioConCita()
         {
             t.Abrir("1000152");
+            // The on-screen back leaves the new service's screen, as the device's does.
+            Assert.Contains("tituloLight TextView \"apertura \"", t.Run("tap nav_nueva_apertura", "tap bt_apertura_servicio", "tap buttonAtras"));
             var dia = Dia(8);
-            t.Run("tap nav_nueva_apertura", "tap bt_apertura_servicio", "pick lvGremios 2", "type etComentario Rehacer el tabique del dormitorio antes de pintar",
+            t.Run("tap bt_apertura_servicio", "pick lvGremios 2", "type etComentario Rehacer el tabique del dormitorio antes de pintar",
                 "tap spFecha", $"date {dia:dd/MM/yyyy}", "tap spHora", "pick spHora 0");
             string franja = Franja();
             Assert.Contains("La creación se ha realizado con éxito", t.Run("tap btConfirmar"));
