@@ -778,26 +778,34 @@ namespace Altelio
                                     // no message, but it still clears bloqueado.
                                     if (selectedFormaPago != null)
                                     {
-                                        await Webservice.GuardarFormaPago(User.getCurrent().login.Guid,
+                                        var res = await Webservice.GuardarFormaPago(User.getCurrent().login.Guid,
                                                 servicio.NumeroServicio, selectedFormaPago.CodifoFormaPago, etAutorizacionTarjeta.Text);
-
-                                        var ab = new AlertDialog.Builder(Activity);
-                                        ab.SetTitle(tagName);
-                                        ab.SetMessage("La forma de pago se ha guardado con éxito");
-                                        ab.SetPositiveButton("Volver a Detalle de servicio", (s, ev) =>
+                                        // A refused payment method shows the server's message and
+                                        // keeps the choice on screen.
+                                        if (res.Resultado != 0)
                                         {
-                                            MainActivity.VolverAEstadoAnterior("Detalle servicio cerrado", false);
-                                        });
-                                        ab.SetNeutralButton("Permanecer en esta página", (s, ev) =>
+                                            Util.showDialog(ctx, tagName, res.Descripcion);
+                                        }
+                                        else
                                         {
-                                            // "Stay" returns to the previous state and then
-                                            // reopens this screen, so the page is rebuilt and its
-                                            // data loaded again.
-                                            MainActivity.VolverAEstadoAnterior("Detalle servicio cerrado", false);
-                                            MainActivity.IrAEstado("Guardar albarán", true, false);
-                                        });
-                                        ab.SetCancelable(false);
-                                        ab.Create().Show();
+                                            var ab = new AlertDialog.Builder(Activity);
+                                            ab.SetTitle(tagName);
+                                            ab.SetMessage("La forma de pago se ha guardado con éxito");
+                                            ab.SetPositiveButton("Volver a Detalle de servicio", (s, ev) =>
+                                            {
+                                                MainActivity.VolverAEstadoAnterior("Detalle servicio cerrado", false);
+                                            });
+                                            ab.SetNeutralButton("Permanecer en esta página", (s, ev) =>
+                                            {
+                                                // "Stay" returns to the previous state and then
+                                                // reopens this screen, so the page is rebuilt and its
+                                                // data loaded again.
+                                                MainActivity.VolverAEstadoAnterior("Detalle servicio cerrado", false);
+                                                MainActivity.IrAEstado("Guardar albarán", true, false);
+                                            });
+                                            ab.SetCancelable(false);
+                                            ab.Create().Show();
+                                        }
 
                                     }
                                     bloqueado = false;

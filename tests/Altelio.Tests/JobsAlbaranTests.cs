@@ -46,7 +46,9 @@ namespace Altelio.Tests
         [Fact]
         public void I2_FormaPago_GuardadaYLuegoSoloSeMuestra()
         {
-            var s = t.Abrir("1000113", "tap btnImprimir", "pick spFormaPago 3", "type etAutorizacionTarjeta 600111222", "tap btGuardarFormaPago");
+            // Bizum without its phone number is refused, and the refusal is what shows.
+            Assert.Contains("Indique los datos del pago «Bizum»", t.Abrir("1000113", "tap btnImprimir", "pick spFormaPago 3", "tap btGuardarFormaPago"));
+            var s = t.Run("tap button1", "type etAutorizacionTarjeta 600111222", "tap btGuardarFormaPago");
             Assert.Contains("La forma de pago se ha guardado con éxito", s);
             Assert.Equal(("4", "600111222"), (Servicio("1000113").C["FormaPago"], Servicio("1000113").C["InfoAdicionalPago"]));
             Assert.Matches("spFormaPago Spinner 1 rows.*disabled\\s+#0 TextView \"4 - Bizum\"", t.Run("tap button1", "tap btnImprimir"));
