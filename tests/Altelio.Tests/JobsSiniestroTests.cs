@@ -116,7 +116,8 @@ namespace Altelio.Tests
         {
             // At the client's home, as inside the radius, the request is urgent.
             t.Abrir("1000106", "tap btn_c2c", "tap button1", "type etTelefono 612345678", "tap btTeLlamamos");
-            Assert.Equal(("1", "general"), (Pedido("C2CDetalleServicio", "1000106")?["urgencia"], Pedido("C2CDetalleServicio", "1000106")?["tipologia"]));
+            var urgente = Pedido("C2CDetalleServicio", "1000106");
+            Assert.Equal(("1", "general"), (urgente?["urgencia"], urgente?["tipologia"]));
             var s = t.Run("tap button1", "tap btn_c2c", "tap button2", "pick optionsGridView 6", "type etTelefono 612345678", "tap btTeLlamamos");
             Assert.Contains("Solicitud registrada", s);
             Assert.Equal("otra consulta", Pedido("C2CDetalleServicio", "1000106")?["tipologia"]);
